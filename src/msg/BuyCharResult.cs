@@ -1,0 +1,17 @@
+namespace msg
+{
+/// <summary>
+/// No plain SUCCESS: 0 is SUCCESS_CASH, 1 SUCCESS_COIN, errors from 2.
+/// </summary>
+public enum BuyCharResult
+{
+	SUCCESS_CASH,
+	SUCCESS_COIN,
+	ERROR_USER,
+	ERROR_CHARID,
+	ERROR_HAVE,
+	ERROR_CASH,
+	ERROR_COIN,
+	ERROR_NOTSELL,
+};
+} // namespace msg
