@@ -44,7 +44,7 @@ public class AssetBundleLoad : MonoBehaviour {
 	}
 	public static void AssetBundleInit(){
 	}
-	public void spriteLoad(tk2dSprite Gobj,int bundleId,string CollectionDataName,int id){
+	public void spriteLoad(tk2dSprite Gobj,int bundleId,string CollectionDataName,int id = 0){
 		StartCoroutine(spriteLoadE(Gobj,bundleId,CollectionDataName, id));
 	}
 	/// <summary>

@@ -768,7 +768,7 @@ public class RightUiCode : MonoBehaviour
 			}
 			else
 			{
-				new PopUp(PopUp.POPUP_TYPE._YesNo, StaticMenuData.mCam, txtDataLoad.TextData("notEnough_GOTicket"), StaticMenuData.popBuyTicket);
+				new PopUp(PopUp.POPUP_TYPE._YesNo, StaticMenuData.mCam, txtDataLoad.TextData("notEnough_GOTicket"), () => StaticMenuData.popBuyTicket());
 			}
 		}
 	}

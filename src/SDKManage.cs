@@ -23,7 +23,7 @@ public class SDKManage : MonoBehaviour {
 					_instance = sdkManage.AddComponent(typeof(SDKManage)) as SDKManage;
 					sdkManage.AddComponent(typeof(com.tencent.pandora.NativeUtils));
 					sdkManage.AddComponent(typeof(com.tencent.pandora.KTPlay));
-					sdkManage.AddComponent(typeof(com.tencent.pandora.KTPlayPluginsManage));
+					sdkManage.AddComponent(typeof(KTPlayPluginsManage));
 					sdkManage.AddComponent(typeof(KTPlayManage));
 					sdkManage.AddComponent(typeof(UmengPluginsManage));
 					DontDestroyOnLoad(_instance);

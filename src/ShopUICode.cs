@@ -536,9 +536,9 @@ void RandomBuyPopUp()
 			// This is reached only when the balance was too low. It offers to go and buy more of
 			// the missing currency.
 			if(b_cash)
-			{	new PopUp(PopUp.POPUP_TYPE._YesNo, StaticMenuData.mCam, txtDataLoad.TextData("notEnough_GOCash"), StaticMenuData.popBuyCash, null);	}
+			{	new PopUp(PopUp.POPUP_TYPE._YesNo, StaticMenuData.mCam, txtDataLoad.TextData("notEnough_GOCash"), () => StaticMenuData.popBuyCash(), null);	}
 			else
-			{	new PopUp(PopUp.POPUP_TYPE._YesNo, StaticMenuData.mCam, txtDataLoad.TextData("notEnough_GOCoin"), StaticMenuData.popBuyCoin, null); 	}
+			{	new PopUp(PopUp.POPUP_TYPE._YesNo, StaticMenuData.mCam, txtDataLoad.TextData("notEnough_GOCoin"), () => StaticMenuData.popBuyCoin(), null); 	}
 			
 			return false;
 	}
@@ -811,7 +811,7 @@ void RandomBuyPopUp()
 						RandomBox_Buy();
 					}
 					else
-					{		new PopUp(PopUp.POPUP_TYPE._YesNo, StaticMenuData.mCam, txtDataLoad.TextData("notEnough_GOCoin"), StaticMenuData.popBuyCoin, null); 	}
+					{		new PopUp(PopUp.POPUP_TYPE._YesNo, StaticMenuData.mCam, txtDataLoad.TextData("notEnough_GOCoin"), () => StaticMenuData.popBuyCoin(), null); 	}
 				}
       		else
       		{
@@ -826,7 +826,7 @@ void RandomBuyPopUp()
 					g.GetComponent<PopUp_SandCompassCode>().Init(StaticMenuData.mCam, RandomBox_Buy, null);
 				}
 				else
-				{		new PopUp(PopUp.POPUP_TYPE._YesNo, StaticMenuData.mCam, txtDataLoad.TextData("notEnough_GOCoin"), StaticMenuData.popBuyCoin, null); 	}
+				{		new PopUp(PopUp.POPUP_TYPE._YesNo, StaticMenuData.mCam, txtDataLoad.TextData("notEnough_GOCoin"), () => StaticMenuData.popBuyCoin(), null); 	}
 			}
 		
 			}

@@ -137,7 +137,7 @@ public class TransEff : MonoBehaviour {
 		OnOffSpeed = time;
 	}
 
-	public void ApplyOff(float time)
+	public void ApplyOff(float time = 1)
 	{
 		Off = true;
 		Apply(1);

@@ -242,7 +242,7 @@ public static class Util {
 			Change_layer(go.transform.GetChild(i).gameObject, layer);
 		}
 	}
-	public static bool calPrice(int price, bool b_cash){
+	public static bool calPrice(int price, bool b_cash = true){
 		if(b_cash){
 			// An equal balance is enough.
 			if(price<=UserData.cash){
@@ -740,7 +740,7 @@ public static class Util {
 	/// Params are shorts, so larger values must not be passed. The post gets placeholder id, date
 	/// and sender, the list is created on first use, and it is saved after each add.
 	/// </summary>
-	public static void makePost(msg.PostType PostType, rewardType AttachType, short AttachParam1, short AttachParam2) {
+	public static void makePost(msg.PostType PostType, rewardType AttachType, short AttachParam1, short AttachParam2 = 0) {
 		msg.PostInfo pInfo = new msg.PostInfo();
 		pInfo.AttachType = (short)AttachType;
 		pInfo.AttachParam1 = AttachParam1;
@@ -889,7 +889,7 @@ public static class Util {
 		return builder.ToString();
 	}
 	
-	public static string NodeAttribute(System.Xml.XmlNode mXmlNode, string name){
+	public static string NodeAttribute(this System.Xml.XmlNode mXmlNode, string name){
 		// A missing attribute yields "0" so numeric parsing by callers gets zero.
 		if((mXmlNode.Attributes[name] == null)){
 			Debug.Log("NodeAttribute " + name + " is null");

@@ -649,7 +649,7 @@ public class WorldRankWinCode : MonoBehaviour
                 else
                 {
                     new PopUp(PopUp.POPUP_TYPE._YesNo, this.gameObject, txtDataLoad.TextData("notEnough_GOCash"),
-                        StaticMenuData.popBuyCash);
+                        () => StaticMenuData.popBuyCash());
                 }
             }
         }

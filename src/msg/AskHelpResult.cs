@@ -14,5 +14,6 @@ public enum AskHelpResult
 	ERROR_MISSIONID,
 	ERROR_MISSION,
 	ERROR_MAX,
+	OK = SUCCESS,
 };
 } // namespace msg

@@ -13,5 +13,6 @@ public enum BuyCharResult
 	ERROR_CASH,
 	ERROR_COIN,
 	ERROR_NOTSELL,
+	SUCCESS = SUCCESS_CASH,
 };
 } // namespace msg

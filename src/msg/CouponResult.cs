@@ -9,5 +9,6 @@ public enum CouponResult
 	ERROR_USER,
 	ERROR_ALREADY,
 	ERROR_CODE,
+	SUCESS = SUCCESS,
 };
 } // namespace msg

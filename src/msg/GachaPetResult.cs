@@ -15,5 +15,6 @@ public enum GachaPetResult
 	ERROR_SERVER,
 	ERROR_FULL,
 	ERROR_GACHA,
+	NEW = SUCCESS,
 };
 } // namespace msg

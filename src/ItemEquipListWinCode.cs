@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Equipment window (the equipment list is its child pane): opens the equipment shop and the
+/// equipment collection, which give it its input back when they close.
+/// </summary>
+public class ItemEquipListWinCode : MonoBehaviour {
+	public tk2dUIItem u_Btn_Close;
+	public tk2dUIItem u_Btn_Shop;
+	public tk2dUIItem u_Btn_Collection;
+
+	void Start () {
+		Util.ButtonOnOff(StaticMenuData.mCam, false);
+		Util.ButtonOnOff(gameObject, true);
+	}
+
+	void OnEnable() {
+		u_Btn_Close.OnClick += f_Btn_Close;
+		u_Btn_Shop.OnClick += f_Btn_Shop;
+		u_Btn_Collection.OnClick += f_Btn_Collection;
+	}
+	void OnDisable() {
+		u_Btn_Close.OnClick -= f_Btn_Close;
+		u_Btn_Shop.OnClick -= f_Btn_Shop;
+		u_Btn_Collection.OnClick -= f_Btn_Collection;
+	}
+
+	void f_Btn_Shop() {
+		Util.ButtonOnOff(gameObject, false);
+		Util.MenuLoad("Prefab/MainMenu/Win/TreasureShopWin");
+	}
+
+	void f_Btn_Collection() {
+		Util.ButtonOnOff(gameObject, false);
+		Util.MenuLoad("Prefab/MainMenu/Win/ItemEquipThiefItemListWin");
+	}
+
+	void f_Btn_Close() {
+		Util.ButtonOnOff(StaticMenuData.mCam, true);
+		Destroy(gameObject);
+	}
+}

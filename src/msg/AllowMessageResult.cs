@@ -1,0 +1,8 @@
+namespace msg
+{
+public enum AllowMessageResult
+{
+	SUCCESS,
+	ERROR_USER,
+};
+} // namespace msg

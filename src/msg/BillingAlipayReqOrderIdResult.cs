@@ -1,0 +1,9 @@
+namespace msg
+{
+public enum BillingAlipayReqOrderIdResult
+{
+	SUCCESS,
+	ERROR_USER,
+	ERROR_PRODUCT,
+};
+} // namespace msg

@@ -1,0 +1,9 @@
+namespace msg
+{
+public enum BillingXiaomiReqOrderIdResult
+{
+	SUCCESS,
+	ERROR_USER,
+	ERROR_PRODUCT,
+};
+} // namespace msg
