@@ -103,7 +103,15 @@ namespace UnityEngine
 			GameObject go = new GameObject(name ?? typeof(T).Name);
 			go.active = false;
 			T c = go.AddComponent<T>();
-			for (Type t = typeof(T); t != typeof(MonoBehaviour); t = t.BaseType)
+			Fill(c);
+			go.SetActive(true);
+			return c;
+		}
+		// Fills the null object references of c (public or [SerializeField]) with blank placeholders.
+		internal static void Fill(Component c)
+		{
+			GameObject go = c.gameObject;
+			for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component) && t != null; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsDefined(typeof(NonSerializedAttribute), false) || f.GetValue(c) != null) continue;
@@ -120,8 +128,6 @@ namespace UnityEngine
 						f.SetValue(c, list);
 					}
 				}
-			go.SetActive(true);
-			return c;
 		}
 		static bool Placeable(Type t) { return t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract); }
 		static object Placeholder(Type t, string name, GameObject parent)
@@ -226,6 +232,7 @@ namespace UnityEngine
 			go.active = false;
 			go.tag = src.tag;
 			go.layer = src.layer;
+			go.prefab = src.prefab;
 			map[src] = go;
 			map[src.transform] = go.transform;
 			go.transform.localPosition = src.transform.localPosition;

@@ -71,7 +71,8 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> comps = new List<Component>();
-		internal bool active = true, keep, asset;
+		// prefab: a blank prefab (or a clone of one), which holds whatever component its code asks for
+		internal bool active = true, keep, asset, prefab;
 		Transform t;
 		public string tag = "Untagged";
 		public int layer;
@@ -116,7 +117,14 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			foreach (Component c in comps) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
-			return null;
+			if (!prefab || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract) return null;
+			bool was = active;
+			active = false;
+			Component added = AddComponent(type);
+			Host.Fill(added);
+			active = was;
+			if (activeInHierarchy) Host.Awaken(added);
+			return added;
 		}
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(string type) { Type t = Host.FindType(type); return t == null ? null : GetComponent(t); }

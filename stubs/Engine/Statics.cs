@@ -136,6 +136,7 @@ namespace UnityEngine
 			if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
 			{
 				GameObject go = new GameObject(name, true);
+				go.prefab = true;
 				return type == typeof(GameObject) ? go : type == typeof(Transform) ? go.transform : (Object)go.AddComponent(type);
 			}
 			Object o = type == typeof(Texture2D) ? new Texture2D(0, 0) : type == typeof(Material) ? new Material((Shader)null) : (Object)Activator.CreateInstance(type, true);
