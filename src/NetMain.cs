@@ -178,7 +178,11 @@ public class NetMain : MonoBehaviour
 		});
 		On<PatchInfo_SC>(MSG_PATCH_INFO_SC, d => conVersion.SendingErrorOK());
 		On<AesKeyIv_SC>(MSG_AES_KEY_IV_SC, d => m_NetManager.SetAesKeyIv(d.Key, d.Iv));
-		On<GameServerInfo_SC>(MSG_GAME_SERVER_INFO_SC, d => m_NetManager.ConnectGameServer(d.Ip, d.Port));
+		On<GameServerInfo_SC>(MSG_GAME_SERVER_INFO_SC, d =>
+		{
+			if (!m_NetManager.ConnectGameServer(d.Ip, d.Port))
+				conVersion.SendingErrorRetry(txtDataLoad.TextData("NotConnetRetry"));
+		});
 		On<Maintenance_SC>(MSG_MAINTENANCE_SC, d => { Close(); conVersion.SendingErrorOK(); });
 		On<Quit_SC>(MSG_QUIT_SC, d => { Close(); conVersion.SendingErrorQuit(); });
 		On<Ban_SC>(MSG_BAN_SC, d => { Close(); new SystemPopUp(PopUp.POPUP_TYPE._Ok, null, txtDataLoad.TextData("BanUserNofication"), conVersion.quit, conVersion.quit); });

@@ -114,7 +114,7 @@ namespace UnityEngine
 
 	public class TextMesh : Component
 	{
-		public string text;
+		public string text = "";
 		public Font font;
 		public Color color = Color.white;
 		public int fontSize;

@@ -98,10 +98,11 @@ namespace UnityEngine
 
 		// Builds an object the way a scene would: T on a new GameObject, its null object references
 		// (public or [SerializeField]) filled with blank placeholders; then Awake and OnEnable run.
-		public static T Build<T>(string name = null) where T : MonoBehaviour
+		public static T Build<T>(string name = null, Transform parent = null) where T : MonoBehaviour
 		{
 			GameObject go = new GameObject(name ?? typeof(T).Name);
 			go.active = false;
+			go.transform.SetParent(parent, false);
 			T c = go.AddComponent<T>();
 			Fill(c);
 			go.SetActive(true);

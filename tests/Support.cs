@@ -1,0 +1,98 @@
+using System;
+using System.Threading;
+using GameServer;
+using UnityEngine;
+using Xunit;
+
+// The engine, UserData and NetMain are process-wide: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// What the tests share: one game server stand-in on loopback, a fresh engine and player state per
+/// test, and the engine's frames run with real time between them for the socket.
+/// </summary>
+public static class Play
+{
+	public static readonly Server Server = StartServer();
+	static int accounts;
+
+	static Server StartServer()
+	{
+		Server s = new Server(0);
+		s.Start();
+		return s;
+	}
+
+	/// <summary>
+	/// A new engine and player state, as at the program's start, with nothing saved; the level given is loaded.
+	/// </summary>
+	public static void Reset(string level = "tuto")
+	{
+		if (UserData.mNetMain != null)
+			UserData.mNetMain.Close();
+		Host.Reset(true);
+		Host.LevelLoaded += Scenes.Build;
+		typeof(UserData).TypeInitializer.Invoke(null, null);
+		typeof(StaticMenuData).TypeInitializer?.Invoke(null, null);
+		txtDataLoad.TextData("", "");
+		Application.LoadLevel(level);
+		Host.Frame();
+	}
+
+	/// <summary>
+	/// Runs frames, with a millisecond of real time between them, until cond holds (at most ten seconds).
+	/// </summary>
+	public static bool Until(Func<bool> cond)
+	{
+		DateTime end = DateTime.Now.AddSeconds(10);
+		while (!cond())
+		{
+			if (DateTime.Now > end)
+				return false;
+			Host.Frame();
+			Thread.Sleep(1);
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// NetMain as the first scene holds it, pointed at the server stand-in and on the game server.
+	/// </summary>
+	public static NetMain Connect()
+	{
+		NetMain net = Host.Build<NetMain>("NetMain");
+		UserData.mServerInfoData.LoginServerPort = Server.Port.ToString();
+		net.netInit();
+		Assert.True(Until(() => net.m_NetManager.GetState() == csNet.NetManager.SERVER_CONNECT_STATE.GAME_SERVER));
+		return net;
+	}
+
+	/// <summary>
+	/// A new account signed up with ID and password, its data loaded.
+	/// </summary>
+	public static NetMain SignUp()
+	{
+		NetMain net = Connect();
+		string id = "player" + Interlocked.Increment(ref accounts) + "_" + Guid.NewGuid().ToString("N").Substring(0, 6);
+		net.SendRegisterCS(id, "pw");
+		Assert.True(Until(() => net.netState == NET_STATE._FirstOk));
+		return net;
+	}
+
+	/// <summary>
+	/// Sends what the action sends and runs frames until NetMain has its reply.
+	/// </summary>
+	public static void Request(Action action)
+	{
+		action();
+		Assert.True(Until(() => UserData.mNetMain.netState != NET_STATE._Sending));
+	}
+
+	/// <summary>
+	/// The server's account of the player who is logged in.
+	/// </summary>
+	public static Account Account
+	{
+		get { lock (Server.Lock) return Server.Accounts[UserData.mNetMain.m_accountSeq]; }
+	}
+}
