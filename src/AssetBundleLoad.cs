@@ -128,7 +128,7 @@ public class AssetBundleLoad : MonoBehaviour {
 
 				WWW www = WWW.LoadFromCacheOrDownload (bundleName, UserData.mServerInfoData.ResouceData [bundleId].version);
 				yield return www;
-				if (www.isDone) {
+				if (www.isDone && www.error == null) {
 					AssetBundleDic.Add (bundleName, www.assetBundle);
 					AssetBundleLoadIng.Remove (bundleName);
 				}
@@ -243,7 +243,7 @@ public class AssetBundleLoad : MonoBehaviour {
 				
 				WWW www = WWW.LoadFromCacheOrDownload (bundleName, UserData.mServerInfoData.ResouceData [bundleId].version);
 				yield return www;
-				if (www.isDone) {
+				if (www.isDone && www.error == null) {
 					AssetBundleDic.Add (bundleName, www.assetBundle);
 					AssetBundleLoadIng.Remove (bundleName);
 				}
@@ -401,8 +401,9 @@ public class AssetBundleLoad : MonoBehaviour {
 		} while (loading);
 		loading = true;
 		
-		bool b_end = false;
 		for(int mi=0;mi<CollectionDataName.Length;mi++){
+			// Each frame is looked up on its own; a cached one does not skip the frames after it.
+			bool b_end = false;
 			if (AssetBundleLoadCData.ContainsKey(CollectionDataName[mi])) {
 				if (AssetBundleLoadCData[CollectionDataName[mi]] == null) {
 					Debug.Log(CollectionDataName[mi]+" null ");
@@ -426,7 +427,7 @@ public class AssetBundleLoad : MonoBehaviour {
 					
 					WWW www = WWW.LoadFromCacheOrDownload (bundleName, 0);
 					yield return www;
-					if (www.isDone) {
+					if (www.isDone && www.error == null) {
 						AssetBundleDic.Add (bundleName, www.assetBundle);
 						
 						AssetBundleLoadIng.Remove (bundleName);

@@ -234,6 +234,8 @@ public class CollectionWinCode : MenuMonoBehaviour {
                     // In combine mode the tap fills a combine slot instead of opening the detail
                     // popup. The same treasure is never added twice.
                     if (StaticMenuData.b_TreasureAddMode) {
+                        // the combine panel registers itself in StaticMenuData
+                        mTreasureCombineWinCode = StaticMenuData.mTreasureCombineWinCode;
                         for (int j = 0; j < 3; j++) {
                             if (mTreasureCombineWinCode.treasureData[j] != null) {
                                 if (mTreasureCombineWinCode.treasureData[j].ID == nowList[i].ID) {

@@ -38,6 +38,8 @@ public class Logo : MonoBehaviour {
 		
 		trans_black.ApplyOff( OnOffTime );
 		UserData.load();
+		// The Android host bridge, and with it the analytics and community objects.
+		Plugins.Instance.Init();
 
 		
 		

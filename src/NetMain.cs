@@ -105,7 +105,8 @@ public class NetMain : MonoBehaviour
 		}
 		m_reconnectFail = 0;
 		m_NetManager.Process();
-		if (m_cntConnection != m_NetManager.m_cntConnection)
+		// a reply may have closed the connection (maintenance, quit, ban)
+		if (m_NetManager != null && m_cntConnection != m_NetManager.m_cntConnection)
 		{
 			// A (re)connection to the game server: log in, or reload the player's data.
 			m_cntConnection = m_NetManager.m_cntConnection;
@@ -159,8 +160,9 @@ public class NetMain : MonoBehaviour
 		m_NetManager.RegisterFunc(type, data =>
 		{
 			T reply = Helper<T>.BufferToThriftObj(data);
-			Answered(type - 1);
+			// the handler first: a resend (reSend) still finds the request it sends again
 			handler(reply);
+			Answered(type - 1);
 		});
 	}
 
@@ -192,9 +194,9 @@ public class NetMain : MonoBehaviour
 			UserData.b_msgNotifyMaintenanceSC = true;
 			UserData.NotifyMaintenanceTime = DateTime.Now;
 		});
-		On<Register_SC>(MSG_REGISTER_SC, d => { conVersion.msgRegisterSC(d); Logined(d.Result == RegisterResult.SUCCESS, d.AccountSeq, 4200 + (int)d.Result); });
-		On<Login_SC>(MSG_LOGIN_SC, d => { conVersion.msgLoginSC(d); Logined(d.Result <= LoginResult.SUCCESS_NOT_NICK, d.AccountSeq, 4400 + (int)d.Result); });
-		On<Authenticate_SC>(MSG_AUTHENTICATE_SC, d => Logined(d.Result <= AuthenticateResult.SUCCESS_NOT_NICK, d.AccountSeq, 4600 + (int)d.Result));
+		On<Register_SC>(MSG_REGISTER_SC, conVersion.msgRegisterSC);
+		On<Login_SC>(MSG_LOGIN_SC, conVersion.msgLoginSC);
+		On<Authenticate_SC>(MSG_AUTHENTICATE_SC, d => Logined(d.Result <= AuthenticateResult.SUCCESS_NOT_NICK, d.Result == AuthenticateResult.SUCCESS_NOT_NICK, d.AccountSeq, 4600 + (int)d.Result));
 
 		On<ReqUserInfo_SC>(MSG_REQ_USERINFO_SC, conVersion.msgUserInfoSC);
 		On<FriendInfo>(MSG_REQ_FRIENDINFO_SC, conVersion.msgFriendInfoSC);
@@ -283,7 +285,11 @@ public class NetMain : MonoBehaviour
 			netState = NET_STATE._FirstOk;
 	}
 
-	void Logined(bool success, long accountSeq, int errorCode)
+	/// <summary>
+	/// The reply to a sign-up, login or social sign-in: a refusal shows its error code; a success keeps
+	/// the account (an ID/password one in the saved list), closes the login prompts and loads the data.
+	/// </summary>
+	public void Logined(bool success, bool noNick, long accountSeq, int errorCode)
 	{
 		if (!success)
 		{
@@ -292,6 +298,9 @@ public class NetMain : MonoBehaviour
 		}
 		m_accountSeq = accountSeq;
 		UserData.b_logined = true;
+		// no nickname yet: the nickname step asks for one
+		if (noNick)
+			UserData.myUserData.nickName = string.Empty;
 		conVersion.fristCon = true;
 		if (m_loginPw != null)
 		{

@@ -76,5 +76,7 @@ public class Popup_CollectionEventCode : MonoBehaviour {
 	}
 	
 	void f_close(){
+		// the storage window that opened it closes it
+		((CollectionWinCode)Util.FindObjectOfType(typeof(CollectionWinCode))).PopUpEventDie();
 	}
 }

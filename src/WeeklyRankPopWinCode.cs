@@ -87,9 +87,9 @@ public class WeeklyRankPopWinCode : MenuMonoBehaviour
         }
         assetList.Sort(assetSort);
 
-        // Sentinel rank one past the friend count, used when the player is not in scoreList (zero
-        // last-week score), so no medal branch below can match it.
-        int MyRankingFrontIndex = UserData.mFriendDataList.Count + 1;
+        // Sentinel rank past any rank, used when the player is not in scoreList (zero last-week
+        // score), so no medal branch below can match it.
+        int MyRankingFrontIndex = int.MaxValue;
         for (int i = 0; i < scoreList.Count; i++)
         {
             if (scoreList[i] == UserData.myUserData)

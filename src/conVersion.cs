@@ -37,6 +37,7 @@ public class conVersion {
 
 	public static void msgRegisterSC(Register_SC data)
 	{
+		UserData.mNetMain.Logined(data.Result == RegisterResult.SUCCESS, true, data.AccountSeq, 4200 + (int)data.Result);
 	}
 
 	#endregion
@@ -45,7 +46,7 @@ public class conVersion {
 
 	public static void msgLoginSC(msg.Login_SC data)
 	{
-	
+		UserData.mNetMain.Logined(data.Result <= LoginResult.SUCCESS_NOT_NICK, data.Result == LoginResult.SUCCESS_NOT_NICK, data.AccountSeq, 4400 + (int)data.Result);
 	}
 
 	#endregion
@@ -162,6 +163,8 @@ public class conVersion {
 		Umeng.GA.SetUserLevel (data.Level);
 	
 		Plugins.userSeq = data.AccountSeq+"";
+		// Push registration for this account (restarted only when the account changes).
+		Plugins.Instance.PushStart(data.AccountSeq);
 		UserData.exp = data.Exp;
 			
 		if(fristCon)
@@ -170,6 +173,7 @@ public class conVersion {
 			// It is written before any level change, so the two can be compared later.
 			UserData.preLevel = UserData.level;
 		}
+		UserData.level = data.Level;
 		
 		UserData.b_dailyRewarded = data.DailyRewarded;
 		
@@ -971,6 +975,8 @@ public class conVersion {
 			UserData.nowMissionIndex = data.Mission;
 			UserData.netTreasureBoxNum = data.TreasureBoxNum;
 			UserData.ticketSTime = System.DateTime.Now.AddSeconds(data.TicketingRemainSec);
+			// the reply lets the menu's Loading go on to the run
+			UserData.NetBreaking = UserData.NetError = false;
 
 			
 			PlayerPrefs.SetString("Over_gameKey",data.GameKey);

@@ -6,6 +6,82 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
+	// The scripts the prefabs hold that their openers never ask for (the prefabs are not here).
+	static Scenes()
+	{
+		const string login = "Prefab/MainMenu/Login/";
+		Host.Prefab(login + "LoginPrompt_MSDK", typeof(LoginPrompt_MSDKCode));
+		Host.Prefab(login + "LoginPrompt_AccountLogin", typeof(LoginPrompt_AccountLoginCode));
+		Host.Prefab(login + "LoginPrompt_SignUp", typeof(LoginPrompt_SignUpCode));
+		const string win = "Prefab/MainMenu/Win/";
+		Host.Prefab(win + "WorldRank_NickInput", typeof(WorldRank_NickInputCode));
+		Host.Prefab(win + "Option_NickInput", typeof(WorldRank_NickInputCode));
+		Host.Prefab(win + "LvUpWin", typeof(LvUpWinCode));
+		// the scratch card's area, in screen units
+		Host.Prefab(win + "AttendanceEventPopWin", typeof(AttendanceEventPopWinCode)).GetComponent<AttendanceEventPopWinCode>()
+			.g_ScratchImg01.GetComponent<BoxCollider>().size = new Vector3(400, 300, 10);
+		Host.Prefab(win + "PopUp_Input", typeof(InputWin));
+		// its eight sounds
+		GameObject galnoZa = Host.Prefab(win + "GalnoZaWin", typeof(GalnoZaWinCode));
+		for (int i = 0; i < 8; i++)
+			galnoZa.AddComponent<AudioSource>();
+		// the tries count sits on its badge, hidden below one try
+		galnoZa.GetComponent<GalnoZaWinCode>().t_GalnoZa_Count.transform.parent = galnoZa.transform.FindChild("GalnoZa_CountBase");
+		Host.Prefab(win + "WeeklyRankPopWin", typeof(WeeklyRankPopWinCode));
+		Host.Prefab(win + "CharSelPopWin", typeof(CharSel));
+		// the shop: the random box's info sits in its own box
+		ShopUICode shop = Host.Prefab(win + "ShopWin", typeof(ShopUICode)).GetComponent<ShopUICode>();
+		shop.RandomItemInfo.transform.parent = shop.transform.FindChild("RandomItemInfoBox");
+		// the exchange window: five products a tab
+		int length = Host.PlaceholderArrayLength;
+		Host.PlaceholderArrayLength = 5;
+		Host.Prefab(win + "UpBuyPopWin", typeof(UpBuyPopWinCode));
+		Host.PlaceholderArrayLength = length;
+		// a character card is its own info button; its upgrade button sits two levels below it
+		CharContent card = Host.Prefab("Prefab/MainMenu/CharView", typeof(CharContent)).GetComponent<CharContent>();
+		card.u_Btn_Info = card.GetComponent<tk2dUIItem>();
+		card.u_Btn_Upgrade.transform.parent = card.transform.FindChild("Upgrade");
+		// the balloon machine's gear speeds
+		Host.Prefab(win + "BallonPop/BallonMakeWin", typeof(BallonMakeWinCode)).GetComponent<BallonMakeWinCode>().gearEffSpeed = new float[] { 30, -30, 30, 1 };
+		Host.Prefab(win + "BallonPop/BallonPopWin", typeof(BallonPopWinCode));
+		Host.Prefab(win + "BallonPop/BallonListPopWin", typeof(BallonListPopWinCode));
+		// the next level's details sit in their own panel (hidden at the top level)
+		BallonUpgradePopWinCode upgrade = Host.Prefab(win + "BallonPop/BallonUpgradePopWin", typeof(BallonUpgradePopWinCode)).GetComponent<BallonUpgradePopWinCode>();
+		upgrade.t_Info2.transform.parent = upgrade.transform.Find("NextInfo");
+		// the map window's nine map points; the new-map notice's sound
+		MapSelPopWinCode maps = Host.Prefab(win + "MapSelPopWin", typeof(MapSelPopWinCode)).GetComponent<MapSelPopWinCode>();
+		System.Array.Resize(ref maps.g_MapPoint, 9);
+		maps.g_MapPoint[8] = maps.transform.Find("g_MapPoint8").gameObject;
+		// one map button a map of the list
+		System.Array.Resize(ref Host.Prefab(win + "MapChangePopWin", typeof(MapChangePopWinCode)).GetComponent<MapChangePopWinCode>().u_Btn_Sel, staticData.MapViewIndex.Length);
+		Host.Prefab(win + "MapSelectShotTimePopWin", typeof(MapSelectShotTimePopWinCode)).AddComponent<AudioSource>();
+		// the equipment window with its list pane, the gear shop, the enchant and the collection of gear
+		Host.Prefab(win + "ItemEquipListWin", typeof(ItemEquipListWinCode)).transform.Find("List").GetComponent<ItemEquipList_SubWinCode>();
+		Host.Prefab(win + "TreasureShopWin", typeof(TreasureShopWinCode));
+		Host.Prefab(win + "ItemEnchantPopWin", typeof(ItemEnchantPopWinCode));
+		Host.Prefab(win + "ItemEquipThiefItemListWin", typeof(ItemEquipThiefItemListWinCode));
+		// the friends window's tabs: friend list, search, recommendations, requests
+		InviteFriendWinCode friends = Host.Prefab(win + "InviteFriend/InviteFriendWin", typeof(InviteFriendWinCode)).GetComponent<InviteFriendWinCode>();
+		System.Type[] tabs = { typeof(InviteFriend_ManageCode), typeof(InviteFriend_SearchCode), typeof(InviteFriend_RecommendCode), typeof(InviteFriend_RequestInfoCode) };
+		for (int i = 0; i < tabs.Length; i++)
+			friends.g_Tab[i].GetComponent(tabs[i]);
+		// the world ladder and last week's ranks, each with its five map buttons
+		WorldRankWinCode world = Host.Prefab(win + "WorldRankWin", typeof(WorldRankWinCode)).GetComponent<WorldRankWinCode>();
+		System.Array.Resize(ref world.u_mapBtn, 5);
+		WorldRank_WeekRewardCode week = Host.Prefab(win + "WorldRank_WeekReward", typeof(WorldRank_WeekRewardCode)).GetComponent<WorldRank_WeekRewardCode>();
+		System.Array.Resize(ref week.u_mapBtn, 5);
+		// the treasure storage: its combine panel and its event button; a treasure's cell is its icon button;
+		// the map choice's six map buttons; the event pop-up
+		GameObject storage = Host.Prefab(win + "CollectionWin", typeof(CollectionWinCode));
+		storage.transform.Find("TreasureCombineWin").GetComponent<TreasureCombineWinCode>();
+		tk2dUIItem collectionEvent = storage.transform.Find("Btn_CollectionEvent").GetComponent<tk2dUIItem>();
+		collectionEvent.sendMessageTarget = storage;
+		collectionEvent.SendMessageOnClickMethodName = "PopUpEventBirth";
+		Host.Prefab("Prefab/MainMenu/Collection/Collect00").transform.Find("Icon").GetComponent<tk2dUIItem>();
+		System.Array.Resize(ref Host.Prefab(win + "CollectionMapSelPopWin", typeof(CollectionMapSelCode)).GetComponent<CollectionMapSelCode>().u_MapSelectBtn, 6);
+		Host.Prefab(win + "Popup_CollectionEvent", typeof(Popup_CollectionEventCode));
+	}
+
 	/// <summary>
 	/// Builds what the level holds; called for the first scene and on each level the code loads.
 	/// </summary>
@@ -16,7 +92,121 @@ public static class Scenes
 			case "Logo":
 				Logo();
 				break;
+			case "FirstStory":
+				FirstStory();
+				break;
+			case "tuto":
+				Tuto();
+				break;
+			case "Game":
+			case "tutoMap":
+				Game(level == "tutoMap");
+				break;
+			case "Menu0403":
+			case "menu0403":
+				Menu();
+				break;
 		}
+	}
+
+	// The main menu, reached after sign-in and the data load (TutorialCode loads it): a test signs up first, then loads the level.
+	static void Menu()
+	{
+		// The UI camera holds the menu's buttons (Util.ButtonOnOff turns them on and off under it); built
+		// inactive so the scripts wake once the whole scene is there.
+		GameObject cam = new GameObject("tk2dCamera");
+		cam.SetActive(false);
+		cam.AddComponent<tk2dCamera>();
+		// the camera the scratch card casts its touches from, and the UI manager (a system pop-up
+		// routes input to its own camera through it)
+		cam.AddComponent<Camera>();
+		Host.Build<tk2dUIManager>("tk2dUIManager").UICamera = cam.GetComponent<Camera>();
+		Host.Build<tk2dCamera>("tk2dCamera0");
+		GameObject anchor = new GameObject("Anchor (MiddleCenter)");
+		anchor.transform.parent = cam.transform;
+		new GameObject("Middle").transform.parent = anchor.transform;
+		MainUpUICode up = Host.Build<MainUpUICode>("UpUICode", anchor.transform);
+		up.g_Gold.transform.FindChild("Text").GetComponent<tk2dTextMesh>().text = "0";
+		// five ticket icons, and five special ones
+		System.Array.Resize(ref up.g_ticketIcon, 5);
+		System.Array.Resize(ref up.g_spticketIcon, 5);
+		RightUiCode right = Host.Build<RightUiCode>("RightUICode", anchor.transform);
+		// the start buttons sit in their own group, hidden until the run is set up
+		GameObject startGroup = new GameObject("StartGroup");
+		startGroup.transform.parent = right.transform;
+		right.u_Start.transform.parent = startGroup.transform;
+		// the rank list sits in the rank window (the windows it opens hide and show that window)
+		RankUICode rank = Host.Build<RankUICode>("RankUICode", right.g_RankWin.transform);
+		rank.RankWin.name = "RankWin";
+		// the post count sits on its badge, shown while there are posts
+		GameObject badge = new GameObject("PostBadge");
+		badge.transform.parent = rank.transform;
+		rank.tt_Invite_Count.transform.parent = badge.transform;
+		cam.SetActive(true);
+	}
+
+	/// <summary>
+	/// A run ("Game", and "tutoMap" with its tutorial): the cameras, the sounds, the player "Char" with the
+	/// run's scripts (its values in world units, as the stage is), the in-run UI and the loading intro
+	/// (StartAni2); built inactive so the scripts wake once the whole scene is there.
+	/// </summary>
+	static void Game(bool tuto)
+	{
+		GameObject root = new GameObject("GameRoot");
+		root.SetActive(false);
+		Camera uiCam = null;
+		foreach (string cam in new[] { "CharCamera", "EffCamera", "UICamera" })
+		{
+			uiCam = Host.Add<Camera>(new GameObject(cam));
+			uiCam.orthographic = true;
+			uiCam.transform.parent = root.transform;
+		}
+		GameObject manager = new GameObject("tk2dUIManager");
+		manager.transform.parent = root.transform;
+		Host.Add<tk2dUIManager>(manager).UICamera = uiCam;
+		SoundManger sound = Host.Build<SoundManger>("Sound", root.transform);
+		sound.mSound = new System.Collections.Generic.List<AudioSource>();
+		for (int i = 0; i < 19; i++)
+			sound.mSound.Add(sound.gameObject.AddComponent<AudioSource>());
+
+		GameObject player = new GameObject("Char");
+		player.transform.parent = root.transform;
+		player.transform.position = new Vector3(2, 2322, 0);
+		Host.Add<tk2dSprite>(player);
+		Host.Add<ItemFuc>(player);
+		GameUI game = Host.Add<GameUI>(player);
+		CharMove move = Host.Add<CharMove>(player);
+		move.groundY = 0.85f;
+		move.slidingSpeedMax = 0.3f;
+		move.runSpeedMax = 0.4f;
+		move.jumpPow = 1.8f;
+		move.gAcc = 0.42f;
+		Host.Add<CameraMove>(player).CamBasicSize = 5;
+		Host.Add<CharAni>(player);
+		LandMake land = Host.Add<LandMake>(player);
+		land.MapLoad = true;
+		land.textMapIndex = -1;
+
+		InGameUi ui = Host.Build<InGameUi>("InGameUi", root.transform);
+		ui.g_Btn_Pause.name = "Btn_Pause";
+		ui.g_Btn_Pause.transform.localPosition = new Vector3(370, 210, 0);
+		ui.g_Btn_Pause.GetComponent<BoxCollider>().size = new Vector3(60, 60, 10);
+		ui.g_Btn_Pause.GetComponent<tk2dButton>().messageName = "Pause";
+		ui.SkillButton.transform.localPosition = new Vector3(370, -210, 0);
+		ui.c_UICamera = uiCam;
+		Object.DestroyImmediate(game.mInGameUi.gameObject);
+		game.mInGameUi = ui;
+		System.Array.Resize(ref ui.s_ThiefItem, UserData.sel_EquipItem.Count);
+		Host.Add<Animation>(new GameObject("MapInfo")).transform.parent = root.transform;
+		Host.Build<CamLine>("CamLine", root.transform);
+		StartAni2 intro = Host.Build<StartAni2>("StartAni2", root.transform);
+		GameObject rewardBase = new GameObject("Mission_RewardBase");
+		rewardBase.AddComponent<Animation>();
+		rewardBase.transform.parent = intro.transform;
+		intro.Mission_Reward_EF1.transform.parent = rewardBase.transform;
+		if (tuto)
+			Host.Build<InGameTuto>("InGameTuto", root.transform);
+		root.SetActive(true);
 	}
 
 	/// <summary>
@@ -28,7 +218,34 @@ public static class Scenes
 		GameObject root = new GameObject("LogoRoot");
 		GameObject anchor = new GameObject("Anchor");
 		anchor.transform.parent = root.transform;
-		Host.Build<Logo>("Logo", anchor.transform);
+		Host.Build<Logo>("Logo", anchor.transform).OnOffTime = 0.5f;
 		Host.Build<NetMain>("NetMain");
+	}
+
+	/// <summary>
+	/// The story of a first play: its six scenes (each with its animation and fade) and the skip button.
+	/// </summary>
+	static void FirstStory()
+	{
+		int length = Host.PlaceholderArrayLength;
+		Host.PlaceholderArrayLength = 6;
+		Host.Build<FirstStory>("FirstStory");
+		Host.PlaceholderArrayLength = length;
+	}
+
+	/// <summary>
+	/// The title and its tutorial: the UI camera "tk2dCamera0" with its middle anchor (where the login
+	/// prompt opens) and tk2dUIManager, TutorialCode with its six sounds, and its nickname input (inactive).
+	/// </summary>
+	static void Tuto()
+	{
+		tk2dCamera cam = Host.Build<tk2dCamera>("tk2dCamera0");
+		new GameObject("Anchor (MiddleCenter)").transform.parent = cam.transform;
+		Host.Build<tk2dUIManager>("tk2dUIManager").UICamera = Host.Add<Camera>(cam.gameObject);
+		TutorialCode tuto = Host.Build<TutorialCode>("TutorialCode");
+		for (int i = 0; i < 6; i++)
+			tuto.gameObject.AddComponent<AudioSource>();
+		tuto.g_Tuto_NickInput.SetActive(false);
+		Host.Add<WorldRank_NickInputCode>(tuto.g_Tuto_NickInput);
 	}
 }

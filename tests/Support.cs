@@ -32,11 +32,52 @@ public static class Play
 			UserData.mNetMain.Close();
 		Host.Reset(true);
 		Host.LevelLoaded += Scenes.Build;
-		typeof(UserData).TypeInitializer.Invoke(null, null);
-		typeof(StaticMenuData).TypeInitializer?.Invoke(null, null);
+		Restore(typeof(UserData));
+		Restore(typeof(StaticMenuData));
+		Restore(typeof(conVersion));
+		Restore(typeof(AssetBundleLoad));
+		// a load the last engine dropped mid-way holds no more
+		AssetBundleLoad.loading = false;
 		txtDataLoad.TextData("", "");
+		// The events BasicData puts in UserData (emptied by its initializer above).
+		BasicData.init();
+		// What the Logo's Start does at the program's start: the Android bridge and the analytics objects.
+		Plugins.Instance.Init();
 		Application.LoadLevel(level);
 		Host.Frame();
+	}
+
+	static readonly System.Collections.Generic.Dictionary<System.Reflection.FieldInfo, object> initial = new System.Collections.Generic.Dictionary<System.Reflection.FieldInfo, object>();
+
+	/// <summary>
+	/// Puts the static fields of the type back to their values at the first reset (the runtime runs a type
+	/// initializer only once): collections and objects come back as fresh shallow copies of those values.
+	/// </summary>
+	static void Restore(Type type)
+	{
+		foreach (System.Reflection.FieldInfo f in type.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+		{
+			if (f.IsLiteral || f.IsInitOnly)
+				continue;
+			object v;
+			if (!initial.TryGetValue(f, out v))
+				initial[f] = v = Copy(f.GetValue(null));
+			f.SetValue(null, Copy(v));
+		}
+	}
+
+	static object Copy(object v, int depth = 0)
+	{
+		if (v == null || v is string || v.GetType().IsValueType || v is Delegate || v is UnityEngine.Object || depth > 2)
+			return v;
+		if (v is Array)
+			return ((Array)v).Clone();
+		if (v is System.Collections.IEnumerable)
+			return Activator.CreateInstance(v.GetType(), v);
+		object c = typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(v, null);
+		foreach (System.Reflection.FieldInfo f in v.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+			f.SetValue(c, Copy(f.GetValue(v), depth + 1));
+		return c;
 	}
 
 	/// <summary>

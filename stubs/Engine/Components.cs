@@ -21,7 +21,10 @@ namespace UnityEngine
 		public Shader shader;
 		public Color color = Color.white;
 		public Material(Shader shader) { this.shader = shader; }
-		public void SetTextureOffset(string propertyName, Vector2 offset) { }
+		public Material(Material source) { shader = source.shader; color = source.color; }
+		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+		public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
+		public Vector2 GetTextureOffset(string propertyName) { Vector2 v; offsets.TryGetValue(propertyName, out v); return v; }
 		public void SetFloat(string propertyName, float value) { }
 	}
 	public class Texture : Object { public int width, height; }
@@ -85,7 +88,16 @@ namespace UnityEngine
 			states.Add(new AnimationState { name = newName, clip = clip });
 		}
 		public int GetClipCount() { return states.Count; }
-		public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
+		public AnimationState this[string name]
+		{
+			get
+			{
+				AnimationState s = states.Find(x => x.name == name);
+				// a blank prefab's animation holds every clip its code asks for
+				if (s == null && gameObject.prefab) states.Add(s = new AnimationState { name = name, clip = new AnimationClip() });
+				return s;
+			}
+		}
 		public IEnumerator GetEnumerator() { return states.GetEnumerator(); }
 	}
 
@@ -109,7 +121,13 @@ namespace UnityEngine
 		public float orthographicSize = 5, fieldOfView = 60, nearClipPlane = 0.3f, aspect = 800f / 480f;
 		public bool orthographic;
 		public Ray ScreenPointToRay(Vector3 position) { return new Ray(new Vector3(position.x, position.y, -1000), Vector3.forward); }
-		public Vector3 WorldToViewportPoint(Vector3 position) { return position; }
+		// (0,0) lower left to (1,1) upper right of the view, z the distance in front (rotation ignored)
+		public Vector3 WorldToViewportPoint(Vector3 position)
+		{
+			Vector3 d = position - transform.position;
+			float h = orthographic ? orthographicSize * 2 : 2 * Math.Abs(d.z) * (float)Math.Tan(fieldOfView * Math.PI / 360);
+			return h == 0 ? new Vector3(0.5f, 0.5f, d.z) : new Vector3(d.x / (h * aspect) + 0.5f, d.y / h + 0.5f, d.z);
+		}
 	}
 
 	public class TextMesh : Component
@@ -123,12 +141,56 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true, isTrigger;
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
-		public Vector3 ClosestPointOnBounds(Vector3 position) { return transform.position; }
-		// nothing has a shape: rays hit no collider
-		public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = default(RaycastHit); return false; }
+		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+		public virtual Vector3 ClosestPointOnBounds(Vector3 position) { return transform.position; }
+		// only box colliders have a shape (an axis-aligned box)
+		public virtual bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = default(RaycastHit); return false; }
 	}
-	public class BoxCollider : Collider { public Vector3 center, size = Vector3.one; }
+	public class BoxCollider : Collider
+	{
+		public Vector3 center, size = Vector3.one;
+		// the box in world space: center and size scaled by the object's scale, rotation ignored
+		internal void Box(out Vector3 min, out Vector3 max)
+		{
+			Vector3 s = transform.localScale, c = transform.position + new Vector3(center.x * s.x, center.y * s.y, center.z * s.z);
+			Vector3 e = new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), Math.Abs(size.z * s.z)) * 0.5f;
+			min = c - e;
+			max = c + e;
+		}
+		public override Bounds bounds { get { Vector3 a, b; Box(out a, out b); return new Bounds((a + b) * 0.5f, b - a); } }
+		public override Vector3 ClosestPointOnBounds(Vector3 p)
+		{
+			Vector3 a, b; Box(out a, out b);
+			return new Vector3(Math.Max(a.x, Math.Min(p.x, b.x)), Math.Max(a.y, Math.Min(p.y, b.y)), Math.Max(a.z, Math.Min(p.z, b.z)));
+		}
+		// slab test; a ray starting inside the box does not hit it, as in the engine
+		public override bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
+		{
+			hitInfo = default(RaycastHit);
+			if (!enabled) return false;
+			Vector3 a, b; Box(out a, out b);
+			Vector3 d = Vector3.Normalize(ray.direction), o = ray.origin;
+			float near = float.NegativeInfinity, far = float.PositiveInfinity;
+			int axis = -1;
+			float[] oo = { o.x, o.y, o.z }, dd = { d.x, d.y, d.z }, lo = { a.x, a.y, a.z }, hi = { b.x, b.y, b.z };
+			for (int i = 0; i < 3; i++)
+			{
+				if (dd[i] == 0) { if (oo[i] < lo[i] || oo[i] > hi[i]) return false; continue; }
+				float t1 = (lo[i] - oo[i]) / dd[i], t2 = (hi[i] - oo[i]) / dd[i];
+				if (t1 > t2) { float t = t1; t1 = t2; t2 = t; }
+				if (t1 > near) { near = t1; axis = i; }
+				if (t2 < far) far = t2;
+			}
+			if (axis < 0 || near > far || near < 0 || near > distance) return false;
+			float[] n = new float[3];
+			n[axis] = dd[axis] > 0 ? -1 : 1;
+			hitInfo.distance = near;
+			hitInfo.point = o + d * near;
+			hitInfo.normal = new Vector3(n[0], n[1], n[2]);
+			hitInfo.collider = this;
+			return true;
+		}
+	}
 	public class MeshCollider : Collider { }
 
 	public struct Ray
@@ -150,14 +212,39 @@ namespace UnityEngine
 		public Vector3 extents { get { return size * 0.5f; } }
 	}
 
-	// No physics world: nothing is hit.
+	// The physics world: the enabled box colliders of the live objects, as axis-aligned boxes.
 	public static class Physics
 	{
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask) { hitInfo = default(RaycastHit); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { hitInfo = default(RaycastHit); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default(RaycastHit); return false; }
-		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask) { return new RaycastHit[0]; }
-		public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
-		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) { return new Collider[0]; }
+		public const int DefaultRaycastLayers = ~(1 << 2);
+		static List<BoxCollider> Boxes(int layerMask)
+		{
+			List<BoxCollider> r = new List<BoxCollider>();
+			foreach (GameObject go in Host.objects.ToArray())
+				if (!go.destroyed && go.activeInHierarchy && (layerMask & (1 << go.layer)) != 0)
+					foreach (BoxCollider b in go.GetComponents<BoxCollider>()) if (b.enabled) r.Add(b);
+			return r;
+		}
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
+		{
+			RaycastHit[] all = RaycastAll(ray, distance, layerMask);
+			hitInfo = all.Length > 0 ? all[0] : default(RaycastHit);
+			return all.Length > 0;
+		}
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Raycast(ray, out hitInfo, distance, DefaultRaycastLayers); }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers); }
+		// nearest first
+		public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
+		{
+			List<RaycastHit> r = new List<RaycastHit>();
+			RaycastHit h;
+			foreach (BoxCollider b in Boxes(layerMask)) if (b.Raycast(ray, out h, distance)) r.Add(h);
+			r.Sort((x, y) => x.distance.CompareTo(y.distance));
+			return r.ToArray();
+		}
+		public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, float.PositiveInfinity, DefaultRaycastLayers); }
+		public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask)
+		{
+			return Boxes(layerMask).FindAll(b => Vector3.Distance(b.ClosestPointOnBounds(position), position) <= radius).ToArray();
+		}
 	}
 }

@@ -85,6 +85,22 @@ namespace UnityEngine
 
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
 
+		// The app goes to the background (true) or comes back (false): OnApplicationPause on every live script.
+		public static void Pause(bool paused)
+		{
+			foreach (MonoBehaviour b in Behaviours())
+				if (b.isActiveAndEnabled && !b.destroyed) Invoke(b, "OnApplicationPause", paused);
+		}
+
+		// Declares the scripts a prefab holds that its code never asks for (the prefabs are not here);
+		// the blank prefab at path gets them, filled with placeholders, for every later load.
+		public static GameObject Prefab(string path, params Type[] scripts)
+		{
+			GameObject go = (GameObject)Resources.Load(path);
+			foreach (Type t in scripts) go.GetComponent(t);
+			return go;
+		}
+
 		// Runs frames until cond holds (checked before each frame); false if maxFrames passed first.
 		public static bool RunUntil(Func<bool> cond, int maxFrames)
 		{
@@ -108,6 +124,17 @@ namespace UnityEngine
 			go.SetActive(true);
 			return c;
 		}
+		// Adds T to an object the way a scene holds it: its null references filled, then Awake/OnEnable.
+		public static T Add<T>(GameObject go) where T : Component
+		{
+			bool was = go.active;
+			go.active = false;
+			T c = go.AddComponent<T>();
+			Fill(c);
+			go.active = was;
+			if (go.activeInHierarchy) Awaken(c);
+			return c;
+		}
 		// Fills the null object references of c (public or [SerializeField]) with blank placeholders.
 		internal static void Fill(Component c)
 		{
@@ -128,6 +155,8 @@ namespace UnityEngine
 						}
 						f.SetValue(c, list);
 					}
+					// other arrays and lists are serialized empty, never null
+					else if (et != null && !ft.IsGenericTypeDefinition) f.SetValue(c, ft.IsArray ? Array.CreateInstance(et, 0) : Activator.CreateInstance(ft));
 				}
 		}
 		static bool Placeable(Type t) { return t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract); }
@@ -135,8 +164,10 @@ namespace UnityEngine
 		{
 			GameObject p = new GameObject(name);
 			p.transform.SetParent(parent.transform, false);
-			if (t == typeof(GameObject)) return p;
-			return t == typeof(Transform) ? p.transform : p.GetComponent(t) ?? p.AddComponent(t);
+			Object r = t == typeof(GameObject) ? p : t == typeof(Transform) ? p.transform : (Object)p.AddComponent(t);
+			// a blank prefab: it holds the components and children its code asks for
+			p.prefab = true;
+			return r;
 		}
 
 		// ---- internals ----
@@ -218,6 +249,9 @@ namespace UnityEngine
 		// inside the cloned tree point to the clones.
 		internal static Object Clone(Object original)
 		{
+			// a material: a copy of it
+			if (original is Material)
+				return new Material((Material)original) { name = original.name + "(Clone)" };
 			GameObject src = original is Component ? ((Component)original).gameObject : (GameObject)original;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
 			GameObject copy = CloneTree(src, map);

@@ -319,7 +319,17 @@ namespace UnityEngine
 		}
 		internal Transform root { get { return _parent == null ? this : _parent.root; } }
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
+		public Transform GetChild(int index)
+		{
+			// a blank prefab holds the children its code asks for
+			while (index >= children.Count && gameObject.prefab)
+			{
+				GameObject ch = new GameObject("Child" + children.Count, gameObject.asset);
+				ch.prefab = true;
+				ch.transform.SetParent(this, false);
+			}
+			return children[index];
+		}
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 		public bool IsChildOf(Transform p)
 		{
@@ -333,6 +343,14 @@ namespace UnityEngine
 			{
 				Transform next = null;
 				foreach (Transform c in cur.children) if (!c.destroyed && c.name == part) { next = c; break; }
+				// a blank prefab holds the children its code asks for
+				if (next == null && cur.gameObject.prefab)
+				{
+					GameObject ch = new GameObject(part, cur.gameObject.asset);
+					ch.prefab = true;
+					ch.transform.SetParent(cur, false);
+					next = ch.transform;
+				}
 				if (next == null) return null;
 				cur = next;
 			}

@@ -185,7 +185,7 @@ namespace UnityEngine
 		}
 	}
 
-	// Local files only: a path or file:// url; the bundle is the file or folder there.
+	// Local files only: a path or file:// url (a relative path is beside the program); the bundle is the file or folder there.
 	public class WWW : IDisposable
 	{
 		public string error;
@@ -193,7 +193,7 @@ namespace UnityEngine
 		public bool isDone { get { return true; } }
 		public static WWW LoadFromCacheOrDownload(string url, int version)
 		{
-			string path = url.StartsWith("file://") ? new Uri(url).LocalPath : url;
+			string path = url.StartsWith("file://") ? new Uri(url).LocalPath : Path.Combine(AppContext.BaseDirectory, url);
 			WWW w = new WWW();
 			if (File.Exists(path) || Directory.Exists(path)) w.assetBundle = new AssetBundle { path = path, name = Path.GetFileNameWithoutExtension(path) };
 			else w.error = "Couldn't open file " + path;
@@ -205,10 +205,17 @@ namespace UnityEngine
 	public class AssetBundle : Object
 	{
 		internal string path;
+		readonly List<Object> loadedObjects = new List<Object>();
 		// Text assets are files in the bundle's folder; art is a blank placeholder.
 		public Object Load(string name) { return Directory.Exists(path) ? Resources.ReadText(Path.Combine(path, name)) : null; }
-		public Object Load(string name, Type type) { return type == typeof(TextAsset) ? Load(name) : Resources.Placeholder(type, name); }
-		public void Unload(bool unloadAllLoadedObjects) { }
+		public Object Load(string name, Type type)
+		{
+			Object o = type == typeof(TextAsset) ? Load(name) : Resources.Placeholder(type, name);
+			if (o != null) loadedObjects.Add(o);
+			return o;
+		}
+		// Unload(true) also destroys what was loaded from the bundle.
+		public void Unload(bool unloadAllLoadedObjects) { if (unloadAllLoadedObjects) foreach (Object o in loadedObjects) o.destroyed = true; }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]

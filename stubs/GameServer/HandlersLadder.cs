@@ -69,7 +69,7 @@ namespace GameServer
 				.OrderByDescending(x => (lastWeek ? x.LadderLastWeek : x.LadderScores)[mapId]).ToList();
 			return list.Select((x, i) => new LadderRankInfo
 			{
-				MapId = mapId, AccountSeq = x.AccountSeq, Rank = i + 1, PctRank = (i + 1) * 100.0 / list.Count,
+				MapId = mapId, AccountSeq = x.AccountSeq, Rank = i + 1, PctRank = (i + 1) / (double)list.Count,
 				Score = (lastWeek ? x.LadderLastWeek : x.LadderScores)[mapId], Name = x.Nickname, Level = x.Level, CharId = x.LastPlayCharId, PetId = x.LastPlayPetId
 			}).ToList();
 		}
@@ -109,7 +109,7 @@ namespace GameServer
 
 		/// <summary>
 		/// Last week's reward on a map, posted once: the TopRank row of the rank, else the first PctRank row
-		/// the percentile falls in.
+		/// the percentile falls in (PctRank is a fraction, the table's bounds are percent).
 		/// </summary>
 		TBase LadderReward(Session s, LadderReward_CS req)
 		{
@@ -120,7 +120,7 @@ namespace GameServer
 			if (r.Rewarded)
 				return new LadderReward_SC { Result = LadderRewardResult.ERROR_REWARDED };
 			XmlElement row = Rows("Reward", "TopRank").Find(e => I(e, "rankMin") <= r.Rank && r.Rank <= I(e, "rankMax"))
-				?? Rows("Reward", "PctRank").Find(e => I(e, "rankMin") <= r.PctRank && r.PctRank <= I(e, "rankMax"));
+				?? Rows("Reward", "PctRank").Find(e => I(e, "rankMin") <= r.PctRank * 100 && r.PctRank * 100 <= I(e, "rankMax"));
 			if (row == null)
 				return new LadderReward_SC { Result = LadderRewardResult.ERROR_NO_REWARD };
 			a.LadderRewarded.Add(req.MapId);

@@ -531,15 +531,20 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// A random row of the reward table, posted when given (rewardType 0 is nothing); 0 when not given.
+		/// A random row of the reward table when given (rewardType 0 is nothing); 0 when not given. Coin,
+		/// cash, social points, items and treasures are given at once (GalnoZaWinCode credits them itself),
+		/// the others posted.
 		/// </summary>
 		int SocialReward(Account a, string table, bool given)
 		{
 			if (!given)
 				return 0;
 			XmlElement row = Pick(Rows("Reward", table));
-			if (I(row, "rewardType") != 0)
-				SendPost(a, PostType.SOCIAL_GACHA, null, I(row, "rewardType"), I(row, "rewardParam1"), I(row, "rewardParam2"));
+			int type = I(row, "rewardType");
+			if (type == 2 || type == 3 || type == 6 || type == 7 || type == 9)
+				Give(a, type, I(row, "rewardParam1"), I(row, "rewardParam2"));
+			else if (type != 0)
+				SendPost(a, PostType.SOCIAL_GACHA, null, type, I(row, "rewardParam1"), I(row, "rewardParam2"));
 			return I(row, "ID");
 		}
 

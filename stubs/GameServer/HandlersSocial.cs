@@ -323,7 +323,8 @@ namespace GameServer
 			Account a = s.Account;
 			if (a.DailyRewardDay.Date == DateTime.Today)
 				return new DailyReward_SC { Result = DailyRewardResult.ERROR_REWARDED, Rank = 0, Amount = 0 };
-			a.DailyRewardDay = DateTime.Now;
+			// the day alone: UserInfo.DailyRewarded compares it with DateTime.Today
+			a.DailyRewardDay = DateTime.Today;
 			XmlElement table = Table("Reward")["DailyReward"];
 			int rank = 1 + a.Friends.Count(seq => ByUid(seq) != null && ByUid(seq).WeeklyBestScore > a.WeeklyBestScore);
 			List<XmlElement> rows = Rows(table, "Reward");
@@ -364,12 +365,13 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// One medal a week, counted on the player.
+		/// One medal report a week, counted on the player; NONE (outside the top three, as
+		/// WeeklyRankPopWinCode sends it) only marks the week as reported.
 		/// </summary>
 		TBase Medal(Session s, Medal_CS req)
 		{
 			Account a = s.Account;
-			if (req.Medal == MedalType.NONE || !Enum.IsDefined(typeof(MedalType), req.Medal))
+			if (!Enum.IsDefined(typeof(MedalType), req.Medal))
 				return new Medal_SC { Result = MedalResult.ERROR_MEDAL };
 			if (a.MedalTime >= WeekStart())
 				return new Medal_SC { Result = MedalResult.ERROR_ALREADY };
@@ -378,7 +380,7 @@ namespace GameServer
 				a.Gold++;
 			else if (req.Medal == MedalType.SILVER)
 				a.Silver++;
-			else
+			else if (req.Medal == MedalType.BRONZE)
 				a.Bronze++;
 			return new Medal_SC { Result = MedalResult.SUCCESS };
 		}

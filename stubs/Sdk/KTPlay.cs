@@ -20,6 +20,9 @@ public class KTPlay
 {
 	public delegate void Callback(string param);
 
+	/// <summary>The community calls made (view shown, nickname set), as "method(args)".</summary>
+	public static System.Collections.Generic.List<string> Calls = new System.Collections.Generic.List<string>();
+
 	static Callback viewDidDisappear;
 
 	public class KTPlayCallbackParams
@@ -52,6 +55,7 @@ public class KTPlay
 	// There is no community view here: it is not shown, and the view's close is reported at once.
 	public static void Show()
 	{
+		Calls.Add("Show()");
 		Debug.Log("KTPlay.Show: community view not available, not shown");
 		if (viewDidDisappear != null)
 			viewDidDisappear("DidDisappear");
@@ -91,6 +95,7 @@ public class KTAccountManager
 	// The nickname is taken as given and answered as an edited user.
 	public static void setNickname(string nickname, MonoBehaviour target, Callback callback)
 	{
+		KTPlay.Calls.Add("setNickname(" + nickname + ")");
 		callback("EditUser:" + nickname);
 	}
 }

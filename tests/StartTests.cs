@@ -1,0 +1,183 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+public class StartTests
+{
+	static void Tap()
+	{
+		Host.MouseDown(Vector3.zero);
+		Host.MouseUp(Vector3.zero);
+		Host.Frame();
+	}
+
+	// Taps, each after the wait the screens ask for (over half a second).
+	static void Taps(int n)
+	{
+		for (int i = 0; i < n; i++)
+		{
+			Host.Frames(20);
+			Tap();
+		}
+	}
+
+	static T Find<T>() where T : UnityEngine.Object
+	{
+		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+	}
+
+	[Fact]
+	public void WithNothingSavedTheLogoFadesIntoTheFirstStoryAndGoesAway()
+	{
+		Play.Reset("Logo");
+		string log = "";
+		bool ok = Play.Until(() => { log += Application.loadedLevelName + UserData.b_firstPlay + Time.time + (Find<FirstStory>() != null) + ";"; return Application.loadedLevelName == "FirstStory"; });
+		Assert.True(ok, log + string.Join(",", Host.LevelsLoaded) + " " + UserData.b_firstPlay + " " + UserData.NetBreaking + " " + UserData.b_NetError + " " + Find<Logo>()?.trans_black.alpha + string.Join("\n", Host.Errors));
+		Assert.NotNull(Find<Logo>());	// kept over the load while it fades to black
+		Assert.True(Play.Until(() => Find<Logo>() == null));
+		Assert.Null(GameObject.Find("LogoRoot"));
+		Assert.Equal(new[] { "Logo", "FirstStory" }, Host.LevelsLoaded);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void ASavedPlayAfterTheFirstGoesFromTheLogoToTheTitle()
+	{
+		Play.Reset("Logo");
+		UserData.b_firstPlay = false;
+		UserData.save();
+		UserData.b_firstPlay = true;
+		Assert.True(Play.Until(() => Application.loadedLevelName == "tuto"));
+		Assert.DoesNotContain("FirstStory", Host.LevelsLoaded);
+		Assert.NotNull(Find<TutorialCode>());
+	}
+
+	[Fact]
+	public void AnErrorPopUpHoldsTheLogo()
+	{
+		Play.Reset("Logo");
+		UserData.b_NetError = true;
+		Host.Frames(120);
+		Assert.Equal("Logo", Application.loadedLevelName);
+		UserData.b_NetError = false;
+		Assert.True(Play.Until(() => Application.loadedLevelName == "FirstStory"));
+	}
+
+	[Fact]
+	public void EachTapOfTheFirstStoryShowsTheNextStepAndTheLastLoadsTheTitle()
+	{
+		Play.Reset("FirstStory");
+		FirstStory story = Find<FirstStory>();
+		Host.Frame();
+		Assert.True(story.g_Scene[0].activeSelf);
+		Assert.False(story.g_Scene[1].activeSelf);
+		Taps(1);
+		Assert.True(story.g_Scene[1].activeSelf);
+		Host.Frames(20);
+		Assert.True(story.g_Scene[0] == null);	// faded and destroyed
+		Taps(4);
+		Assert.True(story.g_Scene[5].activeSelf);
+		Taps(1);
+		Assert.True(story.g_step6Text.activeSelf);
+		Taps(2);
+		Assert.Equal("FirstStory", Application.loadedLevelName);
+		Taps(1);
+		Assert.Equal("tuto", Application.loadedLevelName);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void TheFirstStoryWaitsForTheLogoAndItsSkipLoadsTheTitle()
+	{
+		Play.Reset("Logo");
+		Assert.True(Play.Until(() => Application.loadedLevelName == "FirstStory"));
+		FirstStory story = Find<FirstStory>();
+		Taps(1);	// the logo still fades out: the story hasn't begun
+		Assert.False(story.g_Scene[1].activeSelf);
+		story.skipButton.SimulateClick();
+		Host.Frame();
+		Assert.Equal("tuto", Application.loadedLevelName);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void AServerButtonKeepsTheChoiceAndLoadsTheLogo()
+	{
+		Play.Reset();
+		ServerSel sel = Host.Build<ServerSel>();
+		sel.u_btn01.SimulateClick();
+		Host.Frame();
+		Assert.Equal(1, UserData.mNetServerSel);
+		Assert.Equal("Logo", Application.loadedLevelName);
+		Assert.NotNull(Find<Logo>());
+	}
+
+	[Fact]
+	public void ANewPlayerGoesThroughTheTutorialAndItsNicknameToTheTutorialMap()
+	{
+		Play.Reset();
+		TutorialCode tuto = Find<TutorialCode>();
+		NetMain net = Play.SignUp();
+		Assert.True(Play.Until(() => tuto.g_dialog.activeSelf));
+		Assert.Equal(txtDataLoad.TextData("firstTutoDig0"), tuto.t_Text.text);
+		Taps(1);
+		Assert.True(tuto.b_nickSet);
+		WorldRank_NickInputCode nick = tuto.g_Tuto_NickInput.GetComponent<WorldRank_NickInputCode>();
+		Assert.True(nick.isActiveAndEnabled);
+		Host.Frame();
+		nick.u_Btn_Input.SimulateClick();
+		string name = "n" + Play.Account.AccountSeq % 100000;
+		Host.Keyboard.text = name;
+		Host.Keyboard.done = true;
+		Host.Frames(2);
+		nick.u_Btn_OK.SimulateClick();
+		Assert.True(Play.Until(() => !tuto.b_nickSet));
+		Assert.Equal(name, Play.Account.Nickname);
+		Assert.Equal(name, UserData.myUserData.nickName);
+		Assert.Equal(2, tuto.step);
+		Taps(1);
+		Assert.True(tuto.g_getItemWin.activeSelf);
+		Taps(3);
+		Assert.Equal(6, tuto.step);
+		Assert.Empty(Host.Errors);
+		Taps(1);
+		Assert.True(Play.Until(() => Application.loadedLevelName == "tutoMap"));
+		Assert.True(UserData.b_tutoPlay);
+		Assert.Equal(0, UserData.nowMapIndex);
+	}
+
+	[Fact]
+	public void APlayerWhoHasPlayedTouchesTheTitleToEnterTheMenu()
+	{
+		Play.Reset();
+		Play.SignUp();
+		string id = Play.Account.Id;
+		lock (Play.Server.Lock)
+		{
+			Play.Account.NextMap = 1;
+			Play.Account.Nickname = "played" + Play.Account.AccountSeq % 1000;
+		}
+		Play.Reset();
+		TutorialCode tuto = Find<TutorialCode>();
+		NetMain net = Play.Connect();
+		net.SendLoginCS(id, "pw");
+		Assert.True(Play.Until(() => net.netState == NET_STATE._FirstOk && tuto.g_TitleAlram.activeSelf));
+		Assert.False(UserData.b_firstPlay);
+		Tap();
+		Assert.True(Play.Until(() => Application.loadedLevelName == "Menu0403"));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void TheStartSignsUpAndReachesTheMenuWithThePlayersData()
+	{
+		Play.Reset();
+		string id = "start" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		Assert.True(Program.Run(id, "secret1", Play.Server.Port), string.Join(",", Host.LevelsLoaded) + string.Join("\n", Host.Errors));
+		Assert.Equal(new[] { "Logo", "FirstStory", "tuto", "tutoMap", "Menu0403" }, Host.LevelsLoaded);
+		Assert.Equal(id, Play.Account.Id);
+		Assert.Equal(id.Substring(0, 6), UserData.myUserData.nickName);
+		Assert.Equal(Play.Account.Coin, UserData.gold);
+		Assert.Equal(Play.Account.Cash, UserData.cash);
+	}
+}
