@@ -88,6 +88,8 @@ public class NetMain : MonoBehaviour
 			doc.LoadXml(((TextAsset)Resources.Load("ServerInfo", typeof(TextAsset))).text);
 			UserData.mServerInfoData = new ServerInfoData(doc.DocumentElement);
 		}
+		// The tables are read before the first connection: netInit sends BasicData's Version.
+		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(txtDataLoad).TypeHandle);
 		m_NetManager = new NetManager(s => mSEND_STATUS = s);
 		RegisterReceivers();
 	}
@@ -196,7 +198,7 @@ public class NetMain : MonoBehaviour
 		});
 		On<Register_SC>(MSG_REGISTER_SC, conVersion.msgRegisterSC);
 		On<Login_SC>(MSG_LOGIN_SC, conVersion.msgLoginSC);
-		On<Authenticate_SC>(MSG_AUTHENTICATE_SC, d => Logined(d.Result <= AuthenticateResult.SUCCESS_NOT_NICK, d.Result == AuthenticateResult.SUCCESS_NOT_NICK, d.AccountSeq, 4600 + (int)d.Result));
+		On<Authenticate_SC>(MSG_AUTHENTICATE_SC, d => Logined(d.Result <= AuthenticateResult.SUCCESS_NOT_NICK, d.Nick, d.AccountSeq, 4600 + (int)d.Result));
 
 		On<ReqUserInfo_SC>(MSG_REQ_USERINFO_SC, conVersion.msgUserInfoSC);
 		On<FriendInfo>(MSG_REQ_FRIENDINFO_SC, conVersion.msgFriendInfoSC);
@@ -289,7 +291,7 @@ public class NetMain : MonoBehaviour
 	/// The reply to a sign-up, login or social sign-in: a refusal shows its error code; a success keeps
 	/// the account (an ID/password one in the saved list), closes the login prompts and loads the data.
 	/// </summary>
-	public void Logined(bool success, bool noNick, long accountSeq, int errorCode)
+	public void Logined(bool success, string nick, long accountSeq, int errorCode)
 	{
 		if (!success)
 		{
@@ -298,9 +300,8 @@ public class NetMain : MonoBehaviour
 		}
 		m_accountSeq = accountSeq;
 		UserData.b_logined = true;
-		// no nickname yet: the nickname step asks for one
-		if (noNick)
-			UserData.myUserData.nickName = string.Empty;
+		// empty when there is none yet: the nickname step asks for one
+		UserData.myUserData.nickName = nick ?? string.Empty;
 		conVersion.fristCon = true;
 		if (m_loginPw != null)
 		{

@@ -37,7 +37,7 @@ public class conVersion {
 
 	public static void msgRegisterSC(Register_SC data)
 	{
-		UserData.mNetMain.Logined(data.Result == RegisterResult.SUCCESS, true, data.AccountSeq, 4200 + (int)data.Result);
+		UserData.mNetMain.Logined(data.Result == RegisterResult.SUCCESS, string.Empty, data.AccountSeq, 4200 + (int)data.Result);
 	}
 
 	#endregion
@@ -46,7 +46,7 @@ public class conVersion {
 
 	public static void msgLoginSC(msg.Login_SC data)
 	{
-		UserData.mNetMain.Logined(data.Result <= LoginResult.SUCCESS_NOT_NICK, data.Result == LoginResult.SUCCESS_NOT_NICK, data.AccountSeq, 4400 + (int)data.Result);
+		UserData.mNetMain.Logined(data.Result <= LoginResult.SUCCESS_NOT_NICK, data.Nick, data.AccountSeq, 4400 + (int)data.Result);
 	}
 
 	#endregion
@@ -1098,7 +1098,9 @@ public class conVersion {
 	/// the result is an error.
 	/// </summary>
 	public static void msgGameOverSC(msg.GameOver_SC data)
-	{		
+	{
+		// the reply takes down the result window's loading overlay
+		UserData.NetBreaking = false;
 		if(data.TreasuresHigh != null)
 		{
 			for(int i = 0; i < data.TreasuresHigh.Count; i ++)

@@ -23,9 +23,9 @@ public static class Program
 	/// Loads the first scene and runs the frames, doing what the player does on each screen (skips the
 	/// story, logs in, or signs up when the login fails, taps through the tutorial, sets the nickname,
 	/// skips the tutorial run, touches to enter) until the menu level is loaded with the player's data.
-	/// Prints each level loaded, then the player's state. False if the menu isn't reached in a minute.
+	/// Prints each level loaded, then the player's state. False if the menu isn't reached in time.
 	/// </summary>
-	public static bool Run(string id, string pw, int port = 0)
+	public static bool Run(string id, string pw, int port = 0, int seconds = 60)
 	{
 		Host.Reset(false);
 		Host.LevelLoaded += level =>
@@ -38,8 +38,9 @@ public static class Program
 		if (port != 0)
 			UserData.mServerInfoData.LoginServerPort = port.ToString();
 		int logins = 0;
+		bool waiting = false;
 		float tapAt = 0;
-		DateTime end = DateTime.Now.AddMinutes(1);
+		DateTime end = DateTime.Now.AddSeconds(seconds);
 		while (!(Application.loadedLevelName.ToLower() == "menu0403" && UserData.mNetMain.netState == NET_STATE._FirstOk))
 		{
 			if (DateTime.Now > end)
@@ -53,9 +54,13 @@ public static class Program
 				// The sign-in: the login the prompt sends; when it fails (no such ID), its error
 				// pop-up is closed and the sign-up is sent.
 				if (UserData.b_NetError && logins < 2)
-					((PopUpWin)UnityEngine.Object.FindObjectOfType(typeof(PopUpWin))).u_Btn_OK.SimulateClick();
-				else if (!UserData.b_NetError && logins < 2 && UnityEngine.Object.FindObjectOfType(typeof(LoginPrompt_MSDKCode)) != null)
 				{
+					((PopUpWin)UnityEngine.Object.FindObjectOfType(typeof(PopUpWin))).u_Btn_OK.SimulateClick();
+					waiting = false;
+				}
+				else if (!waiting && logins < 2 && UnityEngine.Object.FindObjectOfType(typeof(LoginPrompt_MSDKCode)) != null)
+				{
+					waiting = true;
 					if (logins++ == 0)
 						net.SendLoginCS(id, pw);
 					else
@@ -91,7 +96,6 @@ public static class Program
 					pause.GetComponent<tk2dButton>().SimulateClick();
 			}
 			Host.Frame();
-			if ((int)(Time.time * 30) % 100 == 0) Console.WriteLine("DBG " + level + " " + net.m_NetManager?.GetState() + " " + net.netState + " " + net.m_accountSeq + " " + UserData.b_NetError);
 			Thread.Sleep(1);
 		}
 		Console.WriteLine("nickname: " + UserData.myUserData.nickName);

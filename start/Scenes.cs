@@ -28,6 +28,7 @@ public static class Scenes
 		// the tries count sits on its badge, hidden below one try
 		galnoZa.GetComponent<GalnoZaWinCode>().t_GalnoZa_Count.transform.parent = galnoZa.transform.FindChild("GalnoZa_CountBase");
 		Host.Prefab(win + "WeeklyRankPopWin", typeof(WeeklyRankPopWinCode));
+		Host.Prefab(win + "Popup_Boast", typeof(Popup_BoastCode));
 		Host.Prefab(win + "CharSelPopWin", typeof(CharSel));
 		// the shop: the random box's info sits in its own box
 		ShopUICode shop = Host.Prefab(win + "ShopWin", typeof(ShopUICode)).GetComponent<ShopUICode>();
@@ -70,16 +71,29 @@ public static class Scenes
 		System.Array.Resize(ref world.u_mapBtn, 5);
 		WorldRank_WeekRewardCode week = Host.Prefab(win + "WorldRank_WeekReward", typeof(WorldRank_WeekRewardCode)).GetComponent<WorldRank_WeekRewardCode>();
 		System.Array.Resize(ref week.u_mapBtn, 5);
-		// the treasure storage: its combine panel and its event button; a treasure's cell is its icon button;
-		// the map choice's six map buttons; the event pop-up
+		// the ladder's reward table: three top ranks, three percent tiers
+		Host.PlaceholderArrayLength = 3;
+		Host.Prefab(win + "WorldRank_RewardInfo", typeof(WorldRank_RewardInfoCode));
+		Host.PlaceholderArrayLength = length;
+		// the treasure storage: its combine panel and its event button; a treasure's cell is its icon button
+		// (its script, as the code adds it, finds its parts by name); the map choice's six map buttons; the event pop-up
 		GameObject storage = Host.Prefab(win + "CollectionWin", typeof(CollectionWinCode));
 		storage.transform.Find("TreasureCombineWin").GetComponent<TreasureCombineWinCode>();
 		tk2dUIItem collectionEvent = storage.transform.Find("Btn_CollectionEvent").GetComponent<tk2dUIItem>();
 		collectionEvent.sendMessageTarget = storage;
 		collectionEvent.SendMessageOnClickMethodName = "PopUpEventBirth";
-		Host.Prefab("Prefab/MainMenu/Collection/Collect00").transform.Find("Icon").GetComponent<tk2dUIItem>();
+		GameObject cell = Host.Prefab("Prefab/MainMenu/Collection/Collect00");
+		cell.transform.Find("Icon").GetComponent<tk2dUIItem>();
+		cell.AddComponent<CollectionItemMake>();
 		System.Array.Resize(ref Host.Prefab(win + "CollectionMapSelPopWin", typeof(CollectionMapSelCode)).GetComponent<CollectionMapSelCode>().u_MapSelectBtn, 6);
-		Host.Prefab(win + "Popup_CollectionEvent", typeof(Popup_CollectionEventCode));
+		foreach (GameObject done in Host.Prefab(win + "Popup_CollectionEvent", typeof(Popup_CollectionEventCode)).GetComponent<Popup_CollectionEventCode>().g_complete)
+			done.SetActive(false);
+		// a run's end: the result window two levels under its camera, the mission result on its own camera
+		Host.Prefab("Prefab/GameUI/ResultCamera", typeof(Camera)).transform.Find("Anchor/ResultWin").GetComponent<resultWinCode>();
+		Host.Prefab("Prefab/GameUI/MResultCamera", typeof(Camera), typeof(MissionResult));
+		// the run's pause window and its revival prompt
+		Host.Prefab("Prefab/Com/GameOutWin", typeof(GameOutWinCode));
+		Host.Prefab("Prefab/GameUI/RevivalItem_Use", typeof(RevivalItem_Use));
 	}
 
 	/// <summary>
@@ -181,7 +195,10 @@ public static class Scenes
 		move.runSpeedMax = 0.4f;
 		move.jumpPow = 1.8f;
 		move.gAcc = 0.42f;
-		Host.Add<CameraMove>(player).CamBasicSize = 5;
+		CameraMove camera = Host.Add<CameraMove>(player);
+		camera.CamBasicSize = 5;
+		// the camera's lead eases back at a quarter of the running speed (units per 1/30 s, as the speeds)
+		camera.tripCamEffXSpeed = 0.1f;
 		Host.Add<CharAni>(player);
 		LandMake land = Host.Add<LandMake>(player);
 		land.MapLoad = true;
@@ -205,7 +222,13 @@ public static class Scenes
 		rewardBase.transform.parent = intro.transform;
 		intro.Mission_Reward_EF1.transform.parent = rewardBase.transform;
 		if (tuto)
-			Host.Build<InGameTuto>("InGameTuto", root.transform);
+		{
+			// the tutorial with its title sound, the UI's corner anchors it moves its guides to, and the guide hand
+			Host.Build<InGameTuto>("InGameTuto", root.transform).gameObject.AddComponent<AudioSource>();
+			foreach (string corner in new[] { "LowerRight", "UpperLeft", "UpperCenter", "UpperRight" })
+				new GameObject("Anchor (" + corner + ")").transform.parent = uiCam.transform;
+			Host.Add<tk2dSpriteAnimator>(new GameObject("Icon_GuideHand")).transform.parent = uiCam.transform;
+		}
 		root.SetActive(true);
 	}
 

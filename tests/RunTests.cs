@@ -24,6 +24,28 @@ public class RunTests
 		right.SendMessage("f_Start");
 	}
 
+	// Starts a run from the menu and taps through the intro's mission card: the character runs.
+	static void Run()
+	{
+		RightUiCode right = Menu();
+		PressStart(right);
+		Assert.True(Play.Until(() => Application.loadedLevelName == "Game"));
+		Assert.True(Host.RunUntil(() => ((StartAni2)Object.FindObjectOfType(typeof(StartAni2))).MissionTouchTime > 1.1f, 300));
+		Tap();
+		Host.Frame();
+		Assert.Equal(UserData.CHARACTER_STATE._SLIDING, UserData.mCharacterState);
+	}
+
+	// A tap (the space key, which the run reads as one) held for one frame.
+	static void Tap()
+	{
+		Host.PressKey(KeyCode.Space);
+		Host.Frame();
+		Host.ReleaseKey(KeyCode.Space);
+	}
+
+	static T Find<T>() where T : Object { return Object.FindObjectOfType(typeof(T)) as T; }
+
 	[Fact]
 	public void StartSpendsATicketBuildsTheStageAndStandsTheCharacterOnTheGround()
 	{
@@ -36,7 +58,7 @@ public class RunTests
 		Assert.Equal(UserData.mNetMain.m_gameKey, Play.Account.GameKey);
 		// the intro loads the stage from the map data and drops the character onto the ground
 		Host.Frames(30);
-		Assert.Equal(7, MakePreFab.mMapObjList.Count);
+		Assert.Equal(20, MakePreFab.mMapObjList.Count);
 		Assert.Equal(UserData.CHARACTER_STATE._START, UserData.mCharacterState);
 		Assert.InRange(ResourcesCon.g_Player.transform.position.y, 2318.9f + 0.7f, 2318.9f + 1f);
 		Assert.Empty(Host.Errors);
@@ -72,5 +94,141 @@ public class RunTests
 		Assert.Equal(gold + 40, UserData.gold);
 		Assert.Equal(500, UserData.myUserData.BestScore);
 		Assert.Null(Play.Account.GameKey);
+	}
+
+	// Job 30: the time runs out, the result window sends GameOver and shows the server's figures, its
+	// close button opens the mission result, whose close button goes back to the menu.
+	[Fact]
+	public void TheRunEndsWhenTimeRunsOutWithTheResultFromTheServerAndBackToTheMenu()
+	{
+		Run();
+		// more than a second (a shorter run counts nothing)
+		Host.Frames(40);
+		int gold = Play.Account.Coin;
+		Assert.True(UserData.nowGold > 0);
+		ResourcesCon.mGameUI.staminaGageValue = 0.1f;
+		Host.Frames(5);
+		Assert.Equal(UserData.CHARACTER_STATE._GAMEOVER, UserData.mCharacterState);
+		// a second later: the result window, the run saved, GameOver to the server
+		Assert.True(Host.RunUntil(() => Find<resultWinCode>() != null, 60));
+		Assert.Equal(UserData.nowGold, PlayerPrefs.GetInt("nowGold"));
+		Host.Frame();
+		Assert.True(UserData.NetBreaking);
+		Assert.True(Play.Until(() => !UserData.NetBreaking));
+		Assert.Null(Play.Account.GameKey);
+		Assert.Equal(gold + UserData.nowGold, Play.Account.Coin);
+		Assert.Equal(Play.Account.Coin, UserData.gold);
+		Assert.Equal(UserData.nowScore, Play.Account.BestScore);
+		resultWinCode result = Find<resultWinCode>();
+		Host.Frames(60);
+		Assert.Equal(UserData.nowGold.ToString(), result.t_coin.text);
+		result.u_btn_close.SimulateClick();
+		Host.Frames(5);
+		MissionResult mission = Find<MissionResult>();
+		Assert.True(mission.g_fail.activeSelf);
+		Host.Frames(100);
+		Assert.Null(Find<resultWinCode>());
+		mission.u_close_fail.SimulateClick();
+		Assert.True(Play.Until(() => Application.loadedLevelName == "Menu0403"));
+		Host.Frames(40);
+		Assert.Null(Find<MissionResult>());
+		Assert.Empty(Host.Errors);
+	}
+
+	// Job 28: the pause button stops the run under the pause window; play counts 3-2-1 (real seconds) and
+	// the run goes on; exit sends an empty GameOver and the reply takes the player to the menu.
+	[Fact]
+	public void PauseResumesAfterTheCountAndExitEndsTheRunOnTheServer()
+	{
+		Run();
+		Host.Frames(5);
+		InGameUi ui = Find<InGameUi>();
+		ui.g_Btn_Pause.GetComponent<tk2dButton>().SimulateClick();
+		Host.Frame();
+		GameOutWinCode pause = Find<GameOutWinCode>();
+		Assert.Equal(UserData.CHARACTER_STATE._PAUSE, UserData.mCharacterState);
+		Assert.Equal(0f, Time.timeScale);
+		float x = ResourcesCon.g_Player.transform.position.x;
+		Host.Frames(10);
+		Assert.Equal(x, ResourcesCon.g_Player.transform.position.x);
+		pause.u_Btn_Play.SimulateClick();
+		Assert.True(Play.Until(() => Find<GameOutWinCode>() == null));
+		Assert.Equal(UserData.CHARACTER_STATE._SLIDING, UserData.mCharacterState);
+		Assert.Equal(1f, Time.timeScale);
+		Host.Frames(5);
+		Assert.True(ResourcesCon.g_Player.transform.position.x > x);
+
+		int gold = Play.Account.Coin;
+		ui.g_Btn_Pause.GetComponent<tk2dButton>().SimulateClick();
+		Host.Frame();
+		Find<GameOutWinCode>().u_Btn_Exit.SimulateClick();
+		Assert.True(Play.Until(() => Application.loadedLevelName == "Menu0403"));
+		Assert.Null(Play.Account.GameKey);
+		Assert.Equal(gold, Play.Account.Coin);
+		Assert.Empty(Host.Errors);
+	}
+
+	// Job 28: with a revival item the empty time brings up the revival prompt; continuing refills the time and
+	// the run goes on; the next game over reports the revival, which the server takes off the items.
+	[Fact]
+	public void TheRevivalItemContinuesTheRunAndIsSpentAtTheEnd()
+	{
+		RightUiCode right = Menu();
+		lock (Play.Server.Lock) Play.Account.Item(4).ItemAmount = 1;
+		UserData.revivalNum = 1;
+		PressStart(right);
+		Assert.True(Play.Until(() => Application.loadedLevelName == "Game"));
+		Assert.True(Host.RunUntil(() => ((StartAni2)Object.FindObjectOfType(typeof(StartAni2))).MissionTouchTime > 1.1f, 300));
+		Tap();
+		Host.Frames(5);
+		ResourcesCon.mGameUI.staminaGageValue = 0.1f;
+		Assert.True(Host.RunUntil(() => Find<RevivalItem_Use>() != null, 60));
+		Assert.Equal(UserData.CHARACTER_STATE._GAMEOVER, UserData.mCharacterState);
+		Find<RevivalItem_Use>().u_Btn.SimulateClick();
+		Host.Frame();
+		Assert.Equal(UserData.CHARACTER_STATE._SLIDING, UserData.mCharacterState);
+		Assert.True(ResourcesCon.mGameUI.staminaGageValue > 1);
+		float x = ResourcesCon.g_Player.transform.position.x;
+		Host.Frames(5);
+		Assert.True(ResourcesCon.g_Player.transform.position.x > x);
+		Assert.Null(Find<resultWinCode>());
+
+		ResourcesCon.mGameUI.staminaGageValue = 0.1f;
+		Assert.True(Host.RunUntil(() => Find<resultWinCode>() != null, 60));
+		Assert.True(Play.Until(() => Play.Account.GameKey == null));
+		Assert.Equal(0, Play.Account.Item(4).ItemAmount);
+		Assert.Empty(Host.Errors);
+	}
+
+	// Job 27: the character runs along the ground, picks up the coins it passes, jumps on a tap and lands
+	// again; the camera keeps it in view; the next stage streams in as the first runs out.
+	[Fact]
+	public void TheCharacterRunsPicksUpCoinsJumpsAndTheStagesStreamIn()
+	{
+		Run();
+		Transform player = ResourcesCon.g_Player.transform;
+		Camera cam = GameObject.Find("CharCamera").GetComponent<Camera>();
+		float mapX = MakePreFab.MapX;
+		Host.Frames(10);
+		Assert.True(UserData.nowGold > 0);
+		Assert.Equal(UserData.nowGold * 10, UserData.nowScore);
+		Assert.InRange(player.position.y, 2318.9f + 0.8f, 2318.9f + 0.9f);
+		Tap();
+		Assert.Equal(UserData.CHARACTER_STATE._JUMP, UserData.mCharacterState);
+		Host.Frames(3);
+		Assert.True(player.position.y > 2318.9f + 1.2f);
+		Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._SLIDING, 60));
+		Assert.InRange(player.position.y, 2318.9f + 0.8f, 2318.9f + 0.9f);
+		// past the first stage (60 long): the next one is placed where it ended, with its coins
+		Assert.True(Host.RunUntil(() => player.position.x > 58, 300));
+		int gold = UserData.nowGold;
+		Assert.True(Host.RunUntil(() => player.position.x > 70, 300));
+		Assert.NotEqual(mapX, MakePreFab.MapX);
+		Assert.True(UserData.nowGold > gold);
+		Assert.Equal(UserData.CHARACTER_STATE._SLIDING, UserData.mCharacterState);
+		Vector3 view = cam.WorldToViewportPoint(player.position);
+		Assert.InRange(view.x, 0f, 1f);
+		Assert.InRange(view.y, 0f, 1f);
+		Assert.Empty(Host.Errors);
 	}
 }

@@ -30,9 +30,7 @@ public class StartTests
 	public void WithNothingSavedTheLogoFadesIntoTheFirstStoryAndGoesAway()
 	{
 		Play.Reset("Logo");
-		string log = "";
-		bool ok = Play.Until(() => { log += Application.loadedLevelName + UserData.b_firstPlay + Time.time + (Find<FirstStory>() != null) + ";"; return Application.loadedLevelName == "FirstStory"; });
-		Assert.True(ok, log + string.Join(",", Host.LevelsLoaded) + " " + UserData.b_firstPlay + " " + UserData.NetBreaking + " " + UserData.b_NetError + " " + Find<Logo>()?.trans_black.alpha + string.Join("\n", Host.Errors));
+		Assert.True(Play.Until(() => Application.loadedLevelName == "FirstStory"));
 		Assert.NotNull(Find<Logo>());	// kept over the load while it fades to black
 		Assert.True(Play.Until(() => Find<Logo>() == null));
 		Assert.Null(GameObject.Find("LogoRoot"));
@@ -169,15 +167,35 @@ public class StartTests
 	}
 
 	[Fact]
-	public void TheStartSignsUpAndReachesTheMenuWithThePlayersData()
+	public void TheStartLogsInAndReachesTheMenuWithThePlayersData()
 	{
 		Play.Reset();
-		string id = "start" + Guid.NewGuid().ToString("N").Substring(0, 8);
-		Assert.True(Program.Run(id, "secret1", Play.Server.Port), string.Join(",", Host.LevelsLoaded) + string.Join("\n", Host.Errors));
-		Assert.Equal(new[] { "Logo", "FirstStory", "tuto", "tutoMap", "Menu0403" }, Host.LevelsLoaded);
-		Assert.Equal(id, Play.Account.Id);
-		Assert.Equal(id.Substring(0, 6), UserData.myUserData.nickName);
+		Play.SignUp();
+		string id = Play.Account.Id;
+		lock (Play.Server.Lock)
+		{
+			Play.Account.NextMap = 1;
+			Play.Account.Nickname = "start" + Play.Account.AccountSeq % 1000;
+		}
+		Play.Reset();
+		Assert.True(Program.Run(id, "pw", Play.Server.Port));
+		Assert.Equal(new[] { "Logo", "FirstStory", "tuto", "Menu0403" }, Host.LevelsLoaded);
+		Assert.Equal(1, UserData.nowMapIndex);
+		Assert.Equal(Play.Account.Nickname, UserData.myUserData.nickName);
 		Assert.Equal(Play.Account.Coin, UserData.gold);
 		Assert.Equal(Play.Account.Cash, UserData.cash);
+		Assert.Equal(Play.Account.Ticket, UserData.ticket);
+	}
+
+	[Fact]
+	public void AWrongPasswordStopsTheStartAtTheTitle()
+	{
+		Play.Reset();
+		Play.SignUp();
+		string id = Play.Account.Id;
+		Play.Reset();
+		Assert.False(Program.Run(id, "wrong", Play.Server.Port, 5));
+		Assert.Equal(0, UserData.mNetMain.m_accountSeq);
+		Assert.Equal("tuto", Application.loadedLevelName);
 	}
 }

@@ -620,10 +620,12 @@ namespace msg
 	{
 		private  LoginResult _result;
 		private  long _accountSeq;
+		private  string _nick;
 		[System.Serializable]
 		public struct Isset {
 			public bool result;
 			public bool accountSeq;
+			public bool nick;
 		}
 		
 		public Isset __isset;
@@ -643,6 +645,15 @@ namespace msg
 			set {
 				__isset.accountSeq = true;
 				this._accountSeq = value;
+			}
+		}
+		
+		public string Nick
+		{
+			get { return _nick; }
+			set {
+				__isset.nick = true;
+				this._nick = value;
 			}
 		}
 		
@@ -668,6 +679,13 @@ namespace msg
 					case 2:
 						if (field.Type == Thrift.Protocol.TType.I64) {
 							AccountSeq = iprot.ReadI64();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == Thrift.Protocol.TType.String) {
+							Nick = iprot.ReadString();
 						} else { 
 							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -701,6 +719,14 @@ namespace msg
 				oprot.WriteI64(AccountSeq);
 				oprot.WriteFieldEnd();
 			}
+			if (Nick != null && __isset.nick) {
+				field.Name = "nick";
+				field.Type = Thrift.Protocol.TType.String;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(Nick);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -711,6 +737,8 @@ namespace msg
 			__sb.Append(Result);
 			__sb.Append(",AccountSeq: ");
 			__sb.Append(AccountSeq);
+			__sb.Append(",Nick: ");
+			__sb.Append(Nick);
 			__sb.Append(")");
 			return __sb.ToString();
 		}
@@ -721,10 +749,12 @@ namespace msg
 	{
 		private  AuthenticateResult _result;
 		private  long _accountSeq;
+		private  string _nick;
 		[System.Serializable]
 		public struct Isset {
 			public bool result;
 			public bool accountSeq;
+			public bool nick;
 		}
 		
 		public Isset __isset;
@@ -744,6 +774,15 @@ namespace msg
 			set {
 				__isset.accountSeq = true;
 				this._accountSeq = value;
+			}
+		}
+		
+		public string Nick
+		{
+			get { return _nick; }
+			set {
+				__isset.nick = true;
+				this._nick = value;
 			}
 		}
 		
@@ -769,6 +808,13 @@ namespace msg
 					case 2:
 						if (field.Type == Thrift.Protocol.TType.I64) {
 							AccountSeq = iprot.ReadI64();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 3:
+						if (field.Type == Thrift.Protocol.TType.String) {
+							Nick = iprot.ReadString();
 						} else { 
 							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
 						}
@@ -802,6 +848,14 @@ namespace msg
 				oprot.WriteI64(AccountSeq);
 				oprot.WriteFieldEnd();
 			}
+			if (Nick != null && __isset.nick) {
+				field.Name = "nick";
+				field.Type = Thrift.Protocol.TType.String;
+				field.ID = 3;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteString(Nick);
+				oprot.WriteFieldEnd();
+			}
 			oprot.WriteFieldStop();
 			oprot.WriteStructEnd();
 		}
@@ -812,6 +866,8 @@ namespace msg
 			__sb.Append(Result);
 			__sb.Append(",AccountSeq: ");
 			__sb.Append(AccountSeq);
+			__sb.Append(",Nick: ");
+			__sb.Append(Nick);
 			__sb.Append(")");
 			return __sb.ToString();
 		}

@@ -44,7 +44,7 @@ namespace GameServer
 			if (a.Password != req.Pw)
 				return new Login_SC { Result = LoginResult.ERROR_PW, AccountSeq = 0 };
 			s.Account = a;
-			return new Login_SC { Result = a.Nickname.Length == 0 ? LoginResult.SUCCESS_NOT_NICK : LoginResult.SUCCESS, AccountSeq = a.AccountSeq };
+			return new Login_SC { Result = a.Nickname.Length == 0 ? LoginResult.SUCCESS_NOT_NICK : LoginResult.SUCCESS, AccountSeq = a.AccountSeq, Nick = a.Nickname };
 		}
 
 		/// <summary>
@@ -54,7 +54,7 @@ namespace GameServer
 		{
 			Account a = FindById(req.Id) ?? NewAccount(req.Id, null);
 			s.Account = a;
-			return new Authenticate_SC { Result = a.Nickname.Length == 0 ? AuthenticateResult.SUCCESS_NOT_NICK : AuthenticateResult.SUCCESS, AccountSeq = a.AccountSeq };
+			return new Authenticate_SC { Result = a.Nickname.Length == 0 ? AuthenticateResult.SUCCESS_NOT_NICK : AuthenticateResult.SUCCESS, AccountSeq = a.AccountSeq, Nick = a.Nickname };
 		}
 	}
 }

@@ -145,9 +145,13 @@ namespace GameServer
 			return sum;
 		}
 
+		/// <summary>
+		/// The player's and the friends' assets, ranked (the rank window's asset tab among friends).
+		/// </summary>
 		TBase AssetQueryRank(Session s, AssetQueryRank_CS req)
 		{
-			List<AssetRankInfo> ranks = Accounts.Values.OrderByDescending(Asset).Select((x, i) => new AssetRankInfo
+			Account a = s.Account;
+			List<AssetRankInfo> ranks = Accounts.Values.Where(x => x == a || a.Friends.Contains(x.AccountSeq)).OrderByDescending(Asset).Select((x, i) => new AssetRankInfo
 			{
 				AccountSeq = x.AccountSeq, Rank = i + 1, Asset = Asset(x), Name = x.Nickname, Level = x.Level, CharId = x.LastPlayCharId, PetId = x.LastPlayPetId
 			}).ToList();

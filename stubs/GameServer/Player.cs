@@ -88,6 +88,8 @@ namespace GameServer
 				a.LastWeekScore = a.WeeklyBestScore;
 				a.WeeklyBestScore = 0;
 				a.FirstConnThisWeek = true;
+				// the week's rivals anew
+				a.NextRivalId = 0;
 			}
 			a.Seen = DateTime.Now;
 		}
@@ -344,6 +346,8 @@ namespace GameServer
 				reply.Result = req.Score > a.BestScore ? GameOverResult.SUCCESS_BESTSCORE : GameOverResult.SUCCESS;
 				a.BestScore = Math.Max(a.BestScore, req.Score);
 				a.WeeklyBestScore = Math.Max(a.WeeklyBestScore, req.Score);
+				reply.OldRivalId = a.NextRivalId;
+				PassRivals(a);
 				if (a.LadderRun)
 					LadderScore(a, req.MapId, req.Score);
 				a.Coin += req.Coin;
@@ -370,11 +374,31 @@ namespace GameServer
 				reply.GalnoZa = a.GalnoZa;
 				reply.TotalPlayCount = a.TotalPlayCount;
 				reply.TodayLadderCount = a.TodayLadderCount;
-				reply.OldRivalId = a.NextRivalId;
+				if (!reply.__isset.oldRivalId)
+					reply.OldRivalId = a.NextRivalId;
 				reply.NextRivalId = a.NextRivalId;
 				reply.TicketingRemainSec = Ticketing(a);
 			}
 			return reply;
+		}
+
+		/// <summary>
+		/// The week's rivals (the Rival ScoreTable, each ratio percent of baseScore or last week's score, at
+		/// least, as dataSet.makeScoreRival sets them) the weekly best has passed, from NextRivalId on: each
+		/// posts its reward, one a step of rewardParam1 in last week's score times rewardParam2, up to
+		/// rewardMax (as RightUiCode shows it).
+		/// </summary>
+		void PassRivals(Account a)
+		{
+			XmlElement table = Table("Reward")["Rival"]["ScoreTable"];
+			List<XmlElement> rivals = Rows(table, "Rival");
+			long basis = Math.Max(I(table, "baseScore"), a.LastWeekScore);
+			for (; a.NextRivalId < rivals.Count && a.WeeklyBestScore >= I(rivals[a.NextRivalId], "ratio") * basis / 100; a.NextRivalId++)
+			{
+				XmlElement r = rivals[a.NextRivalId];
+				int amount = Math.Min((1 + a.LastWeekScore / I(r, "rewardParam1")) * I(r, "rewardParam2"), I(r, "rewardMax"));
+				SendPost(a, PostType.RIVAL_SCORE, null, I(r, "rewardType"), amount, 0);
+			}
 		}
 
 		/// <summary>
@@ -390,7 +414,11 @@ namespace GameServer
 				int id = int.Parse(row.GetAttribute("ID"));
 				TreasureInfo t = a.Treasures.Find(x => x.TreasureId == id);
 				if (t == null)
+				{
 					a.Treasures.Add(t = new TreasureInfo { TreasureId = id, TreasureRank = 0, PinCode = string.Empty });
+					// a first find pays the treasure's cash prize (PopUp_RewardCode shows it)
+					a.Cash += int.Parse(row.GetAttribute("cash"));
+				}
 				else
 					t.TreasureRank = Math.Min(t.TreasureRank + 1, row.SelectNodes("TreasureRank").Count - 1);
 				got.Add(new TreasureInfo { TreasureId = id, TreasureRank = t.TreasureRank, PinCode = t.PinCode });
