@@ -224,7 +224,14 @@ public static class Scenes
 		if (tuto)
 		{
 			// the tutorial with its title sound, the UI's corner anchors it moves its guides to, and the guide hand
-			Host.Build<InGameTuto>("InGameTuto", root.transform).gameObject.AddComponent<AudioSource>();
+			InGameTuto guide = Host.Build<InGameTuto>("InGameTuto", root.transform);
+			guide.gameObject.AddComponent<AudioSource>();
+			// the tutorial's stage lies before x -381.777 (where it ends): the character starts at its
+			// beginning, and its 24 guides come up along it, 4.5 apart
+			player.transform.position = new Vector3(-500, 2303, 0);
+			guide.viewPosX = new float[24];
+			for (int i = 0; i < guide.viewPosX.Length; i++)
+				guide.viewPosX[i] = -495 + 4.5f * i;
 			foreach (string corner in new[] { "LowerRight", "UpperLeft", "UpperCenter", "UpperRight" })
 				new GameObject("Anchor (" + corner + ")").transform.parent = uiCam.transform;
 			Host.Add<tk2dSpriteAnimator>(new GameObject("Icon_GuideHand")).transform.parent = uiCam.transform;

@@ -231,4 +231,33 @@ public class RunTests
 		Assert.InRange(view.y, 0f, 1f);
 		Assert.Empty(Host.Errors);
 	}
+
+	// Job 29: the tutorial stage (as the title's tutorial loads it): each tap opens the next guide, the
+	// character runs to the next guide, and the jump guide's tap makes it jump.
+	[Fact]
+	public void TheTutorialLeadsThroughItsGuidesToTheJump()
+	{
+		Play.Reset();
+		Play.SignUp();
+		UserData.b_tutoPlay = true;
+		Application.LoadLevel("tutoMap");
+		UserData.nowMapIndex = 0;
+		Host.Frames(110);
+		Assert.Equal(UserData.CHARACTER_STATE._START, UserData.mCharacterState);
+		bool jumped = false;
+		for (int i = 0; i < 15 && UserData.tutoStep < 7; i++)
+		{
+			Tap();
+			for (int f = 0; f < 20; f++)
+			{
+				Host.Frame();
+				jumped |= UserData.mCharacterState == UserData.CHARACTER_STATE._JUMP;
+			}
+		}
+		Assert.Equal(7, UserData.tutoStep);
+		Assert.True(jumped);
+		Assert.InRange(ResourcesCon.g_Player.transform.position.x, -495f + 4.5f * 3, -381.777f);
+		Assert.Equal("tutoMap", Application.loadedLevelName);
+		Assert.Empty(Host.Errors);
+	}
 }
