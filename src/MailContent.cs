@@ -386,14 +386,13 @@ public class MailContent : UnityEngine.MonoBehaviour
 
     private void f_Get()
     {
-        // Gift posts are applied locally and removed at once, then a gift popup is shown.
-        // CanceButton unlocks the mailbox when that popup closes.
+        // Gift posts are removed at once and a gift popup is shown; the reply applies the gift
+        // (conVersion.giftPost). CanceButton unlocks the mailbox when that popup closes.
         if (this.mData.PostType == 19)
         {
             this.mLetterBoxWinCode.keyLock();
             conVersion.giftPost = this.mData;
             UserData.mNetMain.SendRecvPostCS(this.mData.PostId);
-            Util.rewardApply((rewardType)conVersion.giftPost.AttachType, (ushort)conVersion.giftPost.AttachParam1, 0);
             this.mLetterBoxWinCode.delMail(this.mData.PostId);
             Util.ButtonOnOff(StaticMenuData.mRightUiCode.u_Ready.gameObject, false);
             UnityEngine.GameObject giftpop = Util.MenuLoad("Prefab/MainMenu/Win/PopUp_GiftReward");

@@ -308,6 +308,84 @@ public class AccountTests
 
 	#endregion
 
+	#region paid nickname change
+
+	// A player with a nickname in the main menu; the nickname window opened from the options (the rank
+	// window's option button, then the nickname button).
+	static WorldRank_NickInputCode OpenNickChange(int cash)
+	{
+		NetMain net = Play.SignUp();
+		Play.Request(() => net.SendReqNickSetupCS("n" + Guid.NewGuid().ToString("N").Substring(0, 5)));
+		lock (Play.Server.Lock)
+			Play.Account.Cash = cash;
+		UserData.cash = cash;
+		Application.LoadLevel("Menu0403");
+		Assert.True(Play.Until(() => StaticMenuData.mRightUiCode != null && StaticMenuData.mRightUiCode.b_popUp));
+		StaticMenuData.mRankUiCode.u_Option_Btn.SimulateClick();
+		Host.Frame();
+		Opened<OptionCode>().u_NickChangeBtn.SimulateClick();
+		Host.Frames(2);
+		return Opened<WorldRank_NickInputCode>();
+	}
+
+	static PopUpWin Shown(string text)
+	{
+		return UnityEngine.Object.FindObjectsOfType(typeof(PopUpWin)).Cast<PopUpWin>().LastOrDefault(p => p.t_text.text == text);
+	}
+
+	[Fact]
+	public void PaidNicknameChangeFromTheOptionsTakesItsCash()
+	{
+		Play.Reset();
+		WorldRank_NickInputCode win = OpenNickChange(15);
+		Assert.Equal(UserData.myUserData.nickName, win.t_text.text);
+		string nick = "c" + Guid.NewGuid().ToString("N").Substring(0, 5);
+		Type(win.u_Btn_Input, nick);
+		win.u_Btn_OK.SimulateClick();
+		PopUpWin ask = Shown(txtDataLoad.TextData("nickChangeCheck", "닉네임 변경 시 10다이아가 소모됩니다.&#10;정말 변경 하시겠습니까?"));
+		Play.Request(() => ask.u_Btn_OK.SimulateClick());
+		Assert.Equal(nick, Play.Account.Nickname);
+		Assert.Equal(15 - BasicData.NickChangeCash, Play.Account.Cash);
+		Assert.Equal(nick, UserData.myUserData.nickName);
+		Assert.Equal(Play.Account.Cash, UserData.cash);
+		Assert.True(Play.Until(() => Opened<WorldRank_NickInputCode>() == null));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void NicknameChangeNeedsItsCashAndAFreeNameOfTwoToSix()
+	{
+		// short of cash: the code's offer to buy cash, nothing sent
+		Play.Reset();
+		WorldRank_NickInputCode win = OpenNickChange(BasicData.NickChangeCash - 1);
+		string before = Play.Account.Nickname;
+		Type(win.u_Btn_Input, "poorme");
+		win.u_Btn_OK.SimulateClick();
+		Assert.NotNull(Shown(txtDataLoad.TextData("notEnough_GOCash")));
+		Assert.True(Play.Until(() => UserData.mNetMain.netState != NET_STATE._Sending));
+		Assert.Equal(before, Play.Account.Nickname);
+		Assert.Equal(BasicData.NickChangeCash - 1, Play.Account.Cash);
+		// a name taken, then one too short: the code's messages, the cash kept
+		Play.Reset();
+		win = OpenNickChange(20);
+		string taken;
+		lock (Play.Server.Lock)
+			taken = Play.Server.Accounts.Values.First(a => a.Nickname.Length > 1 && a.Nickname.Length < 7 && a != Play.Account).Nickname;
+		foreach (var c in new[] { Tuple.Create(taken, "nickAlready", "이미 존재하는 닉네임입니다."), Tuple.Create("x", "nickTooLong", "텍스트는 2자에서 6자입니다.") })
+		{
+			Type(win.u_Btn_Input, c.Item1);
+			win.u_Btn_OK.SimulateClick();
+			Play.Request(() => Shown(txtDataLoad.TextData("nickChangeCheck", "닉네임 변경 시 10다이아가 소모됩니다.&#10;정말 변경 하시겠습니까?")).u_Btn_OK.SimulateClick());
+			Assert.NotNull(Shown(txtDataLoad.TextData(c.Item2, c.Item3)));
+			Assert.NotNull(Opened<WorldRank_NickInputCode>());
+		}
+		Assert.Equal(20, Play.Account.Cash);
+		Assert.Equal(20, UserData.cash);
+		Assert.Empty(Host.Errors);
+	}
+
+	#endregion
+
 	#region staying connected
 
 	[Fact]
@@ -330,12 +408,31 @@ public class AccountTests
 	[Fact]
 	public void MaintenanceNoticeIsKeptAndMaintenanceClosesWithItsPopUp()
 	{
+		// a player seen this week, today's attendance taken: no pop-up before the notice in the menu
 		Play.Reset();
-		NetMain net = Play.SignUp();
+		Account a = NewAccount();
+		lock (Play.Server.Lock)
+		{
+			a.Seen = DateTime.Now;
+			a.DailyRewardDay = DateTime.Today;
+			a.Nickname = "m" + Guid.NewGuid().ToString("N").Substring(0, 5);
+		}
+		NetMain net = Play.Connect();
+		net.SendLoginCS(a.Id, "secret1");
+		Assert.True(LoggedIn(net));
 		Session session = Play.Server.SessionsOf(net.m_accountSeq)[0];
 		session.Send(MSG_NOTIFY_MAINTENANCE_SC, new NotifyMaintenance_SC { RemainMin = 15 });
 		Assert.True(Play.Until(() => UserData.b_msgNotifyMaintenanceSC));
 		Assert.Equal(15, UserData.msgNotifyMaintenanceSC);
+		// the menu shows the notice once its pop-ups are through
+		Application.LoadLevel("Menu0403");
+		Assert.True(Play.Until(() => Opened<PopUp_NoticeCode>() != null));
+		PopUp_NoticeCode notice = Opened<PopUp_NoticeCode>();
+		Assert.Equal(txtDataLoad.TextData("NotifyMaintenance1") + 15 + txtDataLoad.TextData("NotifyMaintenance2"), notice.t_text.text);
+		notice.u_Btn_Ok.SimulateClick();
+		Host.Frame();
+		Assert.Null(Opened<PopUp_NoticeCode>());
+		Assert.False(UserData.b_msgNotifyMaintenanceSC);
 		session.Send(MSG_MAINTENANCE_SC, new Maintenance_SC());
 		Assert.True(Play.Until(() => SystemPopText() != null));
 		Assert.Equal(txtDataLoad.TextData("NotConnetOut"), SystemPopText());

@@ -174,6 +174,29 @@ public class ItemsTests
 	}
 
 	[Fact]
+	public void GearListShowsEachKindsDetailsFromItsCell()
+	{
+		Menu();
+		StaticMenuData.mRightUiCode.u_ItemBtn.SimulateClick();
+		Host.Frame();
+		Find<ItemEquipListWinCode>().u_Btn_Collection.SimulateClick();
+		Host.Frame();
+		ItemEquipThiefItemListWinCode list = Find<ItemEquipThiefItemListWinCode>();
+		Assert.Equal("0 / " + txtDataLoad.EquipItemDataList.Count, list.t_Count.text);
+		// each cell shows the kind at its place
+		for (int i = 0; i < list.u_Item.Length; i++)
+		{
+			list.u_Item[i].SimulateClick();
+			ItemEquipThiefItemListDetailWinCode details = Find<ItemEquipThiefItemListDetailWinCode>();
+			Assert.Equal(txtDataLoad.EquipItemDataList[i].name, details.t_Name.text);
+			details.u_Btn_Close.SimulateClick();
+			Host.Frame();
+			Assert.Null(Find<ItemEquipThiefItemListDetailWinCode>());
+		}
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
 	public void ShortCashOpensTheBuyPopUpAndSendsNothing()
 	{
 		Menu();

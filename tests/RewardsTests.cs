@@ -335,6 +335,46 @@ public class RewardsTests
 		Assert.Empty(Host.Errors);
 	}
 
+	[Fact]
+	public void AFriendsRowInTheRankListShowsTheFriendsInfo()
+	{
+		Account friend = null;
+		Player(a =>
+		{
+			Today(a);
+			friend = Play.Server.NewAccount("friend_" + Guid.NewGuid().ToString("N").Substring(0, 8), "pw");
+			friend.Nickname = "pal";
+			friend.WeeklyBestScore = 700;
+			friend.BestScore = 1234;
+			friend.Level = 4;
+			a.Friends.Add(friend.AccountSeq);
+			friend.Friends.Add(a.AccountSeq);
+		});
+		Menu();
+		Assert.True(Play.Until(() => StaticMenuData.mRightUiCode != null && StaticMenuData.mRightUiCode.b_popUp));
+		// the list scrolled to its top rows
+		StaticMenuData.mRankUiCode.t_scrollContent.localPosition = new Vector3(0, 350, 0);
+		Host.Frame();
+		RankFriendCode row = Object.FindObjectsOfType(typeof(RankFriendCode)).Cast<RankFriendCode>().First(r => r.t_name.text == "pal");
+		row.u_Btn_UserInfo.SimulateClick();
+		Host.Frame();
+		UserInfoWinCode info = Find<UserInfoWinCode>();
+		Assert.Equal("$ 1,234", info.tt_BestScore.text);
+		Assert.Equal("$ 700", info.tt_Score.text);
+		Assert.Equal("4", info.t_Lv.text);
+		Assert.Equal("pal", info.t_name.text);
+		info.u_close.SimulateClick();
+		Assert.True(Play.Until(() => Find<UserInfoWinCode>() == null));
+		// the player's own row: the own character's picture and level
+		row = Object.FindObjectsOfType(typeof(RankFriendCode)).Cast<RankFriendCode>().First(r => r.t_name.text == "rewards");
+		row.u_Btn_UserInfo.SimulateClick();
+		Host.Frame();
+		info = Find<UserInfoWinCode>();
+		Assert.Equal(UserData.level.ToString(), info.t_Lv.text);
+		Assert.Equal(txtDataLoad.mCharData[UserData.selCharIndex].charImgSpriteID, info.s_CharImg.spriteId);
+		Assert.Empty(Host.Errors);
+	}
+
 	#endregion
 
 	#region GalnoZa

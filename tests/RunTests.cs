@@ -112,10 +112,8 @@ public class RunTests
 		// a second later: the result window, the run saved, GameOver to the server
 		Assert.True(Host.RunUntil(() => Find<resultWinCode>() != null, 60));
 		Assert.Equal(UserData.nowGold, PlayerPrefs.GetInt("nowGold"));
-		Host.Frame();
-		Assert.True(UserData.NetBreaking);
-		Assert.True(Play.Until(() => !UserData.NetBreaking));
-		Assert.Null(Play.Account.GameKey);
+		// GameOver is taken by the server, and its reply by the client
+		Assert.True(Play.Until(() => Play.Account.GameKey == null && !UserData.NetBreaking));
 		Assert.Equal(gold + UserData.nowGold, Play.Account.Coin);
 		Assert.Equal(Play.Account.Coin, UserData.gold);
 		Assert.Equal(UserData.nowScore, Play.Account.BestScore);

@@ -105,6 +105,37 @@ public class SocialTests
 		Assert.Empty(Host.Errors);
 	}
 
+	[Fact]
+	public void AGiftPostClaimedInTheMailboxShowsItsRewardAndGivesItOnce()
+	{
+		Play.Reset();
+		Account me = NewPlayer(null), friend = NewPlayer("friend");
+		// four posts before it (a list of more than three scrolls)
+		for (int i = 0; i < 4; i++)
+			Post(me, PostType.SYSTEM, null, RewardType.COIN, 100);
+		Menu(me);
+		// a friend's present, come while in the menu
+		Post(me, PostType.PRESENT, friend, RewardType.COIN, 300);
+		Assert.True(Play.Until(() => UserData.myPost.Any(p => p.PostType == (short)PostType.PRESENT)));
+		StaticMenuData.mRankUiCode.u_Message_Btn.SimulateClick();
+		Find<LetterBoxWinCode>().content.localPosition = new Vector3(0, 300, 0);
+		Assert.True(Play.Until(() => Idle() && Find<MailContent>() != null));
+		MailContent gift = UnityEngine.Object.FindObjectsOfType(typeof(MailContent)).Cast<MailContent>().First(m => m.mData.PostType == (short)PostType.PRESENT);
+		int gold = UserData.gold;
+		gift.u_Get.SimulateClick();
+		PopUp_EventReward_CharCode pop = Find<PopUp_EventReward_CharCode>();
+		Assert.Equal(Util.rewardName2(rewardType.REWARD_COIN, 300, 0), pop.t_text.text);
+		Assert.True(Play.Until(Idle));
+		Assert.Equal(gold + 300, Play.Account.Coin);
+		Assert.Equal(Play.Account.Coin, UserData.gold);
+		Assert.DoesNotContain(Play.Account.Posts, p => p.PostType == (short)PostType.PRESENT);
+		Assert.DoesNotContain(UserData.myPost, p => p.PostType == (short)PostType.PRESENT);
+		pop.u_Btn_Ok.SimulateClick();
+		Host.Frame();
+		Assert.Null(Find<PopUp_EventReward_CharCode>());
+		Assert.Empty(Host.Errors);
+	}
+
 	#endregion
 
 	#region friends

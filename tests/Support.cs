@@ -33,6 +33,8 @@ public static class Play
 		Host.Reset(true);
 		Host.LevelLoaded += Scenes.Build;
 		Restore(typeof(UserData));
+		// the tables hold the player's progress too (owned treasures, opened maps...)
+		Restore(typeof(txtDataLoad));
 		Restore(typeof(StaticMenuData));
 		Restore(typeof(conVersion));
 		Restore(typeof(AssetBundleLoad));
@@ -51,7 +53,7 @@ public static class Play
 
 	/// <summary>
 	/// Puts the static fields of the type back to their values at the first reset (the runtime runs a type
-	/// initializer only once): collections and objects come back as fresh shallow copies of those values.
+	/// initializer only once): collections and objects come back as fresh copies of those values.
 	/// </summary>
 	static void Restore(Type type)
 	{
@@ -68,10 +70,30 @@ public static class Play
 
 	static object Copy(object v, int depth = 0)
 	{
-		if (v == null || v is string || v.GetType().IsValueType || v is Delegate || v is UnityEngine.Object || depth > 2)
+		if (v == null || v is string || v.GetType().IsValueType || v is Delegate || v is UnityEngine.Object || v is System.Xml.XmlNode || v is Type || depth > 6)
 			return v;
 		if (v is Array)
-			return ((Array)v).Clone();
+		{
+			Array a = (Array)((Array)v).Clone();
+			if (a.Rank == 1)
+				for (int i = 0; i < a.Length; i++)
+					a.SetValue(Copy(a.GetValue(i), depth + 1), i);
+			return a;
+		}
+		if (v is System.Collections.IDictionary)
+		{
+			System.Collections.IDictionary d = (System.Collections.IDictionary)Activator.CreateInstance(v.GetType());
+			foreach (System.Collections.DictionaryEntry e in (System.Collections.IDictionary)v)
+				d[e.Key] = Copy(e.Value, depth + 1);
+			return d;
+		}
+		if (v is System.Collections.IList)
+		{
+			System.Collections.IList l = (System.Collections.IList)Activator.CreateInstance(v.GetType());
+			foreach (object e in (System.Collections.IList)v)
+				l.Add(Copy(e, depth + 1));
+			return l;
+		}
 		if (v is System.Collections.IEnumerable)
 			return Activator.CreateInstance(v.GetType(), v);
 		object c = typeof(object).GetMethod("MemberwiseClone", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(v, null);

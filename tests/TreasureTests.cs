@@ -170,6 +170,26 @@ public class TreasureTests
 		Assert.Empty(Host.Errors);
 	}
 
+	[Fact]
+	public void AGiveawayTreasuresCellOpensTheEventDetails()
+	{
+		Player((109, 0));
+		// treasure 109 as an event (giveaway) treasure of map 1 (the reset puts the table back)
+		CollectionData giveaway = txtDataLoad.mCollectionDataList[1][109];
+		giveaway.kind = CollectionData.CollectionKind.GIVEAWAY;
+		Menu();
+		CollectionWinCode storage = Storage();
+		Tap(Cell(storage, 109));
+		Event01_PopupSubWinCode details = Find<Event01_PopupSubWinCode>();
+		Assert.Null(Find<CollectionExplanPopWinCode>());
+		Assert.Equal(giveaway.name, details.t_tilte.text);
+		Assert.Equal(giveaway.content, details.t_explan.text);
+		details.u_close.SimulateClick();
+		Host.Frame();
+		Assert.Null(Find<Event01_PopupSubWinCode>());
+		Assert.Empty(Host.Errors);
+	}
+
 	#region random box
 
 	[Fact]
@@ -198,6 +218,7 @@ public class TreasureTests
 		// short on the client: the coin offer, nothing sent
 		Coins(100, 100);
 		ShopUICode shop = RandomBox();
+		Assert.True(Play.Until(() => UserData.mNetMain.netState == NET_STATE._FirstOk));
 		shop.u_Btn_Buy.SimulateClick();
 		Assert.Equal(txtDataLoad.TextData("notEnough_GOCoin"), PopUpText());
 		Host.Frames(5);
