@@ -89,10 +89,15 @@ public static class Program
 			}
 			else if (level == "tutoMap" && Time.time > tapAt)
 			{
-				// The tutorial run is skipped with its pause button.
+				// A tap through the run's intro; then the tutorial run is skipped with its pause button.
 				tapAt = Time.time + 0.5f;
 				GameObject pause = GameObject.Find("Btn_Pause");
-				if (pause != null)
+				if (UnityEngine.Object.FindObjectOfType(typeof(StartAni2)) != null)
+				{
+					Host.MouseDown(Vector3.zero);
+					Host.MouseUp(Vector3.zero);
+				}
+				else if (pause != null)
 					pause.GetComponent<tk2dButton>().SimulateClick();
 			}
 			Host.Frame();

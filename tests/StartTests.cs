@@ -188,6 +188,19 @@ public class StartTests
 	}
 
 	[Fact]
+	public void TheStartSignsUpANewPlayerThroughTheTutorialToTheMenu()
+	{
+		Play.Reset();
+		string id = "n" + Guid.NewGuid().ToString("N").Substring(0, 9);
+		Assert.True(Program.Run(id, "secret1", Play.Server.Port));
+		Assert.Equal(new[] { "Logo", "FirstStory", "tuto", "tutoMap", "Menu0403" }, Host.LevelsLoaded);
+		Assert.Equal(id, Play.Account.Id);
+		Assert.Equal(id.Substring(0, 6), UserData.myUserData.nickName);
+		Assert.Equal(Play.Account.Coin, UserData.gold);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
 	public void AWrongPasswordStopsTheStartAtTheTitle()
 	{
 		Play.Reset();
