@@ -88,12 +88,28 @@ public static class Scenes
 		System.Array.Resize(ref Host.Prefab(win + "CollectionMapSelPopWin", typeof(CollectionMapSelCode)).GetComponent<CollectionMapSelCode>().u_MapSelectBtn, 6);
 		foreach (GameObject done in Host.Prefab(win + "Popup_CollectionEvent", typeof(Popup_CollectionEventCode)).GetComponent<Popup_CollectionEventCode>().g_complete)
 			done.SetActive(false);
+		// the mailbox's list: its scroll area at the top of the view (y 250, the offset checkPos takes off),
+		// showing three rows and a bit (its camera's clip); the rows hang under the area's content
+		LetterBoxWinCode box = Host.Prefab(win + "LetterBoxWin", typeof(LetterBoxWinCode)).GetComponent<LetterBoxWinCode>();
+		box.mtk2dUIScrollableArea.transform.localPosition = new Vector3(0, 250, 0);
+		box.mtk2dUIScrollableArea.VisibleAreaLength = StaticMenuData.LetterBoxWinCamSize.w;
+		box.content.parent = box.mtk2dUIScrollableArea.transform;
+		box.content.localPosition = Vector3.zero;
+		box.mtk2dUIScrollableArea.contentContainer = box.g_scrollContent = box.content.gameObject;
 		// a run's end: the result window two levels under its camera, the mission result on its own camera
 		Host.Prefab("Prefab/GameUI/ResultCamera", typeof(Camera)).transform.Find("Anchor/ResultWin").GetComponent<resultWinCode>();
 		Host.Prefab("Prefab/GameUI/MResultCamera", typeof(Camera), typeof(MissionResult));
 		// the run's pause window and its revival prompt
 		Host.Prefab("Prefab/Com/GameOutWin", typeof(GameOutWinCode));
 		Host.Prefab("Prefab/GameUI/RevivalItem_Use", typeof(RevivalItem_Use));
+		// the stage's stealable pieces: the map data leaves their tag to the prefab; they have no children
+		// (their sprite's collection is an asset, which the map data sets)
+		foreach (string item in new[] { "Tk/Item", "Tk/safeBox" })
+		{
+			GameObject piece = Host.Prefab(item);
+			piece.tag = "Item";
+			Object.DestroyImmediate(piece.GetComponent<tk2dSprite>().Collection.gameObject);
+		}
 	}
 
 	/// <summary>
@@ -187,14 +203,20 @@ public static class Scenes
 		player.transform.parent = root.transform;
 		player.transform.position = new Vector3(2, 2322, 0);
 		Host.Add<tk2dSprite>(player);
+		// its body box, which touches the triggers it stays in (ropes)
+		Host.Add<BoxCollider>(player).size = new Vector3(0.6f, 1.8f, 1);
 		Host.Add<ItemFuc>(player);
 		GameUI game = Host.Add<GameUI>(player);
+		// a trap costs 10 s of the time gauge (60 s and up)
+		game.staminaTrapMinus = 10;
 		CharMove move = Host.Add<CharMove>(player);
 		move.groundY = 0.85f;
 		move.slidingSpeedMax = 0.3f;
 		move.runSpeedMax = 0.4f;
 		move.jumpPow = 1.8f;
 		move.gAcc = 0.42f;
+		move.stealRunSpeed = 0.2f;
+		move.stealDis = 5;
 		CameraMove camera = Host.Add<CameraMove>(player);
 		camera.CamBasicSize = 5;
 		// the camera's lead eases back at a quarter of the running speed (units per 1/30 s, as the speeds)

@@ -58,7 +58,8 @@ public class RunTests
 		Assert.Equal(UserData.mNetMain.m_gameKey, Play.Account.GameKey);
 		// the intro loads the stage from the map data and drops the character onto the ground
 		Host.Frames(30);
-		Assert.Equal(20, MakePreFab.mMapObjList.Count);
+		Assert.True(Host.RunUntil(() => MakePreFab.mMapObjList.Count > 0, 30));
+		Assert.Equal(36, MakePreFab.mMapObjList.Count);
 		Assert.Equal(UserData.CHARACTER_STATE._START, UserData.mCharacterState);
 		Assert.InRange(ResourcesCon.g_Player.transform.position.y, 2318.9f + 0.7f, 2318.9f + 1f);
 		Assert.Empty(Host.Errors);
@@ -227,6 +228,130 @@ public class RunTests
 		Vector3 view = cam.WorldToViewportPoint(player.position);
 		Assert.InRange(view.x, 0f, 1f);
 		Assert.InRange(view.y, 0f, 1f);
+		Assert.Empty(Host.Errors);
+	}
+
+	// Job 27: running into the stage's trap costs the trap's stamina (as the scene sets it) and the run goes on.
+	[Fact]
+	public void ATrapCostsStamina()
+	{
+		Run();
+		Transform player = ResourcesCon.g_Player.transform;
+		Assert.True(Host.RunUntil(() => GameObject.Find("Trap") != null, 300));
+		float x = GameObject.Find("Trap").transform.position.x;
+		Assert.True(Host.RunUntil(() => player.position.x > x - 1.5f, 300));
+		float stamina = ResourcesCon.mGameUI.staminaGageValue;
+		Assert.True(Host.RunUntil(() => player.position.x > x + 1, 30));
+		Assert.InRange(stamina - ResourcesCon.mGameUI.staminaGageValue, 10, 10.5f);
+		Assert.Equal(UserData.CHARACTER_STATE._SLIDING, UserData.mCharacterState);
+		Assert.Empty(Host.Errors);
+	}
+
+	// Job 27: a touch held under the stage's rope hangs the character on it; it moves along the rope and
+	// drops back to the ground past its end.
+	[Fact]
+	public void AHeldTouchHangsOnTheRopeToItsEnd()
+	{
+		Run();
+		Transform player = ResourcesCon.g_Player.transform;
+		Assert.True(Host.RunUntil(() => GameObject.Find("Rope") != null, 300));
+		Bounds rope = GameObject.Find("Rope").GetComponent<BoxCollider>().bounds;
+		Assert.True(Host.RunUntil(() => player.position.x > rope.center.x - rope.extents.x + 0.5f, 300));
+		// a touch away from the pause button
+		Vector3 touch = new Vector3(100, 100, 0);
+		Host.MouseDown(touch);
+		Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._ROPE, 10));
+		Host.Frames(5);
+		Assert.Equal(UserData.CHARACTER_STATE._ROPE, UserData.mCharacterState);
+		Assert.InRange(player.position.y, rope.center.y - rope.extents.y - 0.21f, rope.center.y - rope.extents.y - 0.19f);
+		Assert.True(Host.RunUntil(() => UserData.mCharacterState != UserData.CHARACTER_STATE._ROPE, 60));
+		Assert.True(player.position.x > rope.center.x + rope.extents.x);
+		Host.MouseUp(touch);
+		Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._SLIDING, 60));
+		Assert.Empty(Host.Errors);
+	}
+
+	// Job 27: on the stage's building the character steals: a touch sends a hand to the safe ahead,
+	// which costs steal power, opens the safe and brings out its prize; off the building it runs again.
+	[Fact]
+	public void OnTheBuildingATouchStealsFromTheSafe()
+	{
+		Run();
+		Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._STEAL, 400));
+		GameObject safe = GameObject.Find("safebox");
+		Assert.True(safe.GetComponent<Item>().safebox);
+		float power = ResourcesCon.mGameUI.stealPower;
+		// a sure grab (the scene's base chance is 80 %)
+		ResourcesCon.mGameUI.stealSucPerBasic = 100;
+		Vector3 touch = new Vector3(100, 100, 0);
+		Host.MouseDown(touch);
+		Host.Frame();
+		Host.MouseUp(touch);
+		Assert.Equal("Deco", safe.tag);
+		Assert.True(ResourcesCon.mGameUI.stealPower < power);
+		Assert.True(Host.RunUntil(() => GameObject.Find("safeBoxItem") != null, 30));
+		// the safe opens and its prize, recorded for the run's end, flies to the character and is taken
+		safeBoxItem prize = GameObject.Find("safeBoxItem").GetComponent<safeBoxItem>();
+		Assert.Equal(1, safe.GetComponent<tk2dSprite>().spriteId);
+		Assert.Equal(1, UserData.getedItemNum);
+		Assert.Equal(prize.Class, UserData.getedItemIndex[0, 0]);
+		Assert.True(Host.RunUntil(() => prize == null, 60));
+		// off the building it runs again
+		Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._SLIDING, 60));
+		Assert.Empty(Host.Errors);
+	}
+
+	// Job 27: the stage's miner sets off as the character comes near and drops its mine; running into it
+	// blows it up and costs the trap's stamina.
+	[Fact]
+	public void TheMinerRunsDropsAMineAndBlowsUpOnTheCharacter()
+	{
+		Run();
+		Transform player = ResourcesCon.g_Player.transform;
+		Assert.True(Host.RunUntil(() => Find<Miner>() != null, 400));
+		Miner miner = Find<Miner>();
+		float x = miner.transform.position.x;
+		Assert.True(Host.RunUntil(() => miner.transform.position.x > x, 200));
+		Assert.True(player.position.x > x - 6 - 0.5f);
+		float stamina = ResourcesCon.mGameUI.staminaGageValue;
+		Assert.True(Host.RunUntil(() => GameObject.Find("mine") != null, 60));
+		Assert.True(Host.RunUntil(() => miner == null, 60));
+		Assert.InRange(stamina - ResourcesCon.mGameUI.staminaGageValue, 10, 11);
+		Assert.Empty(Host.Errors);
+	}
+
+	// Job 29: the tutorial's rope guides: a tap jumps, a held touch hangs on each of the stage's three ropes
+	// to its guide's mark, a tap goes on at each guide; past the third rope the steal guide (step 10) is next.
+	[Fact]
+	public void TheTutorialRopesLeadToTheStealGuide()
+	{
+		Play.Reset();
+		Play.SignUp();
+		UserData.b_tutoPlay = true;
+		Application.LoadLevel("tutoMap");
+		UserData.nowMapIndex = 0;
+		Host.Frames(110);
+		for (int i = 0; i < 15 && UserData.tutoStep < 7; i++)
+		{
+			Tap();
+			Host.Frames(20);
+		}
+		Assert.Equal(7, UserData.tutoStep);
+		// a touch held from here on (away from the pause button); a tap at each guide
+		Vector3 touch = new Vector3(100, 100, 0);
+		Host.MouseDown(touch);
+		bool roped = false;
+		for (int f = 0; f < 600 && UserData.tutoStep < 10; f++)
+		{
+			if (UserData.mCharacterState == UserData.CHARACTER_STATE._TUTO && f % 20 == 0)
+				Tap();
+			else
+				Host.Frame();
+			roped |= UserData.mCharacterState == UserData.CHARACTER_STATE._ROPE;
+		}
+		Host.MouseUp(touch);
+		Assert.True(roped);
+		Assert.Equal(10, UserData.tutoStep);
 		Assert.Empty(Host.Errors);
 	}
 

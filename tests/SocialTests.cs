@@ -78,8 +78,6 @@ public class SocialTests
 		Assert.Equal(15, UserData.postTotal);
 
 		StaticMenuData.mRankUiCode.u_Message_Btn.SimulateClick();
-		LetterBoxWinCode box = Find<LetterBoxWinCode>();
-		box.content.localPosition = new Vector3(0, 300, 0);
 		Assert.True(Play.Until(() => Idle() && UserData.myPost.Count == Play.Account.Posts.Count && UserData.postTotal == UserData.myPost.Count));
 		Assert.Equal(new[] { 1, 2 }, UserData.mLoadingMailPage);
 		Assert.Equal(PostType.ASK_HELP, (PostType)UserData.myPost[0].PostType);
@@ -118,7 +116,6 @@ public class SocialTests
 		Post(me, PostType.PRESENT, friend, RewardType.COIN, 300);
 		Assert.True(Play.Until(() => UserData.myPost.Any(p => p.PostType == (short)PostType.PRESENT)));
 		StaticMenuData.mRankUiCode.u_Message_Btn.SimulateClick();
-		Find<LetterBoxWinCode>().content.localPosition = new Vector3(0, 300, 0);
 		Assert.True(Play.Until(() => Idle() && Find<MailContent>() != null));
 		MailContent gift = UnityEngine.Object.FindObjectsOfType(typeof(MailContent)).Cast<MailContent>().First(m => m.mData.PostType == (short)PostType.PRESENT);
 		int gold = UserData.gold;
@@ -133,6 +130,31 @@ public class SocialTests
 		pop.u_Btn_Ok.SimulateClick();
 		Host.Frame();
 		Assert.Null(Find<PopUp_EventReward_CharCode>());
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void AShortListShowsItsOnePostUnscrolledAndClaimsIt()
+	{
+		Play.Reset();
+		Account me = NewPlayer(null);
+		lock (Play.Server.Lock)
+			me.DailyRewardDay = DateTime.Today;	// no attendance posts today
+		Post(me, PostType.SYSTEM, null, RewardType.COIN, 100);
+		Menu(me);
+		StaticMenuData.mRankUiCode.u_Message_Btn.SimulateClick();
+		Assert.True(Play.Until(() => Find<MailContent>() != null));
+		Host.Frames(3);
+		MailContent row = Assert.Single(UnityEngine.Object.FindObjectsOfType(typeof(MailContent)).Cast<MailContent>());
+		Assert.Equal(0f, Find<LetterBoxWinCode>().content.localPosition.y);
+		int gold = UserData.gold;
+		row.u_Get.SimulateClick();
+		Assert.True(Play.Until(Idle));
+		Assert.Equal(gold + 100, Play.Account.Coin);
+		Assert.Equal(Play.Account.Coin, UserData.gold);
+		Assert.Empty(Play.Account.Posts);
+		Host.Frame();
+		Assert.Null(Find<MailContent>());
 		Assert.Empty(Host.Errors);
 	}
 

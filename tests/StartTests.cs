@@ -167,6 +167,43 @@ public class StartTests
 	}
 
 	[Fact]
+	public void TheServerInfosNoticeHoldsTheTitleUntilOkAndNoneShowsWhenInactive()
+	{
+		foreach (int active in new[] { 1, 0 })
+		{
+			Play.Reset();
+			GameServer.Account me;
+			lock (Play.Server.Lock)
+			{
+				me = Play.Server.NewAccount("notice" + Guid.NewGuid().ToString("N").Substring(0, 8), "pw");
+				me.NextMap = 1;
+				me.Nickname = "notice" + me.AccountSeq % 1000;
+			}
+			TutorialCode tuto = Find<TutorialCode>();
+			NetMain net = Play.Connect();
+			// as the server info's <Notice content="..." activation="..."/> holds it
+			UserData.mServerInfoData.NoticeText = "Maintenance at noon";
+			UserData.mServerInfoData.view_textNotice = active;
+			net.SendLoginCS(me.Id, "pw");
+			Assert.True(Play.Until(() => net.netState == NET_STATE._FirstOk));
+			Host.Frames(5);
+			PopUp_NoticeCode notice = Find<PopUp_NoticeCode>();
+			if (active == 1)
+			{
+				Assert.Equal("Maintenance at noon", notice.t_text.text);
+				Assert.False(tuto.g_TitleAlram.activeSelf);
+				notice.u_Btn_Ok.SimulateClick();
+				Host.Frame();
+				Assert.Null(Find<PopUp_NoticeCode>());
+			}
+			else
+				Assert.Null(notice);
+			Assert.True(Play.Until(() => tuto.g_TitleAlram.activeSelf));
+			Assert.Empty(Host.Errors);
+		}
+	}
+
+	[Fact]
 	public void TheStartLogsInAndReachesTheMenuWithThePlayersData()
 	{
 		Play.Reset();

@@ -246,5 +246,23 @@ namespace UnityEngine
 		{
 			return Boxes(layerMask).FindAll(b => Vector3.Distance(b.ClosestPointOnBounds(position), position) <= radius).ToArray();
 		}
+		// the trigger boxes overlapping a box of go (its own excepted)
+		internal static List<Collider> Overlapping(GameObject go)
+		{
+			List<Collider> r = new List<Collider>();
+			if (go.destroyed || !go.activeInHierarchy) return r;
+			foreach (BoxCollider mine in go.GetComponents<BoxCollider>())
+			{
+				if (!mine.enabled) continue;
+				Vector3 a, b; mine.Box(out a, out b);
+				foreach (BoxCollider o in Boxes(~0))
+				{
+					if (o.gameObject == go || !o.isTrigger || r.Contains(o)) continue;
+					Vector3 c, d; o.Box(out c, out d);
+					if (a.x <= d.x && c.x <= b.x && a.y <= d.y && c.y <= b.y && a.z <= d.z && c.z <= b.z) r.Add(o);
+				}
+			}
+			return r;
+		}
 	}
 }

@@ -65,6 +65,10 @@ namespace UnityEngine
 			foreach (MonoBehaviour b in live)
 				if (!b.started && b.isActiveAndEnabled && !b.destroyed) { b.started = true; Start(b); }
 			foreach (MonoBehaviour b in live) if (b.started && b.isActiveAndEnabled && !b.destroyed) Call(b, "Update");
+			// trigger contacts: OnTriggerStay(other) on a script whose object's box overlaps a trigger box
+			foreach (MonoBehaviour b in live)
+				if (b.started && b.isActiveAndEnabled && !b.destroyed && Methods(b.GetType(), "OnTriggerStay").Length > 0)
+					foreach (Collider other in Physics.Overlapping(b.gameObject)) Invoke(b, "OnTriggerStay", other);
 			foreach (Invocation i in invokes.ToArray())
 			{
 				if (i.due > Time.time || !invokes.Remove(i)) continue;
