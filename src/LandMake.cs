@@ -409,9 +409,10 @@ public class LandMake : MonoBehaviour
 		// stops at the first piece still in view.
 		do 
 		{
+			// cleared before the count test, so the loop also ends once the list is used up
+			b = false;
 			if(mBirthObj.Count > 0)
 			{
-				b = false;
 				if(mBirthObj[0] == null)
 					mBirthObj.RemoveAt(0);
 				else

@@ -236,7 +236,16 @@ public static class Scenes
 		Object.DestroyImmediate(game.mInGameUi.gameObject);
 		game.mInGameUi = ui;
 		System.Array.Resize(ref ui.s_ThiefItem, UserData.sel_EquipItem.Count);
+		// the level gauge, faded out over the bonus stage
+		Host.Build<TransEff>("LVGageFolder", ui.transform);
 		Host.Add<Animation>(new GameObject("MapInfo")).transform.parent = root.transform;
+		// the stage's background prefab holds its scroller (the bonus stage takes it away) and the balloon
+		// ("BalloonC/Balloon", beside its flash "bEff"), swaying in its looping animation; the bonus stage starts from it
+		if (txtDataLoad.mMapXmlData != null && txtDataLoad.mMapXmlData.ContainsKey(UserData.nowMapIndex))
+		{
+			GameObject bg = Host.Prefab("Prefab/BGCam/" + txtDataLoad.mMapXmlData[UserData.nowMapIndex].bgPrefabName, typeof(BGControl));
+			bg.transform.Find("BalloonC/Balloon").GetComponent<Animation>().clip = new AnimationClip { name = "BallonAni_Ingame", wrapMode = WrapMode.Loop };
+		}
 		Host.Build<CamLine>("CamLine", root.transform);
 		StartAni2 intro = Host.Build<StartAni2>("StartAni2", root.transform);
 		GameObject rewardBase = new GameObject("Mission_RewardBase");

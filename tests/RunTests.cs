@@ -383,4 +383,33 @@ public class RunTests
 		Assert.Equal("tutoMap", Application.loadedLevelName);
 		Assert.Empty(Host.Errors);
 	}
+
+	// Job 27: the fourth balloon item picked up starts the bonus stage: the balloon carries the character to
+	// the bonus map, a tap grabs a bonus item (its BonusItem row's score), and when the bonus time runs out
+	// the run returns to its stage.
+	[Fact]
+	public void FourBalloonItemsLeadIntoTheBonusStageWhereATapGrabsAnItemAndBack()
+	{
+		Run();
+		Transform player = ResourcesCon.g_Player.transform;
+		// the next four coins ahead are balloon items (as a stage's ballonItem pieces are named)
+		int n = 0;
+		foreach (GameObject coin in GameObject.FindGameObjectsWithTag("Coin"))
+			if (n < 4 && coin.activeInHierarchy && coin.transform.position.x > player.position.x + 1) { coin.name = "ballonItem"; n++; }
+		Assert.Equal(4, n);
+		Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._BONUS, 100));
+		// the first bonus stage shows its guide on the bonus map's ground; a tap after 2 s starts the run
+		Assert.True(Host.RunUntil(() => UserData.mBONUS_STATE == UserData.BONUS_STATE._GUIDE, 300));
+		Assert.Equal(0f, player.position.y);
+		Host.Frames(62);
+		Tap();
+		Assert.Equal(UserData.BONUS_STATE._RUN, UserData.mBONUS_STATE);
+		int score = UserData.nowScore;
+		for (int i = 0; i < 8 && UserData.nowScore == score; i++) { Host.Frame(); Tap(); }
+		Assert.Equal(score + 100, UserData.nowScore);
+		Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._SLIDING, 300));
+		Assert.InRange(player.position.y, 2318.9f + 0.8f, 2318.9f + 0.9f);
+		Assert.False(UserData.b_BonusGuide);
+		Assert.Empty(Host.Errors);
+	}
 }

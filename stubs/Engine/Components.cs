@@ -59,7 +59,8 @@ namespace UnityEngine
 		public void Pause() { isPlaying = false; }
 	}
 
-	public class AnimationClip : Object { public float length; }
+	public class AnimationClip : Object { public float length; public WrapMode wrapMode; }
+	public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
 	public class AnimationState
 	{
 		public string name;
@@ -67,21 +68,26 @@ namespace UnityEngine
 		public float speed = 1, time;
 		public float length { get { return clip == null ? 0 : clip.length; } }
 	}
-	// Animations finish at once: nothing is ever playing.
+	// Animations finish at once: only a looping clip (wrapMode Loop) plays, until stopped or another is played;
+	// the default clip starts on the first look (playAutomatically).
 	public class Animation : Behaviour, IEnumerable
 	{
 		readonly List<AnimationState> states = new List<AnimationState>();
+		AnimationClip playing;
+		bool begun;
 		public AnimationClip clip;
 		public bool playAutomatically = true;
-		public bool isPlaying { get { return false; } }
-		public bool IsPlaying(string name) { return false; }
-		public bool Play() { return clip != null; }
-		public bool Play(string animation) { return this[animation] != null; }
+		void Wake() { if (!begun && playAutomatically) Play(); begun = true; }
+		public bool isPlaying { get { Wake(); return playing != null; } }
+		public bool IsPlaying(string name) { Wake(); return playing != null && states.Exists(x => x.name == name && x.clip == playing); }
+		public bool Play() { return Begin(clip) != null; }
+		public bool Play(string animation) { AnimationState s = this[animation]; Begin(s == null ? null : s.clip); return s != null; }
+		AnimationClip Begin(AnimationClip c) { begun = true; playing = c != null && c.wrapMode == WrapMode.Loop ? c : null; return c; }
 		public AnimationState PlayQueued(string animation) { return this[animation]; }
 		public void CrossFade(string animation) { }
 		public AnimationState CrossFadeQueued(string animation) { return this[animation]; }
-		public void Stop() { }
-		public void Stop(string name) { }
+		public void Stop() { begun = true; playing = null; }
+		public void Stop(string name) { if (IsPlaying(name)) playing = null; }
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			states.RemoveAll(s => s.name == newName);
@@ -94,7 +100,7 @@ namespace UnityEngine
 			{
 				AnimationState s = states.Find(x => x.name == name);
 				// a blank prefab's animation holds every clip its code asks for
-				if (s == null && gameObject.prefab) states.Add(s = new AnimationState { name = name, clip = new AnimationClip() });
+				if (s == null && gameObject.prefab) states.Add(s = new AnimationState { name = name, clip = clip != null && clip.name == name ? clip : new AnimationClip() });
 				return s;
 			}
 		}

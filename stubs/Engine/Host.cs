@@ -159,8 +159,8 @@ namespace UnityEngine
 						}
 						f.SetValue(c, list);
 					}
-					// other arrays and lists are serialized empty, never null
-					else if (et != null && !ft.IsGenericTypeDefinition) f.SetValue(c, ft.IsArray ? Array.CreateInstance(et, 0) : Activator.CreateInstance(ft));
+					// other arrays and lists of a serializable type are serialized empty, never null
+					else if (et != null && !ft.IsGenericTypeDefinition && (et == typeof(string) || et.IsValueType || et.IsDefined(typeof(SerializableAttribute), false) || typeof(Object).IsAssignableFrom(et))) f.SetValue(c, ft.IsArray ? Array.CreateInstance(et, 0) : Activator.CreateInstance(ft));
 				}
 		}
 		static bool Placeable(Type t) { return t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract); }
