@@ -59,7 +59,7 @@ public class RunTests
 		// the intro loads the stage from the map data and drops the character onto the ground
 		Host.Frames(30);
 		Assert.True(Host.RunUntil(() => MakePreFab.mMapObjList.Count > 0, 30));
-		Assert.Equal(36, MakePreFab.mMapObjList.Count);
+		Assert.Equal(37, MakePreFab.mMapObjList.Count);
 		Assert.Equal(UserData.CHARACTER_STATE._START, UserData.mCharacterState);
 		Assert.InRange(ResourcesCon.g_Player.transform.position.y, 2318.9f + 0.7f, 2318.9f + 1f);
 		Assert.Empty(Host.Errors);
@@ -317,6 +317,48 @@ public class RunTests
 		Assert.True(Host.RunUntil(() => GameObject.Find("mine") != null, 60));
 		Assert.True(Host.RunUntil(() => miner == null, 60));
 		Assert.InRange(stamina - ResourcesCon.mGameUI.staminaGageValue, 10, 11);
+		Assert.Empty(Host.Errors);
+	}
+
+	// Job 27: the stage's chaser waits until the character has passed it, then follows it with its collider off;
+	// after its jumpTime it warns (red tint, "!" mark), then lunges with its collider on: the catch costs the
+	// trap's stamina, and the chaser is gone 3 s after its catch.
+	[Fact]
+	public void TheChaserFollowsWarnsAndLungesAtTheCharacter()
+	{
+		Run();
+		Transform player = ResourcesCon.g_Player.transform;
+		Assert.True(Host.RunUntil(() => Find<Chaser>() != null, 300));
+		// at 60 frames a second, as the game runs (the chaser follows the player's recorded steps)
+		Host.DeltaTime = 1f / 60f;
+		try { FollowWarnLunge(player); } finally { Host.DeltaTime = 1f / 30f; }
+	}
+
+	static void FollowWarnLunge(Transform player)
+	{
+		Chaser chaser = Find<Chaser>();
+		BoxCollider box = chaser.GetComponent<BoxCollider>();
+		float x = chaser.transform.position.x;
+		Assert.True(Host.RunUntil(() => chaser.CompareTag("Trap"), 600));
+		Assert.InRange(player.position.x - x, 2.2f, 2.5f);
+		Assert.False(box.enabled);
+		Host.Frames(3);
+		Assert.InRange(chaser.transform.position.x - player.position.x, -1.4f, -1.2f);
+		GameObject mark = null;
+		foreach (Transform child in chaser.transform)
+			if (child.name.StartsWith("ChaserMark")) mark = child.gameObject;
+		Assert.False(mark.activeSelf);
+		Assert.True(Host.RunUntil(() => mark.activeSelf, 240));
+		// tinted toward red
+		Assert.True(chaser.GetComponent<tk2dSprite>().color.g < 0.5f);
+		Assert.False(box.enabled);
+		float stamina = ResourcesCon.mGameUI.staminaGageValue;
+		Assert.True(Host.RunUntil(() => box.enabled, 60));
+		Assert.False(mark.activeSelf);
+		Assert.True(Host.RunUntil(() => stamina - ResourcesCon.mGameUI.staminaGageValue >= 10, 20));
+		Assert.InRange(stamina - ResourcesCon.mGameUI.staminaGageValue, 10, 11);
+		Assert.Equal(UserData.CHARACTER_STATE._SLIDING, UserData.mCharacterState);
+		Assert.True(Host.RunUntil(() => chaser == null, 400));
 		Assert.Empty(Host.Errors);
 	}
 
