@@ -569,17 +569,7 @@ public class AccountTests
 		/// </summary>
 		public byte[] Packet(EM_PACKET_TYPE type, TBase message)
 		{
-			byte[] body = new byte[0];
-			if (message != null)
-			{
-				MemoryStream stream = new MemoryStream();
-				message.Write(new TBinaryProtocol(new Thrift.Transport.TStreamTransport(stream, stream)));
-				body = stream.ToArray();
-			}
-			bool encrypted = PacketBuffer.IsEncrypted((int)type);
-			if (encrypted)
-				body = m_Aes.Encrypt(body, body.Length, true);
-			return PacketBuffer.Build((int)type, 0, encrypted, body, body.Length);
+			return Session.Packet(m_Aes, type, message, 0);
 		}
 
 		public void Send(EM_PACKET_TYPE type, TBase message)

@@ -362,45 +362,10 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 29: the tutorial's rope guides: a tap jumps, a held touch hangs on each of the stage's three ropes
-	// to its guide's mark, a tap goes on at each guide; past the third rope the steal guide (step 10) is next.
-	[Fact]
-	public void TheTutorialRopesLeadToTheStealGuide()
-	{
-		Play.Reset();
-		Play.SignUp();
-		UserData.b_tutoPlay = true;
-		Application.LoadLevel("tutoMap");
-		UserData.nowMapIndex = 0;
-		Host.Frames(110);
-		for (int i = 0; i < 15 && UserData.tutoStep < 7; i++)
-		{
-			Tap();
-			Host.Frames(20);
-		}
-		Assert.Equal(7, UserData.tutoStep);
-		// a touch held from here on (away from the pause button); a tap at each guide
-		Vector3 touch = new Vector3(100, 100, 0);
-		Host.MouseDown(touch);
-		bool roped = false;
-		for (int f = 0; f < 600 && UserData.tutoStep < 10; f++)
-		{
-			if (UserData.mCharacterState == UserData.CHARACTER_STATE._TUTO && f % 20 == 0)
-				Tap();
-			else
-				Host.Frame();
-			roped |= UserData.mCharacterState == UserData.CHARACTER_STATE._ROPE;
-		}
-		Host.MouseUp(touch);
-		Assert.True(roped);
-		Assert.Equal(10, UserData.tutoStep);
-		Assert.Empty(Host.Errors);
-	}
-
 	// Job 29: the tutorial stage (as the title's tutorial loads it): each tap opens the next guide, the
-	// character runs to the next guide, and the jump guide's tap makes it jump.
+	// character runs to the next guide, the jump guide's tap makes it jump, and the ropes lead to the steal guide.
 	[Fact]
-	public void TheTutorialLeadsThroughItsGuidesToTheJump()
+	public void TheTutorialLeadsThroughItsGuidesJumpAndRopesToTheStealGuide()
 	{
 		Play.Reset();
 		Play.SignUp();
@@ -423,6 +388,22 @@ public class RunTests
 		Assert.True(jumped);
 		Assert.InRange(ResourcesCon.g_Player.transform.position.x, -495f + 4.5f * 3, -381.777f);
 		Assert.Equal("tutoMap", Application.loadedLevelName);
+		// the rope guides: a touch held from here on (away from the pause button) hangs on each of the
+		// stage's three ropes to its guide's mark, a tap goes on at each guide; then the steal guide (step 10)
+		Vector3 touch = new Vector3(100, 100, 0);
+		Host.MouseDown(touch);
+		bool roped = false;
+		for (int f = 0; f < 600 && UserData.tutoStep < 10; f++)
+		{
+			if (UserData.mCharacterState == UserData.CHARACTER_STATE._TUTO && f % 20 == 0)
+				Tap();
+			else
+				Host.Frame();
+			roped |= UserData.mCharacterState == UserData.CHARACTER_STATE._ROPE;
+		}
+		Host.MouseUp(touch);
+		Assert.True(roped);
+		Assert.Equal(10, UserData.tutoStep);
 		Assert.Empty(Host.Errors);
 	}
 

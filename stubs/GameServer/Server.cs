@@ -245,17 +245,7 @@ namespace GameServer
 		/// </summary>
 		public void Send(EM_PACKET_TYPE type, TBase message)
 		{
-			byte[] body = new byte[0];
-			if (message != null)
-			{
-				MemoryStream stream = new MemoryStream();
-				message.Write(new TBinaryProtocol(new Thrift.Transport.TStreamTransport(stream, stream)));
-				body = stream.ToArray();
-			}
-			bool encrypted = PacketBuffer.IsEncrypted((int)type);
-			if (encrypted)
-				body = Server.Aes.Encrypt(body, body.Length, true);
-			byte[] packet = PacketBuffer.Build((int)type, Account != null ? Account.AccountSeq : 0, encrypted, body, body.Length);
+			byte[] packet = Packet(Server.Aes, type, message, Account != null ? Account.AccountSeq : 0);
 			try
 			{
 				lock (this)
@@ -270,6 +260,24 @@ namespace GameServer
 		public void Close()
 		{
 			m_Client.Close();
+		}
+
+		/// <summary>
+		/// The bytes of a message as the server sends it: those after MSG_AES_KEY_IV_SC encrypted with the checksum byte.
+		/// </summary>
+		public static byte[] Packet(csNet.Aes aes, EM_PACKET_TYPE type, TBase message, long userId)
+		{
+			byte[] body = new byte[0];
+			if (message != null)
+			{
+				MemoryStream stream = new MemoryStream();
+				message.Write(new TBinaryProtocol(new Thrift.Transport.TStreamTransport(stream, stream)));
+				body = stream.ToArray();
+			}
+			bool encrypted = PacketBuffer.IsEncrypted((int)type);
+			if (encrypted)
+				body = aes.Encrypt(body, body.Length, true);
+			return PacketBuffer.Build((int)type, userId, encrypted, body, body.Length);
 		}
 	}
 }
