@@ -258,11 +258,12 @@ public static class Scenes
 			InGameTuto guide = Host.Build<InGameTuto>("InGameTuto", root.transform);
 			guide.gameObject.AddComponent<AudioSource>();
 			// the tutorial's stage lies before x -381.777 (where it ends): the character starts at its
-			// beginning, and its 24 guides come up along it, 4.5 apart
+			// beginning, and its 24 guides come up along it: the ropes', the steal building's (its
+			// items, then its three safes 2 apart), the three jumps', the mission building's, and the
+			// bonus stage's far enough ahead of the end for the balloon's flight
 			player.transform.position = new Vector3(-500, 2303, 0);
-			guide.viewPosX = new float[24];
-			for (int i = 0; i < guide.viewPosX.Length; i++)
-				guide.viewPosX[i] = -495 + 4.5f * i;
+			guide.viewPosX = new float[] { -495, -490.5f, -486, -481.5f, -477, -472.5f, -468, -463.5f, -459, -454.5f,
+				-450, -448, -444, -442, -440, -435.5f, -431, -429.5f, -423.5f, -417.5f, -412, -410, -406.5f, -405 };
 			foreach (string corner in new[] { "LowerRight", "UpperLeft", "UpperCenter", "UpperRight" })
 				new GameObject("Anchor (" + corner + ")").transform.parent = uiCam.transform;
 			Host.Add<tk2dSpriteAnimator>(new GameObject("Icon_GuideHand")).transform.parent = uiCam.transform;

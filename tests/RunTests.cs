@@ -363,9 +363,11 @@ public class RunTests
 	}
 
 	// Job 29: the tutorial stage (as the title's tutorial loads it): each tap opens the next guide, the
-	// character runs to the next guide, the jump guide's tap makes it jump, and the ropes lead to the steal guide.
+	// character runs to the next guide, the jump guide's tap makes it jump, the ropes lead to the steal
+	// building, where the held touch steals and opens its three safes, then three jumps, the mission's
+	// items, the balloon's flight, and the last tap ends the tutorial on the server and opens the menu.
 	[Fact]
-	public void TheTutorialLeadsThroughItsGuidesJumpAndRopesToTheStealGuide()
+	public void TheTutorialLeadsThroughItsGuidesToTheMenu()
 	{
 		Play.Reset();
 		Play.SignUp();
@@ -388,22 +390,36 @@ public class RunTests
 		Assert.True(jumped);
 		Assert.InRange(ResourcesCon.g_Player.transform.position.x, -495f + 4.5f * 3, -381.777f);
 		Assert.Equal("tutoMap", Application.loadedLevelName);
-		// the rope guides: a touch held from here on (away from the pause button) hangs on each of the
-		// stage's three ropes to its guide's mark, a tap goes on at each guide; then the steal guide (step 10)
-		Vector3 touch = new Vector3(100, 100, 0);
-		Host.MouseDown(touch);
+		// from here on a touch is held (away from the pause button): it hangs on each of the stage's three
+		// ropes to its guide's mark and steals on the buildings; a tap goes on at each guide
+		Host.MouseDown(new Vector3(100, 100, 0));
 		bool roped = false;
-		for (int f = 0; f < 600 && UserData.tutoStep < 10; f++)
+		System.Action<int> guides = step =>
 		{
-			if (UserData.mCharacterState == UserData.CHARACTER_STATE._TUTO && f % 20 == 0)
-				Tap();
-			else
-				Host.Frame();
-			roped |= UserData.mCharacterState == UserData.CHARACTER_STATE._ROPE;
-		}
-		Host.MouseUp(touch);
+			for (int f = 0; f < 1200 && UserData.tutoStep < step; f++)
+			{
+				if (UserData.mCharacterState == UserData.CHARACTER_STATE._TUTO && f % 20 == 0)
+					Tap();
+				else
+					Host.Frame();
+				roped |= UserData.mCharacterState == UserData.CHARACTER_STATE._ROPE;
+			}
+			Assert.Equal(step, UserData.tutoStep);
+		};
+		guides(14);
 		Assert.True(roped);
-		Assert.Equal(10, UserData.tutoStep);
+		Assert.Equal(3, System.Array.FindAll(GameObject.FindGameObjectsWithTag("Deco"), d => d.name == "safebox").Length);
+		guides(18);
+		Assert.Equal(3, UserData.nowMissionNum);
+		// the balloon carries the character off, and the last guide's tap ends the tutorial
+		Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._TUTO, 200));
+		Host.Frames(20);
+		Tap();
+		Assert.True(Play.Until(() => Application.loadedLevelName == "menu0403"));
+		Assert.True(UserData.b_firstPlay);
+		Assert.False(UserData.b_tutoPlay);
+		Assert.Equal(1, UserData.nowMapIndex);
+		Assert.Equal(1, Play.Account.NextMap);
 		Assert.Empty(Host.Errors);
 	}
 

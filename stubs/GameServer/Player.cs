@@ -326,7 +326,7 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Ends the open run: adds the coins, the score (best and weekly best), experience (score / 10, raised by
+		/// Ends the open run (or the tutorial, map 0, which has none): adds the coins, the score (best and weekly best), experience (score / 10, raised by
 		/// expRatio percent) with level-ups, galnoZa points up to GalnoZaMax, and a treasure of the map per box.
 		/// </summary>
 		TBase GameOver(Session s, GameOver_CS req)
@@ -337,7 +337,7 @@ namespace GameServer
 				reply.Result = GameOverResult.ERROR_USER;
 			else if (req.GameKey != null && req.GameKey == a.LastGameKey)
 				reply.Result = GameOverResult.ERROR_DUPLICATED;
-			else if (a.GameKey == null || req.GameKey != a.GameKey)
+			else if (req.MapId != 0 && (a.GameKey == null || req.GameKey != a.GameKey))
 				reply.Result = GameOverResult.ERROR_KEY;
 			else
 			{
