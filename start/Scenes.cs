@@ -236,6 +236,11 @@ public static class Scenes
 		Object.DestroyImmediate(game.mInGameUi.gameObject);
 		game.mInGameUi = ui;
 		System.Array.Resize(ref ui.s_ThiefItem, UserData.sel_EquipItem.Count);
+		// the mission panel: the clear mark's parent, which plays its clear animation
+		GameObject mission = new GameObject("Mission");
+		Host.Add<Animation>(mission).transform.parent = ui.transform;
+		mission.transform.localPosition = new Vector3(104, -153, -5);
+		ui.g_Mission_clear.transform.parent = mission.transform;
 		// the level gauge, faded out over the bonus stage
 		Host.Build<TransEff>("LVGageFolder", ui.transform);
 		Host.Add<Animation>(new GameObject("MapInfo")).transform.parent = root.transform;

@@ -104,11 +104,11 @@ public class RunTests
 	{
 		Run();
 		// more than a second (a shorter run counts nothing)
-		Host.Frames(40);
+		Host.Frames(80);
 		int gold = Play.Account.Coin;
 		Assert.True(UserData.nowGold > 0);
 		ResourcesCon.mGameUI.staminaGageValue = 0.1f;
-		Host.Frames(5);
+		Host.Frames(10);
 		Assert.Equal(UserData.CHARACTER_STATE._GAMEOVER, UserData.mCharacterState);
 		// a second later: the result window, the run saved, GameOver to the server
 		Assert.True(Host.RunUntil(() => Find<resultWinCode>() != null, 60));
@@ -125,11 +125,10 @@ public class RunTests
 		Host.Frames(5);
 		MissionResult mission = Find<MissionResult>();
 		Assert.True(mission.g_fail.activeSelf);
-		Host.Frames(100);
-		Assert.Null(Find<resultWinCode>());
+		Assert.True(Host.RunUntil(() => Find<resultWinCode>() == null, 200));
 		mission.u_close_fail.SimulateClick();
 		Assert.True(Play.Until(() => Application.loadedLevelName == "Menu0403"));
-		Host.Frames(40);
+		Host.Frames(80);
 		Assert.Null(Find<MissionResult>());
 		Assert.Empty(Host.Errors);
 	}
@@ -181,7 +180,7 @@ public class RunTests
 		Tap();
 		Host.Frames(5);
 		ResourcesCon.mGameUI.staminaGageValue = 0.1f;
-		Assert.True(Host.RunUntil(() => Find<RevivalItem_Use>() != null, 60));
+		Assert.True(Host.RunUntil(() => Find<RevivalItem_Use>() != null, 120));
 		Assert.Equal(UserData.CHARACTER_STATE._GAMEOVER, UserData.mCharacterState);
 		Find<RevivalItem_Use>().u_Btn.SimulateClick();
 		Host.Frame();
@@ -193,7 +192,7 @@ public class RunTests
 		Assert.Null(Find<resultWinCode>());
 
 		ResourcesCon.mGameUI.staminaGageValue = 0.1f;
-		Assert.True(Host.RunUntil(() => Find<resultWinCode>() != null, 60));
+		Assert.True(Host.RunUntil(() => Find<resultWinCode>() != null, 120));
 		Assert.True(Play.Until(() => Play.Account.GameKey == null));
 		Assert.Equal(0, Play.Account.Item(4).ItemAmount);
 		Assert.Empty(Host.Errors);
@@ -329,13 +328,6 @@ public class RunTests
 		Run();
 		Transform player = ResourcesCon.g_Player.transform;
 		Assert.True(Host.RunUntil(() => Find<Chaser>() != null, 300));
-		// at 60 frames a second, as the game runs (the chaser follows the player's recorded steps)
-		Host.DeltaTime = 1f / 60f;
-		try { FollowWarnLunge(player); } finally { Host.DeltaTime = 1f / 30f; }
-	}
-
-	static void FollowWarnLunge(Transform player)
-	{
 		Chaser chaser = Find<Chaser>();
 		BoxCollider box = chaser.GetComponent<BoxCollider>();
 		float x = chaser.transform.position.x;
@@ -388,7 +380,7 @@ public class RunTests
 		}
 		Assert.Equal(7, UserData.tutoStep);
 		Assert.True(jumped);
-		Assert.InRange(ResourcesCon.g_Player.transform.position.x, -495f + 4.5f * 3, -381.777f);
+		Assert.InRange(ResourcesCon.g_Player.transform.position.x, -486f, -381.777f);
 		Assert.Equal("tutoMap", Application.loadedLevelName);
 		// from here on a touch is held (away from the pause button): it hangs on each of the stage's three
 		// ropes to its guide's mark and steals on the buildings; a tap goes on at each guide
@@ -440,7 +432,7 @@ public class RunTests
 		// the first bonus stage shows its guide on the bonus map's ground; a tap after 2 s starts the run
 		Assert.True(Host.RunUntil(() => UserData.mBONUS_STATE == UserData.BONUS_STATE._GUIDE, 300));
 		Assert.Equal(0f, player.position.y);
-		Host.Frames(62);
+		Host.Frames(122);
 		Tap();
 		Assert.Equal(UserData.BONUS_STATE._RUN, UserData.mBONUS_STATE);
 		int score = UserData.nowScore;

@@ -79,7 +79,7 @@ public class Social2Tests
 	// result screen leaves it).
 	static void Run(int score)
 	{
-		Host.Frames(40);
+		Host.Frames(80);
 		StaticMenuData.mRightUiCode.SendMessage("f_Start");
 		Assert.True(Play.Until(() => Application.loadedLevelName == "Game" && Idle()));
 		Play.Request(() => UserData.mNetMain.SendGameOverCS(1, 0, false, 30, score, 0, 0, 0, false));

@@ -15,8 +15,9 @@ namespace UnityEngine
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		internal static int frame;
 
-		// Seconds per frame.
+		// Seconds per frame, unless the game sets Application.targetFrameRate.
 		public static float DeltaTime = 1f / 30f;
+		public static float FrameTime { get { return Application.targetFrameRate > 0 ? 1f / Application.targetFrameRate : DeltaTime; } }
 		// Length of the placeholder arrays Build fills.
 		public static int PlaceholderArrayLength = 8;
 		// Exceptions thrown by the game's callbacks (logged as Unity does, and kept here).
@@ -47,6 +48,7 @@ namespace UnityEngine
 			OpenedURL = null;
 			Time.time = Time.realtimeSinceStartup = Time.deltaTime = 0;
 			Time.timeScale = 1;
+			Application.targetFrameRate = -1;
 			Application.loadedLevelName = Application.pendingLevel = null;
 			Input.Clear();
 			Keyboard = null;
@@ -58,9 +60,9 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			frame++;
-			Time.deltaTime = DeltaTime * Time.timeScale;
+			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.realtimeSinceStartup += DeltaTime;
+			Time.realtimeSinceStartup += FrameTime;
 			List<MonoBehaviour> live = Behaviours();
 			foreach (MonoBehaviour b in live)
 				if (!b.started && b.isActiveAndEnabled && !b.destroyed) { b.started = true; Start(b); }

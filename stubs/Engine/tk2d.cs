@@ -225,5 +225,5 @@ public class tk2dUIManager : MonoBehaviour
 public static class tk2dUITime
 {
 	// unscaled by Time.timeScale, as tk2d's UI time is
-	public static float deltaTime { get { return Host.DeltaTime; } }
+	public static float deltaTime { get { return Host.FrameTime; } }
 }
