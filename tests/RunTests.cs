@@ -133,6 +133,29 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
+	// Job 30: a run whose mission is cleared (its items counted, as stealing them counts): GameOver reports it
+	// done, the server gives the mission's reward with the run's coins, and the mission result shows the success.
+	[Fact]
+	public void AClearedMissionsRewardComesWithTheRunsEnd()
+	{
+		Run();
+		Host.Frames(80);
+		MissionData m = txtDataLoad.mMissionData[UserData.nowMapIndex][UserData.nowMissionIndex];
+		UserData.nowMissionNum = m.getItemNum;
+		int coin = Play.Account.Coin, cash = Play.Account.Cash;
+		ResourcesCon.mGameUI.staminaGageValue = 0.1f;
+		Assert.True(Host.RunUntil(() => Find<resultWinCode>() != null, 120));
+		Assert.True(Play.Until(() => Play.Account.GameKey == null && !UserData.NetBreaking));
+		Assert.Equal(coin + UserData.nowGold + (m.priceItemIndex == rewardType.REWARD_COIN ? m.priceItemNum : 0), Play.Account.Coin);
+		Assert.Equal(cash + (m.priceItemIndex == rewardType.REWARD_CASH ? m.priceItemNum : 0), Play.Account.Cash);
+		Assert.Equal(Play.Account.Coin, UserData.gold);
+		Host.Frames(60);
+		Find<resultWinCode>().u_btn_close.SimulateClick();
+		Host.Frames(5);
+		Assert.True(Find<MissionResult>().g_suc.activeSelf);
+		Assert.Empty(Host.Errors);
+	}
+
 	// Job 28: the pause button stops the run under the pause window; play counts 3-2-1 (real seconds) and
 	// the run goes on; exit sends an empty GameOver and the reply takes the player to the menu.
 	[Fact]

@@ -327,7 +327,7 @@ namespace GameServer
 
 		/// <summary>
 		/// Ends the open run (or the tutorial, map 0, which has none): adds the coins, the score (best and weekly best), experience (score / 10, raised by
-		/// expRatio percent) with level-ups, galnoZa points up to GalnoZaMax, and a treasure of the map per box.
+		/// expRatio percent) with level-ups, galnoZa points up to GalnoZaMax, a treasure of the map per box, and a cleared mission's reward.
 		/// </summary>
 		TBase GameOver(Session s, GameOver_CS req)
 		{
@@ -360,6 +360,8 @@ namespace GameServer
 					a.Item(4).ItemAmount--;
 				reply.TreasuresHigh = Treasures(a, req.MapId, req.BoxHigh);
 				reply.TreasuresLow = Treasures(a, req.MapId, req.BoxLow);
+				if (req.MissionDone)
+					MissionReward(a, req.MapId, req.MissionId, reply);
 			}
 			if (a != null)
 			{
@@ -380,6 +382,23 @@ namespace GameServer
 				reply.TicketingRemainSec = Ticketing(a);
 			}
 			return reply;
+		}
+
+		/// <summary>
+		/// Gives the cleared mission's reward (its row in the Map table: rewardType, rewardValue) and names its
+		/// type in the reply; a treasure's rank goes back in RewardParam2.
+		/// </summary>
+		void MissionReward(Account a, int mapId, int missionId, GameOver_SC reply)
+		{
+			XmlElement map = Row("Map", "Map", "ID", mapId);
+			XmlElement mission = map == null ? null : Rows(map, "Mission").Find(m => I(m, "index") == missionId);
+			if (mission == null)
+				return;
+			int type = I(mission, "rewardType"), value = I(mission, "rewardValue");
+			Give(a, type, value, 0);
+			reply.RewardType = (short)type;
+			if (type == (int)RewardType.TREASURE)
+				reply.RewardParam2 = a.Treasures.Find(t => t.TreasureId == value).TreasureRank;
 		}
 
 		/// <summary>
