@@ -235,7 +235,14 @@ public static class Scenes
 		ui.c_UICamera = uiCam;
 		Object.DestroyImmediate(game.mInGameUi.gameObject);
 		game.mInGameUi = ui;
+		// the gear slots: each gear's icon on its slot's sprite
 		System.Array.Resize(ref ui.s_ThiefItem, UserData.sel_EquipItem.Count);
+		for (int i = 0; i < ui.s_ThiefItem.Length; i++)
+		{
+			tk2dSprite slot = Host.Add<tk2dSprite>(new GameObject("ThiefItemSlot" + i));
+			slot.transform.parent = ui.transform;
+			ui.s_ThiefItem[i].transform.parent = slot.transform;
+		}
 		// the mission panel: the clear mark's parent, which plays its clear animation
 		GameObject mission = new GameObject("Mission");
 		Host.Add<Animation>(mission).transform.parent = ui.transform;

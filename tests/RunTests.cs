@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -24,10 +25,12 @@ public class RunTests
 		right.SendMessage("f_Start");
 	}
 
-	// Starts a run from the menu and taps through the intro's mission card: the character runs.
-	static void Run()
+	// Starts a run from the menu (after setUp, if any) and taps through the intro's mission card: the character runs.
+	static void Run(System.Action setUp = null)
 	{
 		RightUiCode right = Menu();
+		if (setUp != null)
+			setUp();
 		PressStart(right);
 		Assert.True(Play.Until(() => Application.loadedLevelName == "Game"));
 		Assert.True(Host.RunUntil(() => ((StartAni2)Object.FindObjectOfType(typeof(StartAni2))).MissionTouchTime > 1.1f, 300));
@@ -266,6 +269,35 @@ public class RunTests
 		Assert.True(Host.RunUntil(() => player.position.x > x + 1, 30));
 		Assert.InRange(stamina - ResourcesCon.mGameUI.staminaGageValue, 10, 10.5f);
 		Assert.Equal(UserData.CHARACTER_STATE._SLIDING, UserData.mCharacterState);
+		Assert.Empty(Host.Errors);
+	}
+
+	// Job 28: the run's item slots show the equipped gear (a free slot is hidden), and the barrier the player
+	// holds (GameStart applies it to the run) takes the trap's hit instead of the stamina.
+	[Fact]
+	public void TheItemSlotsShowTheEquippedGearAndTheRunsBarrierTakesTheTrap()
+	{
+		int type = txtDataLoad.EquipItemDataList.Keys.First();
+		Run(() =>
+		{
+			// a gear of the player's list, equipped in the first slot
+			txtDataLoad.EquipItemList["gear1"] = new msg.GearInfo { GearId = "gear1", GearType = type, GearLevel = 0 };
+			UserData.sel_EquipItem[0] = "gear1";
+			lock (Play.Server.Lock) Play.Account.Item(3).ItemAmount = 1;
+		});
+		InGameUi ui = Find<InGameUi>();
+		Assert.True(ui.s_ThiefItem[0].gameObject.activeSelf);
+		Assert.False(ui.s_ThiefItem[1].gameObject.activeSelf);
+		Assert.True(Host.RunUntil(() => ui.s_ThiefItem[0].spriteId == txtDataLoad.EquipItemDataList[type].spirteID, 30));
+		Assert.Equal(1, ResourcesCon.mItemFuc.b_barrier);
+		Transform player = ResourcesCon.g_Player.transform;
+		Assert.True(Host.RunUntil(() => GameObject.Find("Trap") != null, 300));
+		float x = GameObject.Find("Trap").transform.position.x;
+		Assert.True(Host.RunUntil(() => player.position.x > x - 1.5f, 600));
+		float stamina = ResourcesCon.mGameUI.staminaGageValue;
+		Assert.True(Host.RunUntil(() => player.position.x > x + 1, 60));
+		Assert.InRange(stamina - ResourcesCon.mGameUI.staminaGageValue, 0, 0.5f);
+		Assert.Equal(0, ResourcesCon.mItemFuc.b_barrier);
 		Assert.Empty(Host.Errors);
 	}
 
