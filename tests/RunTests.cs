@@ -261,15 +261,21 @@ public class RunTests
 	public void ATrapCostsStamina()
 	{
 		Run();
+		Assert.InRange(ThroughTheTrap(), 10, 10.5f);
+		Assert.Equal(UserData.CHARACTER_STATE._SLIDING, UserData.mCharacterState);
+		Assert.Empty(Host.Errors);
+	}
+
+	// Runs the character through the stage's trap; the stamina it cost.
+	static float ThroughTheTrap()
+	{
 		Transform player = ResourcesCon.g_Player.transform;
 		Assert.True(Host.RunUntil(() => GameObject.Find("Trap") != null, 300));
 		float x = GameObject.Find("Trap").transform.position.x;
-		Assert.True(Host.RunUntil(() => player.position.x > x - 1.5f, 300));
+		Assert.True(Host.RunUntil(() => player.position.x > x - 1.5f, 600));
 		float stamina = ResourcesCon.mGameUI.staminaGageValue;
-		Assert.True(Host.RunUntil(() => player.position.x > x + 1, 30));
-		Assert.InRange(stamina - ResourcesCon.mGameUI.staminaGageValue, 10, 10.5f);
-		Assert.Equal(UserData.CHARACTER_STATE._SLIDING, UserData.mCharacterState);
-		Assert.Empty(Host.Errors);
+		Assert.True(Host.RunUntil(() => player.position.x > x + 1, 60));
+		return stamina - ResourcesCon.mGameUI.staminaGageValue;
 	}
 
 	// Job 28: the run's item slots show the equipped gear (a free slot is hidden), and the barrier the player
@@ -290,13 +296,7 @@ public class RunTests
 		Assert.False(ui.s_ThiefItem[1].gameObject.activeSelf);
 		Assert.True(Host.RunUntil(() => ui.s_ThiefItem[0].spriteId == txtDataLoad.EquipItemDataList[type].spirteID, 30));
 		Assert.Equal(1, ResourcesCon.mItemFuc.b_barrier);
-		Transform player = ResourcesCon.g_Player.transform;
-		Assert.True(Host.RunUntil(() => GameObject.Find("Trap") != null, 300));
-		float x = GameObject.Find("Trap").transform.position.x;
-		Assert.True(Host.RunUntil(() => player.position.x > x - 1.5f, 600));
-		float stamina = ResourcesCon.mGameUI.staminaGageValue;
-		Assert.True(Host.RunUntil(() => player.position.x > x + 1, 60));
-		Assert.InRange(stamina - ResourcesCon.mGameUI.staminaGageValue, 0, 0.5f);
+		Assert.InRange(ThroughTheTrap(), 0, 0.5f);
 		Assert.Equal(0, ResourcesCon.mItemFuc.b_barrier);
 		Assert.Empty(Host.Errors);
 	}
