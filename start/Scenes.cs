@@ -17,6 +17,8 @@ public static class Scenes
 		Host.Prefab(win + "WorldRank_NickInput", typeof(WorldRank_NickInputCode));
 		Host.Prefab(win + "Option_NickInput", typeof(WorldRank_NickInputCode));
 		Host.Prefab(win + "LvUpWin", typeof(LvUpWinCode));
+		// the short loading a start opens while a request is still out
+		Host.Prefab(win + "ShotTimeLoading", typeof(ShotTimeLoadingCode));
 		// the scratch card's area, in screen units
 		Host.Prefab(win + "AttendanceEventPopWin", typeof(AttendanceEventPopWinCode)).GetComponent<AttendanceEventPopWinCode>()
 			.g_ScratchImg01.GetComponent<BoxCollider>().size = new Vector3(400, 300, 10);

@@ -68,6 +68,23 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
+	// Job 26: start pressed while a request is still out: the short loading covers the menu until the
+	// replies are in, then goes, and the run starts.
+	[Fact]
+	public void StartWithARequestStillOutBlocksTheMenuUntilTheReply()
+	{
+		RightUiCode right = Menu();
+		Host.Frames(80);
+		UserData.mNetMain.SendTicketingCS();
+		right.SendMessage("f_Start");
+		Host.Frame();
+		ShotTimeLoadingCode loading = Find<ShotTimeLoadingCode>();
+		Assert.NotNull(loading);
+		Assert.True(Play.Until(() => loading == null));
+		Assert.True(Play.Until(() => Application.loadedLevelName == "Game"));
+		Assert.Empty(Host.Errors);
+	}
+
 	[Fact]
 	public void StartWithoutATicketOnTheServerIsRefusedWithThePopUp()
 	{
