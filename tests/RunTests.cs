@@ -62,7 +62,7 @@ public class RunTests
 		// the intro loads the stage from the map data and drops the character onto the ground
 		Host.Frames(30);
 		Assert.True(Host.RunUntil(() => MakePreFab.mMapObjList.Count > 0, 30));
-		Assert.Equal(37, MakePreFab.mMapObjList.Count);
+		Assert.Equal(40, MakePreFab.mMapObjList.Count);
 		Assert.Equal(UserData.CHARACTER_STATE._START, UserData.mCharacterState);
 		Assert.InRange(ResourcesCon.g_Player.transform.position.y, 2318.9f + 0.7f, 2318.9f + 1f);
 		Assert.Empty(Host.Errors);
@@ -260,6 +260,9 @@ public class RunTests
 		Assert.True(player.position.y > 2318.9f + 1.2f);
 		Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._SLIDING, 60));
 		Assert.InRange(player.position.y, 2318.9f + 0.8f, 2318.9f + 0.9f);
+		// the stage's camera zone zooms the camera out while the character is in it, then back
+		Assert.True(Host.RunUntil(() => cam.orthographicSize > 6, 200));
+		Assert.True(Host.RunUntil(() => cam.orthographicSize == 5, 200));
 		// past the first stage (60 long): the next one is placed where it ended, with its coins
 		Assert.True(Host.RunUntil(() => player.position.x > 58, 300));
 		int gold = UserData.nowGold;
@@ -273,22 +276,52 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
+	// Job 27: a jump that lands on the stage's spring bounces off it higher, over the trap that dashed toward
+	// the character as it came near (and stopped after its distance).
+	[Fact]
+	public void TheSpringBouncesAHigherJumpOverTheDashingTrap()
+	{
+		Run();
+		Transform player = ResourcesCon.g_Player.transform;
+		Assert.True(Host.RunUntil(() => GameObject.Find("JumpStand") != null && GameObject.Find("DashTrap") != null, 300));
+		float spring = GameObject.Find("JumpStand").transform.position.x;
+		Transform trap = GameObject.Find("DashTrap").transform;
+		float trapX = trap.position.x;
+		// a jump (about 5.5 long) from here comes down on the spring (2 wide)
+		Assert.True(Host.RunUntil(() => player.position.x > spring - 4.8f, 300));
+		float stamina = ResourcesCon.mGameUI.staminaGageValue;
+		Tap();
+		float top = 0;
+		Assert.True(Host.RunUntil(() =>
+		{
+			top = Mathf.Max(top, player.position.y);
+			return UserData.mCharacterState == UserData.CHARACTER_STATE._SLIDING;
+		}, 200));
+		// a jump rises about 3; off the spring more than twice that
+		Assert.True(top > 2318.9f + 0.85f + 6);
+		Assert.True(player.position.x > trap.position.x);
+		Assert.True(ResourcesCon.mGameUI.staminaGageValue > stamina - 2);
+		Host.Frames(30);
+		Assert.InRange(trap.position.x, trapX - 2.1f, trapX - 2);
+		Assert.Empty(Host.Errors);
+	}
+
 	// Job 27: running into the stage's trap costs the trap's stamina (as the scene sets it) and the run goes on.
 	[Fact]
 	public void ATrapCostsStamina()
 	{
 		Run();
-		Assert.InRange(ThroughTheTrap(), 10, 10.5f);
+		Assert.InRange(ThroughTheTrap("Trap"), 10, 10.5f);
 		Assert.Equal(UserData.CHARACTER_STATE._SLIDING, UserData.mCharacterState);
 		Assert.Empty(Host.Errors);
 	}
 
-	// Runs the character through the stage's trap; the stamina it cost.
-	static float ThroughTheTrap()
+	// Runs the character through the stage's trap (by its name); the stamina it cost.
+	static float ThroughTheTrap(string name)
 	{
 		Transform player = ResourcesCon.g_Player.transform;
-		Assert.True(Host.RunUntil(() => GameObject.Find("Trap") != null, 300));
-		float x = GameObject.Find("Trap").transform.position.x;
+		Assert.True(Host.RunUntil(() => GameObject.Find(name) != null, 300));
+		float x = GameObject.Find(name).transform.position.x;
 		Assert.True(Host.RunUntil(() => player.position.x > x - 1.5f, 600));
 		float stamina = ResourcesCon.mGameUI.staminaGageValue;
 		Assert.True(Host.RunUntil(() => player.position.x > x + 1, 60));
@@ -296,7 +329,7 @@ public class RunTests
 	}
 
 	// Job 28: the run's item slots show the equipped gear (a free slot is hidden), and the barrier the player
-	// holds (GameStart applies it to the run) takes the trap's hit instead of the stamina.
+	// holds (GameStart applies it to the run) takes the first trap's hit instead of the stamina.
 	[Fact]
 	public void TheItemSlotsShowTheEquippedGearAndTheRunsBarrierTakesTheTrap()
 	{
@@ -313,7 +346,7 @@ public class RunTests
 		Assert.False(ui.s_ThiefItem[1].gameObject.activeSelf);
 		Assert.True(Host.RunUntil(() => ui.s_ThiefItem[0].spriteId == txtDataLoad.EquipItemDataList[type].spirteID, 30));
 		Assert.Equal(1, ResourcesCon.mItemFuc.b_barrier);
-		Assert.InRange(ThroughTheTrap(), 0, 0.5f);
+		Assert.InRange(ThroughTheTrap("DashTrap"), 0, 0.5f);
 		Assert.Equal(0, ResourcesCon.mItemFuc.b_barrier);
 		Assert.Empty(Host.Errors);
 	}
