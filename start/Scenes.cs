@@ -204,7 +204,9 @@ public static class Scenes
 		GameObject player = new GameObject("Char");
 		player.transform.parent = root.transform;
 		player.transform.position = new Vector3(2, 2322, 0);
+		// its sprite and the renderer that draws it (the item effects change its shader)
 		Host.Add<tk2dSprite>(player);
+		Host.Add<MeshRenderer>(player);
 		// its body box, which touches the triggers it stays in (ropes)
 		Host.Add<BoxCollider>(player).size = new Vector3(0.6f, 1.8f, 1);
 		Host.Add<ItemFuc>(player);

@@ -316,6 +316,23 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
+	// Job 27: a chili picked up (the coin before the trap, named as a stage's chili is) makes the trap harmless
+	// for the chili's time, and then wears off.
+	[Fact]
+	public void AChiliMakesTheTrapHarmlessForItsTime()
+	{
+		Run();
+		Assert.True(Host.RunUntil(() => GameObject.Find("Trap") != null, 300));
+		float trap = GameObject.Find("Trap").transform.position.x;
+		foreach (GameObject coin in GameObject.FindGameObjectsWithTag("Coin"))
+			if (coin.transform.position.x > trap - 3 && coin.transform.position.x < trap)
+				coin.name = "chili";
+		Assert.InRange(ThroughTheTrap("Trap"), 0, 0.5f);
+		Assert.True(ResourcesCon.mItemFuc.b_chili);
+		Assert.True(Host.RunUntil(() => !ResourcesCon.mItemFuc.b_chili, 240));
+		Assert.Empty(Host.Errors);
+	}
+
 	// Runs the character through the stage's trap (by its name); the stamina it cost.
 	static float ThroughTheTrap(string name)
 	{
