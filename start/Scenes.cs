@@ -19,6 +19,9 @@ public static class Scenes
 		Host.Prefab(win + "LvUpWin", typeof(LvUpWinCode));
 		// the short loading a start opens while a request is still out
 		Host.Prefab(win + "ShotTimeLoading", typeof(ShotTimeLoadingCode));
+		// the guide over the treasure storage's first opening; the pop-up of last week's ladder reward
+		Host.Prefab(win + "TutoInMenu", typeof(TutoInMenuCode));
+		Host.Prefab(win + "PopUp_WorldRankReward", typeof(PopUp_WorldRankRewardCode));
 		// the scratch card's area, in screen units
 		Host.Prefab(win + "AttendanceEventPopWin", typeof(AttendanceEventPopWinCode)).GetComponent<AttendanceEventPopWinCode>()
 			.g_ScratchImg01.GetComponent<BoxCollider>().size = new Vector3(400, 300, 10);
@@ -167,9 +170,18 @@ public static class Scenes
 		GameObject startGroup = new GameObject("StartGroup");
 		startGroup.transform.parent = right.transform;
 		right.u_Start.transform.parent = startGroup.transform;
-		// the rank list sits in the rank window (the windows it opens hide and show that window)
+		// the rank list sits in the rank window (the windows it opens hide and show that window); it slides
+		// aside for the treasure storage and back, and each slide ends by giving the menu's buttons back (outWin)
+		right.g_RankWin.name = "RankWin";
 		RankUICode rank = Host.Build<RankUICode>("RankUICode", right.g_RankWin.transform);
-		rank.RankWin.name = "RankWin";
+		rank.RankWin = rank.gameObject;
+		Animation slides = Host.Add<Animation>(rank.gameObject);
+		foreach (string slide in new[] { "RankWinLeft", "RankWinRight" })
+		{
+			AnimationClip clip = new AnimationClip { name = slide };
+			clip.AddEvent(new AnimationEvent { functionName = "outWin" });
+			slides.AddClip(clip, slide);
+		}
 		// the post count sits on its badge, shown while there are posts
 		GameObject badge = new GameObject("PostBadge");
 		badge.transform.parent = rank.transform;

@@ -190,6 +190,43 @@ public class TreasureTests
 		Assert.Empty(Host.Errors);
 	}
 
+	// A new player (on map 0, so the login sets the menu guide's flag): the storage's first opening puts its
+	// guide over the menu, whose buttons stay off until a tap after a second closes it; the next opening has none.
+	[Fact]
+	public void TheStoragesFirstOpeningShowsItsGuideUntilATap()
+	{
+		Player();
+		Menu();
+		BoxCollider button = StaticMenuData.mRightUiCode.u_Ready.GetComponent<BoxCollider>();
+		Storage();
+		// once the rank window has slid aside
+		Assert.True(Host.RunUntil(() => Find<TutoInMenuCode>() != null, 30));
+		TutoInMenuCode guide = Find<TutoInMenuCode>();
+		Host.Frame();
+		Assert.False(button.enabled);
+		Vector3 touch = new Vector3(100, 100, 0);
+		Host.MouseDown(touch);
+		Host.Frame();
+		Host.MouseUp(touch);
+		Host.Frame();
+		Assert.NotNull(guide);
+		Host.Frames(60);
+		Host.MouseDown(touch);
+		Host.Frame();
+		Host.MouseUp(touch);
+		Host.Frame();
+		Assert.True(guide == null);
+		Assert.True(button.enabled);
+		Assert.False(UserData.b_tutoinMenu);
+		// the storage closes (once the rank window is back), and opens again without the guide
+		Tap(StaticMenuData.mRankUiCode.u_TreasureStorage_CloseBtn);
+		Assert.True(Host.RunUntil(() => Find<CollectionWinCode>() == null, 30));
+		Assert.NotNull(Storage());
+		Host.Frames(30);
+		Assert.True(Find<TutoInMenuCode>() == null);
+		Assert.Empty(Host.Errors);
+	}
+
 	#region random box
 
 	[Fact]

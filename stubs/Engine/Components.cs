@@ -59,7 +59,16 @@ namespace UnityEngine
 		public void Pause() { isPlaying = false; }
 	}
 
-	public class AnimationClip : Object { public float length; public WrapMode wrapMode; }
+	public class AnimationClip : Object
+	{
+		public float length;
+		public WrapMode wrapMode;
+		readonly List<AnimationEvent> added = new List<AnimationEvent>();
+		public AnimationEvent[] events { get { return added.ToArray(); } set { added.Clear(); added.AddRange(value); } }
+		public void AddEvent(AnimationEvent evt) { added.Add(evt); }
+	}
+	// A call the clip makes on its object's scripts (by name) as it plays past time.
+	public class AnimationEvent { public string functionName; public float time; }
 	public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
 	public class AnimationState
 	{
@@ -69,7 +78,8 @@ namespace UnityEngine
 		public float length { get { return clip == null ? 0 : clip.length; } }
 	}
 	// Animations finish at once: only a looping clip (wrapMode Loop) plays, until stopped or another is played;
-	// the default clip starts on the first look (playAutomatically).
+	// the default clip starts on the first look (playAutomatically). A clip that finishes makes its events' calls
+	// as it starts, and a queued clip plays at once.
 	public class Animation : Behaviour, IEnumerable
 	{
 		readonly List<AnimationState> states = new List<AnimationState>();
@@ -82,8 +92,15 @@ namespace UnityEngine
 		public bool IsPlaying(string name) { Wake(); return playing != null && states.Exists(x => x.name == name && x.clip == playing); }
 		public bool Play() { return Begin(clip) != null; }
 		public bool Play(string animation) { AnimationState s = this[animation]; Begin(s == null ? null : s.clip); return s != null; }
-		AnimationClip Begin(AnimationClip c) { begun = true; playing = c != null && c.wrapMode == WrapMode.Loop ? c : null; return c; }
-		public AnimationState PlayQueued(string animation) { return this[animation]; }
+		AnimationClip Begin(AnimationClip c)
+		{
+			begun = true;
+			playing = c != null && c.wrapMode == WrapMode.Loop ? c : null;
+			if (c != null && playing == null)
+				foreach (AnimationEvent e in c.events) gameObject.SendMessage(e.functionName);
+			return c;
+		}
+		public AnimationState PlayQueued(string animation) { AnimationState s = this[animation]; if (s != null) Begin(s.clip); return s; }
 		public void CrossFade(string animation) { }
 		public AnimationState CrossFadeQueued(string animation) { return this[animation]; }
 		public void Stop() { begun = true; playing = null; }
