@@ -101,6 +101,10 @@ public static class Scenes
 		box.content.parent = box.mtk2dUIScrollableArea.transform;
 		box.content.localPosition = Vector3.zero;
 		box.mtk2dUIScrollableArea.contentContainer = box.g_scrollContent = box.content.gameObject;
+		// its claim-all button
+		tk2dUIItem getAll = box.transform.Find("Btn_GetAll").GetComponent<tk2dUIItem>();
+		getAll.sendMessageTarget = box.gameObject;
+		getAll.SendMessageOnClickMethodName = "f_Btn_GetAll";
 		// a run's end: the result window two levels under its camera, the mission result on its own camera
 		Host.Prefab("Prefab/GameUI/ResultCamera", typeof(Camera)).transform.Find("Anchor/ResultWin").GetComponent<resultWinCode>();
 		Host.Prefab("Prefab/GameUI/MResultCamera", typeof(Camera), typeof(MissionResult));

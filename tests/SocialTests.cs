@@ -103,6 +103,39 @@ public class SocialTests
 		Assert.Empty(Host.Errors);
 	}
 
+	// Job 20: the mailbox's claim-all claims its posts one after another (each through the server, its reward
+	// applied), and leaves a help request and a pet to be taken one by one.
+	[Fact]
+	public void ClaimAllTakesEachPostButAHelpRequestAndAPet()
+	{
+		Play.Reset();
+		Account me = NewPlayer(null), friend = NewPlayer("friend");
+		Befriend(me, friend);
+		Post(me, PostType.SYSTEM, null, RewardType.COIN, 100);
+		Post(me, PostType.SYSTEM, null, RewardType.CASH, 5);
+		Post(me, PostType.SYSTEM, null, RewardType.PET, 1);
+		Post(me, PostType.ASK_HELP, friend, RewardType.NOTHING, 0, 0);
+		// the day's attendance reward already taken (it would post one more)
+		lock (Play.Server.Lock) me.DailyRewardDay = System.DateTime.Today;
+		Menu(me);
+		StaticMenuData.mRankUiCode.u_Message_Btn.SimulateClick();
+		Assert.True(Play.Until(() => Idle() && UserData.myPost.Count == 4 && UserData.postTotal == 4 && Find<MailContent>() != null));
+		int gold = UserData.gold, cash = UserData.cash;
+		Assert.True(Find<LetterBoxWinCode>().transform.Find("Btn_GetAll").GetComponent<tk2dUIItem>().SimulateClick());
+		Assert.True(Play.Until(() => Idle() && UserData.myPost.Count == 2));
+		Assert.Equal(gold + 100, UserData.gold);
+		Assert.Equal(cash + 5, UserData.cash);
+		lock (Play.Server.Lock)
+		{
+			Assert.Equal(gold + 100, me.Coin);
+			Assert.Equal(cash + 5, me.Cash);
+			Assert.Equal(2, me.Posts.Count);
+		}
+		Assert.Contains(UserData.myPost, p => p.PostType == (short)PostType.ASK_HELP);
+		Assert.Contains(UserData.myPost, p => p.AttachType == (short)RewardType.PET);
+		Assert.Empty(Host.Errors);
+	}
+
 	[Fact]
 	public void AGiftPostClaimedInTheMailboxShowsItsRewardAndGivesItOnce()
 	{
