@@ -170,6 +170,11 @@ public static class Scenes
 		System.Array.Resize(ref up.g_ticketIcon, 5);
 		System.Array.Resize(ref up.g_spticketIcon, 5);
 		RightUiCode right = Host.Build<RightUiCode>("RightUICode", anchor.transform);
+		// the chosen character running on the menu (its frames from the character's bundle)
+		GameObject runner = new GameObject("Char");
+		runner.transform.parent = anchor.transform;
+		Host.Add<tk2dSprite>(runner);
+		Host.Add<CharAniMenu>(runner).frameTime = 0.1f;
 		// the start buttons sit in their own group, hidden until the run is set up
 		GameObject startGroup = new GameObject("StartGroup");
 		startGroup.transform.parent = right.transform;

@@ -47,7 +47,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void CharactersCanBeBrowsedBoughtAndUpgraded()
+	public void CharactersCanBeBrowsedBoughtUpgradedAndChosen()
 	{
 		Play.Reset();
 		Menu();
@@ -73,6 +73,12 @@ public class ShopTests
 		Assert.True(Play.Until(() => txtDataLoad.mCharData[1].upGrade == 1));
 		Assert.Equal(1500, UserData.gold);
 		Assert.Equal(1, Play.Account.Chars.Find(c => c.CharId == 1).CharLevel);
+
+		// chosen: the next run's character, running on the menu
+		Assert.True(runnerB.u_Btn_Select.SimulateClick());
+		Assert.Equal(1, UserData.selCharIndex);
+		tk2dSprite runner = GameObject.Find("Char").GetComponent<tk2dSprite>();
+		Assert.True(Host.RunUntil(() => runner.Collection != null && runner.Collection.name == txtDataLoad.mCharData[1].spirteCollectionName + "_512", 30));
 		Assert.Empty(Host.Errors);
 	}
 
