@@ -79,7 +79,7 @@ namespace UnityEngine
 	}
 	// Animations finish at once: only a looping clip (wrapMode Loop) plays, until stopped or another is played;
 	// the default clip starts on the first look (playAutomatically). A clip that finishes makes its events' calls
-	// as it starts, and a queued clip plays at once.
+	// as it starts, and PlayQueued plays its clip at once (CrossFadeQueued does not play).
 	public class Animation : Behaviour, IEnumerable
 	{
 		readonly List<AnimationState> states = new List<AnimationState>();
