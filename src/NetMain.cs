@@ -115,7 +115,14 @@ public class NetMain : MonoBehaviour
 			if (m_accountSeq == 0)
 				SNSLinkMain.Instance.Login();
 			else
+			{
+				// a reconnect: the heartbeat watch again, and the requests left unanswered sent again before the reload
+				List<EM_PACKET_TYPE> unanswered = new List<EM_PACKET_TYPE>(SendingList);
+				m_NetManager.ResetHeartbeatChecker();
+				SendDataList.FindAll(d => unanswered.Contains(d.MsgType)).ForEach(m_NetManager.ReSend);
 				StartInit();
+				SendingList.AddRange(unanswered);
+			}
 		}
 	}
 

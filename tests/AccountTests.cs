@@ -406,6 +406,25 @@ public class AccountTests
 	}
 
 	[Fact]
+	public void ASilentServerIsNoticedAfterAReconnect()
+	{
+		Play.Reset();
+		using (Server silent = new Server(0) { HeartbeatSec = 3600 })
+		{
+			silent.Start();
+			NetMain net = Play.Connect(silent);
+			// a heartbeat asked for every 0 s: the watch waits its margin (8 s) only
+			net.HeartbeatFreq = 0;
+			net.SendRegisterCS("quiet", "pw");
+			Assert.True(Play.Until(() => net.netState == NET_STATE._FirstOk));
+			lock (silent.Lock)
+				silent.SessionsOf(net.m_accountSeq).ForEach(s => s.Close());
+			Assert.True(Play.Until(() => net.m_NetManager.m_cntConnection == 2));
+			Assert.True(Play.Until(() => net.netState == NET_STATE._HeartbeatDie));
+		}
+	}
+
+	[Fact]
 	public void MaintenanceNoticeIsKeptAndMaintenanceClosesWithItsPopUp()
 	{
 		// a player seen this week, today's attendance taken: no pop-up before the notice in the menu

@@ -220,6 +220,25 @@ public class Social2Tests
 		Assert.Empty(Host.Errors);
 	}
 
+	[Fact]
+	public void TheMessageToggleSentAsTheConnectionDropsIsSentAgainAfterTheReconnect()
+	{
+		Play.Reset();
+		Account me = NewPlayer(null);
+		NetMain net = Login(me);
+		Menu();
+		Ranks().Single(r => r.t_name.text == UserData.myUserData.nickName).SendMessage("f_Btn_Send");
+		// the server drops the connection; the own row's toggle goes out before the client sees it
+		lock (Play.Server.Lock)
+			Play.Server.SessionsOf(me.AccountSeq).ForEach(s => s.Close());
+		All<PopUpWin>().Single(p => p.t_text.text == txtDataLoad.TextData("ticketBlock2")).u_Btn_OK.SimulateClick();
+		Assert.True(Play.Until(() => net.m_NetManager.m_cntConnection == 2 && Idle()));
+		lock (Play.Server.Lock)
+			Assert.False(me.AllowMessage);
+		Assert.False(UserData.b_AllowMessage);
+		Assert.Empty(Host.Errors);
+	}
+
 	#endregion
 
 	#region rankings

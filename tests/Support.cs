@@ -119,12 +119,12 @@ public static class Play
 	}
 
 	/// <summary>
-	/// NetMain as the first scene holds it, pointed at the server stand-in and on the game server.
+	/// NetMain as the first scene holds it, pointed at the server stand-in (or the one given) and on the game server.
 	/// </summary>
-	public static NetMain Connect()
+	public static NetMain Connect(Server server = null)
 	{
 		NetMain net = Host.Build<NetMain>("NetMain");
-		UserData.mServerInfoData.LoginServerPort = Server.Port.ToString();
+		UserData.mServerInfoData.LoginServerPort = (server ?? Server).Port.ToString();
 		net.netInit();
 		Assert.True(Until(() => net.m_NetManager.GetState() == csNet.NetManager.SERVER_CONNECT_STATE.GAME_SERVER));
 		return net;
