@@ -128,7 +128,7 @@ public class AssetBundleLoad : MonoBehaviour {
 
 				WWW www = WWW.LoadFromCacheOrDownload (bundleName, UserData.mServerInfoData.ResouceData [bundleId].version);
 				yield return www;
-				if (www.isDone && www.error == null) {
+				if (www.isDone) {
 					AssetBundleDic.Add (bundleName, www.assetBundle);
 					AssetBundleLoadIng.Remove (bundleName);
 				}
@@ -243,7 +243,7 @@ public class AssetBundleLoad : MonoBehaviour {
 				
 				WWW www = WWW.LoadFromCacheOrDownload (bundleName, UserData.mServerInfoData.ResouceData [bundleId].version);
 				yield return www;
-				if (www.isDone && www.error == null) {
+				if (www.isDone) {
 					AssetBundleDic.Add (bundleName, www.assetBundle);
 					AssetBundleLoadIng.Remove (bundleName);
 				}
@@ -427,7 +427,7 @@ public class AssetBundleLoad : MonoBehaviour {
 					
 					WWW www = WWW.LoadFromCacheOrDownload (bundleName, 0);
 					yield return www;
-					if (www.isDone && www.error == null) {
+					if (www.isDone) {
 						AssetBundleDic.Add (bundleName, www.assetBundle);
 						
 						AssetBundleLoadIng.Remove (bundleName);

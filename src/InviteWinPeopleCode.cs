@@ -144,8 +144,6 @@ public class InviteWinPeopleCode : MonoBehaviour {
 				count = 0;
 				Dictionary<string, string> netDic = new Dictionary<string, string>();
 				netDic.Add("sender_name", Util.ValidateUtf8(UserData.myUserData.nickName));
-				// the messaging service's send (not here) answers as sent
-				onSendInviteImageMessageComplete();
 			}else{
 				kakaoInvite();
 			}

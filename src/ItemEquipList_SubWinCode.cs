@@ -142,14 +142,10 @@ public class ItemEquipList_SubWinCode : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The server's answer (SellGear_SC) removes the gear through NetSell; offline it goes at once.
+	/// The server's answer (SellGear_SC) removes the gear through NetSell.
 	/// </summary>
 	void Sell() {
-		if (UserData.mNetMain != null) {
-			UserData.mNetMain.sendSellGearCS(selItem);
-		} else {
-			NetSell();
-		}
+		UserData.mNetMain.sendSellGearCS(selItem);
 	}
 
 	public void NetSell() {

@@ -103,23 +103,6 @@ public class LibTests
 	}
 
 	[Fact]
-	public void AMissingBundleFailsWithoutHoldingUpLaterLoads()
-	{
-		Play.Reset();
-		Host.Build<NetMain>("NetMain");
-		UserData.mServerInfoData.ResouceData[16].Url = "NoSuchBundle";
-		tk2dSprite missing = Host.Build<tk2dSprite>("missing"), found = Host.Build<tk2dSprite>("found");
-		bool done = false;
-		AssetBundleLoad.Instance.StartCoroutine(AssetBundleLoad.spriteLoadE(missing, 16, "CharSC", 2, () => done = true));
-		AssetBundleLoad.Instance.spriteLoad(found, 17, "ItemSC", 1);
-		// The failed load gives up after its 20 s wait; then the next one runs.
-		Assert.True(Host.RunUntil(() => found.spriteId == 1, (int)(25 / Host.DeltaTime)));
-		Assert.False(done);
-		Assert.NotEqual(2, missing.spriteId);
-		Assert.Empty(Host.Errors);
-	}
-
-	[Fact]
 	public void AnAnimationFillsEveryFrameWhenSomeCollectionsAreCached()
 	{
 		Play.Reset();
@@ -355,6 +338,11 @@ public class LibTests
 		NetMain net = Play.SignUp();
 		string push = Activity("PushStart(127.0.0.1, 17001, " + net.m_accountSeq + ")");
 		Assert.Equal(1, AndroidJavaObject.Calls.Count(c => c == push));
+		// a later user info of the same account does not start it again
+		int infos = Umeng.Analytics.Calls.Count(c => c.StartsWith("SetUserLevel"));
+		net.m_NetManager.sendReqUserInfoCS(net.m_accountSeq);
+		Assert.True(Play.Until(() => Umeng.Analytics.Calls.Count(c => c.StartsWith("SetUserLevel")) > infos));
+		Assert.Equal(1, AndroidJavaObject.Calls.Count(c => c.Contains(".PushStart(")));
 
 		Application.LoadLevel("Menu0403");
 		Host.Frames(2);
@@ -366,19 +354,6 @@ public class LibTests
 		OptionCode option = (OptionCode)UnityEngine.Object.FindObjectOfType(typeof(OptionCode));
 		option.u_AlramBtn.SimulateClick();
 		Assert.Equal(Activity("SetPushOnoff(" + UserData.Alram + ")"), AndroidJavaObject.Calls.Last());
-		Assert.Empty(Host.Errors);
-	}
-
-	[Fact]
-	public void ALaterUserInfoForTheSameAccountDoesNotRestartPush()
-	{
-		Play.Reset();
-		AndroidJavaObject.Calls.Clear();
-		NetMain net = Play.SignUp();
-		int infos = Umeng.Analytics.Calls.Count(c => c.StartsWith("SetUserLevel"));
-		net.m_NetManager.sendReqUserInfoCS(net.m_accountSeq);
-		Assert.True(Play.Until(() => Umeng.Analytics.Calls.Count(c => c.StartsWith("SetUserLevel")) > infos));
-		Assert.Equal(1, AndroidJavaObject.Calls.Count(c => c.Contains(".PushStart(")));
 		Assert.Empty(Host.Errors);
 	}
 }

@@ -68,7 +68,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 26: start pressed while a request is still out: the short loading covers the menu until the
+	// Start pressed while a request is still out: the short loading covers the menu until the
 	// replies are in, then goes, and the run starts.
 	[Fact]
 	public void StartWithARequestStillOutBlocksTheMenuUntilTheReply()
@@ -117,7 +117,7 @@ public class RunTests
 		Assert.Null(Play.Account.GameKey);
 	}
 
-	// Job 30: the time runs out, the result window sends GameOver and shows the server's figures, its
+	// The time runs out, the result window sends GameOver and shows the server's figures, its
 	// close button opens the mission result, whose close button goes back to the menu.
 	[Fact]
 	public void TheRunEndsWhenTimeRunsOutWithTheResultFromTheServerAndBackToTheMenu()
@@ -125,7 +125,7 @@ public class RunTests
 		Run();
 		// more than a second (a shorter run counts nothing)
 		Host.Frames(80);
-		int gold = Play.Account.Coin;
+		int gold = Play.Account.Coin, exp = Play.Account.Exp;
 		Assert.True(UserData.nowGold > 0);
 		ResourcesCon.mGameUI.staminaGageValue = 0.1f;
 		Host.Frames(10);
@@ -139,8 +139,10 @@ public class RunTests
 		Assert.Equal(Play.Account.Coin, UserData.gold);
 		Assert.Equal(UserData.nowScore, Play.Account.BestScore);
 		resultWinCode result = Find<resultWinCode>();
-		Host.Frames(60);
+		Host.Frames(90);
 		Assert.Equal(UserData.nowGold.ToString(), result.t_coin.text);
+		// the experience the server added is what the window shows
+		Assert.Equal((Play.Account.Exp - exp).ToString(), result.t_exp.text);
 		result.u_btn_close.SimulateClick();
 		Host.Frames(5);
 		MissionResult mission = Find<MissionResult>();
@@ -153,7 +155,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 30: a run whose mission is cleared (its items counted, as stealing them counts): GameOver reports it
+	// A run whose mission is cleared (its items counted, as stealing them counts): GameOver reports it
 	// done, the server gives the mission's reward with the run's coins, and the mission result shows the success.
 	[Fact]
 	public void AClearedMissionsRewardComesWithTheRunsEnd()
@@ -176,7 +178,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 28: the pause button stops the run under the pause window; play counts 3-2-1 (real seconds) and
+	// The pause button stops the run under the pause window; play counts 3-2-1 (real seconds) and
 	// the run goes on; exit sends an empty GameOver and the reply takes the player to the menu.
 	[Fact]
 	public void PauseResumesAfterTheCountAndExitEndsTheRunOnTheServer()
@@ -209,7 +211,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 28: with a revival item the empty time brings up the revival prompt; continuing refills the time and
+	// With a revival item the empty time brings up the revival prompt; continuing refills the time and
 	// the run goes on; the next game over reports the revival, which the server takes off the items.
 	[Fact]
 	public void TheRevivalItemContinuesTheRunAndIsSpentAtTheEnd()
@@ -241,7 +243,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 27: the character runs along the ground, picks up the coins it passes, jumps on a tap and lands
+	// The character runs along the ground, picks up the coins it passes, jumps on a tap and lands
 	// again; the camera keeps it in view; the next stage streams in as the first runs out.
 	[Fact]
 	public void TheCharacterRunsPicksUpCoinsJumpsAndTheStagesStreamIn()
@@ -276,7 +278,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 27: a jump that lands on the stage's spring bounces off it higher, over the trap that dashed toward
+	// A jump that lands on the stage's spring bounces off it higher, over the trap that dashed toward
 	// the character as it came near (and stopped after its distance).
 	[Fact]
 	public void TheSpringBouncesAHigherJumpOverTheDashingTrap()
@@ -306,7 +308,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 27: running into the stage's trap costs the trap's stamina (as the scene sets it) and the run goes on.
+	// Running into the stage's trap costs the trap's stamina (as the scene sets it) and the run goes on.
 	[Fact]
 	public void ATrapCostsStamina()
 	{
@@ -316,7 +318,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 27: a chili picked up (the coin before the trap, named as a stage's chili is) makes the trap harmless
+	// A chili picked up (the coin before the trap, named as a stage's chili is) makes the trap harmless
 	// for the chili's time, and then wears off.
 	[Fact]
 	public void AChiliMakesTheTrapHarmlessForItsTime()
@@ -345,7 +347,7 @@ public class RunTests
 		return stamina - ResourcesCon.mGameUI.staminaGageValue;
 	}
 
-	// Job 28: the run's item slots show the equipped gear (a free slot is hidden), and the barrier the player
+	// The run's item slots show the equipped gear (a free slot is hidden), and the barrier the player
 	// holds (GameStart applies it to the run) takes the first trap's hit instead of the stamina.
 	[Fact]
 	public void TheItemSlotsShowTheEquippedGearAndTheRunsBarrierTakesTheTrap()
@@ -368,7 +370,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 27: a touch held under the stage's rope hangs the character on it; it moves along the rope and
+	// A touch held under the stage's rope hangs the character on it; it moves along the rope and
 	// drops back to the ground past its end.
 	[Fact]
 	public void AHeldTouchHangsOnTheRopeToItsEnd()
@@ -392,7 +394,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 27: on the stage's building the character steals: a touch sends a hand to the safe ahead,
+	// On the stage's building the character steals: a touch sends a hand to the safe ahead,
 	// which costs steal power, opens the safe and brings out its prize; off the building it runs again.
 	[Fact]
 	public void OnTheBuildingATouchStealsFromTheSafe()
@@ -422,7 +424,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 27: the stage's miner sets off as the character comes near and drops its mine; running into it
+	// The stage's miner sets off as the character comes near and drops its mine; running into it
 	// blows it up and costs the trap's stamina.
 	[Fact]
 	public void TheMinerRunsDropsAMineAndBlowsUpOnTheCharacter()
@@ -441,7 +443,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 27: the stage's chaser waits until the character has passed it, then follows it with its collider off;
+	// The stage's chaser waits until the character has passed it, then follows it with its collider off;
 	// after its jumpTime it warns (red tint, "!" mark), then lunges with its collider on: the catch costs the
 	// trap's stamina, and the chaser is gone 3 s after its catch.
 	[Fact]
@@ -476,7 +478,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 29: the tutorial stage (as the title's tutorial loads it): each tap opens the next guide, the
+	// The tutorial stage (as the title's tutorial loads it): each tap opens the next guide, the
 	// character runs to the next guide, the jump guide's tap makes it jump, the ropes lead to the steal
 	// building, where the held touch steals and opens its three safes, then three jumps, the mission's
 	// items, the balloon's flight, and the last tap ends the tutorial on the server and opens the menu.
@@ -537,7 +539,7 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 27: the fourth balloon item picked up starts the bonus stage: the balloon carries the character to
+	// The fourth balloon item picked up starts the bonus stage: the balloon carries the character to
 	// the bonus map, a tap grabs a bonus item (its BonusItem row's score), and when the bonus time runs out
 	// the run returns to its stage.
 	[Fact]

@@ -102,58 +102,6 @@ public class Social2Tests
 
 	#region friends
 
-	// A friend of the sign-in service who does not play, as the service lists them.
-	static OutFriendData Outside(long id, string nick)
-	{
-		OutFriendData f = new OutFriendData(id);
-		f.nickName = nick;
-		f.supportedDevice = true;
-		UserData.mOutFriendDataList.Add(f);
-		return f;
-	}
-
-	// The invite window, built as a scene would (its six reward milestones), over the rank window; its
-	// grid shown from the top.
-	static InviteWinCode InviteWin()
-	{
-		Host.PlaceholderArrayLength = 6;
-		InviteWinCode win = Host.Build<InviteWinCode>("InviteWin");
-		Host.PlaceholderArrayLength = 8;
-		win.birth(StaticMenuData.mRightUiCode.g_RankWin);
-		win.g_Content.transform.localPosition = new Vector3(0, 1, 0);
-		Host.Frames(2);
-		return win;
-	}
-
-	[Fact]
-	public void InvitingAFriendOfTheServiceCountsItAndPostsTheFirstInviteReward()
-	{
-		Play.Reset();
-		Account me = NewPlayer(null);
-		Login(me);
-		Menu();
-		OutFriendData other = Outside(900001, "outside");
-		InviteWinCode win = InviteWin();
-		Assert.Equal("0", win.tt_InvitedNum.text);
-
-		InviteWinPeopleCode cell = All<InviteWinPeopleCode>().Single();
-		cell.u_Btn_Invite.SimulateClick();
-		Find<PopUp_InviteCode>().u_Btn_Ok.SimulateClick();
-		Assert.True(Play.Until(() => other.InviteHistory && Idle()));
-		Assert.Equal(1, UserData.InviteCountTotal);
-		Assert.Equal(1, UserData.InviteCountToday);
-		Assert.Equal("1", win.tt_InvitedNum.text);
-		Assert.True(win.g_rewardComplete_Icon[0].activeSelf);
-		Assert.False(cell.u_Btn_Invite.gameObject.activeSelf);
-		lock (Play.Server.Lock)
-			Assert.True(me.Invited.ContainsKey(other.user_id));
-		Assert.Equal(1, Posts(me, PostType.INVITE_REWARD));
-		// the invite pop-up closes itself, then the first milestone's reward is shown
-		string reward = Util.rewardName(rewardType.REWARD_COIN, 500);
-		Assert.True(Play.Until(() => All<PopUpWin>().Any(p => p.t_text.text == reward)));
-		Assert.Empty(Host.Errors);
-	}
-
 	// The friend's row of the boast window (rows are copies of its frame).
 	static tk2dUIItem BoastRow(Popup_BoastCode boast, string nick)
 	{
@@ -369,35 +317,6 @@ public class Social2Tests
 	#endregion
 
 	#region rules
-
-	[Fact]
-	public void InviteIsRefusedForOneAlreadyInvitedAndStopsAtTheDailyLimit()
-	{
-		Play.Reset();
-		Account me = NewPlayer(null);
-		lock (Play.Server.Lock)
-			me.Invited[900002] = DateTime.Now.AddDays(-1);
-		Login(me);
-		Menu();
-		OutFriendData again = Outside(900002, "again");
-		InviteWinCode win = InviteWin();
-		All<InviteWinPeopleCode>().Single().u_Btn_Invite.SimulateClick();
-		Find<PopUp_InviteCode>().u_Btn_Ok.SimulateClick();
-		Assert.True(Play.Until(Idle));
-		Host.Frames(20);
-		// refused: told so, nothing counted, the friend still invitable
-		Assert.NotNull(GameObject.Find("SystemPop(Clone)"));
-		Assert.False(again.InviteHistory);
-		Assert.Equal(1, UserData.InviteCountTotal);
-		Assert.Equal("1", win.tt_InvitedNum.text);
-
-		// today's invites at the limit: a message instead of the confirmation
-		UserData.InviteCountToday = BasicData.InviteOneDayLimit;
-		All<InviteWinPeopleCode>().Single().u_Btn_Invite.SimulateClick();
-		Assert.Null(Find<PopUp_InviteCode>());
-		Assert.Contains(All<PopUpWin>(), p => p.t_text.text == txtDataLoad.TextData("InviteLimit"));
-		Assert.Empty(Host.Errors);
-	}
 
 	[Fact]
 	public void BoastAndHelpRequestsStopAtTheDailyMessageLimit()

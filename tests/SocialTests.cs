@@ -103,7 +103,7 @@ public class SocialTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Job 20: the mailbox's claim-all claims its posts one after another (each through the server, its reward
+	// The mailbox's claim-all claims its posts one after another (each through the server, its reward
 	// applied), and leaves a help request and a pet to be taken one by one.
 	[Fact]
 	public void ClaimAllTakesEachPostButAHelpRequestAndAPet()

@@ -1,7 +1,7 @@
 namespace msg
 {
 /// <summary>
-/// No plain SUCCESS: 0 is SUCCESS_CASH, 1 SUCCESS_COIN, errors from 2.
+/// 0 is SUCCESS_CASH (also named SUCCESS), 1 SUCCESS_COIN, errors from 2.
 /// </summary>
 public enum BuyCharResult
 {

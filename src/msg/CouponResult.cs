@@ -1,7 +1,7 @@
 namespace msg
 {
 /// <summary>
-/// Four positional codes; ERROR_CODE is 3 and must stay last.
+/// Four positional codes, 0 to 3; SUCESS is another name for SUCCESS (0).
 /// </summary>
 public enum CouponResult
 {

@@ -24,7 +24,7 @@ namespace GameServer
 			if (req.BinVersion != BinVersion || req.DataVersion != dataVersion)
 				return new PatchInfo_SC { BinVersion = BinVersion, DataVersion = dataVersion };
 			s.Send(EM_PACKET_TYPE.MSG_AES_KEY_IV_SC, new AesKeyIv_SC { Key = m_AesKey, Iv = m_AesIv });
-			s.Send(EM_PACKET_TYPE.MSG_GAME_SERVER_INFO_SC, new GameServerInfo_SC { Ip = "127.0.0.1", Port = Port });
+			s.Send(EM_PACKET_TYPE.MSG_GAME_SERVER_INFO_SC, new GameServerInfo_SC { Ip = ((System.Net.IPEndPoint)m_Listener.LocalEndpoint).Address.ToString(), Port = Port });
 			return null;
 		}
 

@@ -1,4 +1,4 @@
-// Stand-in for the game server's shop: buying, upgrades, exchanges, gachas, gear and billing (refused unless MarkPaid), priced from the data tables.
+// Stand-in for the game server's shop: buying, upgrades, exchanges, gachas, gear and billing (receipts refused), priced from the data tables.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -20,9 +20,9 @@ namespace GameServer
 	{
 		static readonly Dictionary<string, XmlElement> s_Tables = new Dictionary<string, XmlElement>();
 		/// <summary>
-		/// Receipts and orders already credited; order ids handed out by the order-id requests.
+		/// The order ids handed out by the order-id requests.
 		/// </summary>
-		readonly HashSet<string> m_Credited = new HashSet<string>();
+		readonly HashSet<long> m_Orders = new HashSet<long>();
 		long m_NextId = 1;
 
 		partial void RegisterShopHandlers()
@@ -610,43 +610,32 @@ namespace GameServer
 		#region billing
 
 		/// <summary>
-		/// Credits the WonToCash product's cash once for a receipt MarkPaid accepted; 0 when the product
-		/// is unknown, -1 when the receipt was credited before, -2 when it is not paid.
+		/// A receipt is refused (the player stays unpaid): false for an unknown WonToCash product, true otherwise.
 		/// </summary>
-		int Credit(Account a, int productId, string receipt)
+		bool Product(int productId)
 		{
-			XmlElement row = Row("Shop", "WonToCash", "ID", productId);
-			if (row == null)
-				return 0;
-			if (!IsPaid(receipt))
-				return -2;
-			if (!m_Credited.Add("paid:" + receipt))
-				return -1;
-			a.Cash += I(row, "target");
-			return 1;
+			return Row("Shop", "WonToCash", "ID", productId) != null;
 		}
 
 		TBase BillingGoogle(Session s, BillingGoogle_CS req)
 		{
-			int c = Credit(s.Account, req.ProductId, req.OrderId);
-			return new BillingGoogle_SC { Result = c == 1 ? BillingGoogleResult.SUCCESS : c == 0 ? BillingGoogleResult.ERROR_PRODUCT : c == -1 ? BillingGoogleResult.ERROR_ALREADY : BillingGoogleResult.ERROR_VERIFY, Cash = s.Account.Cash };
+			return new BillingGoogle_SC { Result = Product(req.ProductId) ? BillingGoogleResult.ERROR_VERIFY : BillingGoogleResult.ERROR_PRODUCT, Cash = s.Account.Cash };
 		}
 
 		TBase BillingNaver(Session s, BillingNaver_CS req)
 		{
-			int c = Credit(s.Account, req.ProductId, req.PaymentSeq);
-			return new BillingNaver_SC { Result = c == 1 ? BillingNaverResult.SUCCESS : c == 0 ? BillingNaverResult.ERROR_PRODUCT : c == -1 ? BillingNaverResult.ERROR_ALREADY : BillingNaverResult.ERROR_VERIFY, Cash = s.Account.Cash };
+			return new BillingNaver_SC { Result = Product(req.ProductId) ? BillingNaverResult.ERROR_VERIFY : BillingNaverResult.ERROR_PRODUCT, Cash = s.Account.Cash };
 		}
 
 		/// <summary>
-		/// A new order number for a known product; the payment of it is what MarkPaid must accept.
+		/// A new order number for a known product.
 		/// </summary>
 		long OrderId(int productId)
 		{
-			if (Row("Shop", "WonToCash", "ID", productId) == null)
+			if (!Product(productId))
 				return 0;
 			long id = m_NextId++;
-			m_Credited.Add("order:" + id);
+			m_Orders.Add(id);
 			return id;
 		}
 
@@ -663,23 +652,21 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// An order not handed out is ERROR_ORDERID; one not paid is ERROR_FAILED (the player stays unpaid).
+		/// An order not handed out (or of an unknown product) is ERROR_ORDERID; else ERROR_FAILED (the player stays unpaid).
 		/// </summary>
-		int OrderCash(Account a, long orderId, int productId)
+		bool Order(long orderId, int productId)
 		{
-			return m_Credited.Contains("order:" + orderId) ? Credit(a, productId, orderId.ToString()) : 0;
+			return m_Orders.Contains(orderId) && Product(productId);
 		}
 
 		TBase AlipayCash(Session s, BillingAlipayReqCash_CS req)
 		{
-			int c = OrderCash(s.Account, req.OrderId, req.ProductId);
-			return new BillingAlipayReqCash_SC { Result = c == 1 ? AlipayReqCashResult.SUCCESS : c == 0 ? AlipayReqCashResult.ERROR_ORDERID : c == -1 ? AlipayReqCashResult.ERROR_ALREADY : AlipayReqCashResult.ERROR_FAILED, OrderId = req.OrderId, Cash = s.Account.Cash };
+			return new BillingAlipayReqCash_SC { Result = Order(req.OrderId, req.ProductId) ? AlipayReqCashResult.ERROR_FAILED : AlipayReqCashResult.ERROR_ORDERID, OrderId = req.OrderId, Cash = s.Account.Cash };
 		}
 
 		TBase XiaomiCash(Session s, BillingXiaomiReqCash_CS req)
 		{
-			int c = OrderCash(s.Account, req.OrderId, req.ProductId);
-			return new BillingXiaomiReqCash_SC { Result = c == 1 ? XiaomiReqCashResult.SUCCESS : c == 0 ? XiaomiReqCashResult.ERROR_ORDERID : c == -1 ? XiaomiReqCashResult.ERROR_ALREADY : XiaomiReqCashResult.ERROR_FAILED, OrderId = req.OrderId, Cash = s.Account.Cash };
+			return new BillingXiaomiReqCash_SC { Result = Order(req.OrderId, req.ProductId) ? XiaomiReqCashResult.ERROR_FAILED : XiaomiReqCashResult.ERROR_ORDERID, OrderId = req.OrderId, Cash = s.Account.Cash };
 		}
 
 		#endregion

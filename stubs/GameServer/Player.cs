@@ -326,8 +326,8 @@ namespace GameServer
 		}
 
 		/// <summary>
-		/// Ends the open run (or the tutorial, map 0, which has none): adds the coins, the score (best and weekly best), experience (score / 10, raised by
-		/// expRatio percent) with level-ups, galnoZa points up to GalnoZaMax, a treasure of the map per box, and a cleared mission's reward.
+		/// Ends the open run (or the tutorial, map 0, which has none): adds the coins, the score (best and weekly best), experience (as the result window
+		/// computes it: the play time, raised by expRatio percent) with level-ups, galnoZa points up to GalnoZaMax, a treasure of the map per box, and a cleared mission's reward.
 		/// </summary>
 		TBase GameOver(Session s, GameOver_CS req)
 		{
@@ -351,7 +351,7 @@ namespace GameServer
 				if (a.LadderRun)
 					LadderScore(a, req.MapId, req.Score);
 				a.Coin += req.Coin;
-				AddExp(a, req.Score / 10 * (100 + req.ExpRatio) / 100);
+				AddExp(a, req.Playtime + req.Playtime * req.ExpRatio / 100);
 				a.GalnoZa = Math.Min(Setting("GalnoZaMax"), a.GalnoZa + req.GalnoZa);
 				a.TotalPlayCount++;
 				if (a.NextMap == 0)

@@ -29,7 +29,6 @@ namespace GameServer
 		public readonly Dictionary<long, Account> Accounts = new Dictionary<long, Account>();
 		public readonly object Lock = new object();
 		readonly List<Session> m_Sessions = new List<Session>();
-		readonly HashSet<string> m_Paid = new HashSet<string>();
 		readonly Dictionary<EM_PACKET_TYPE, Func<Session, byte[], TBase>> m_Handlers = new Dictionary<EM_PACKET_TYPE, Func<Session, byte[], TBase>>();
 		readonly Dictionary<EM_PACKET_TYPE, EM_PACKET_TYPE> m_ReplyTypes = new Dictionary<EM_PACKET_TYPE, EM_PACKET_TYPE>();
 		readonly string m_AesKey = Guid.NewGuid().ToString("N");
@@ -61,21 +60,6 @@ namespace GameServer
 		{
 			m_Handlers[reqType] = (s, body) => handler(s, Helper<TReq>.BufferToThriftObj(body));
 			m_ReplyTypes[reqType] = replyType;
-		}
-
-		/// <summary>
-		/// The only way a billing receipt (order id, payment seq...) is accepted; for tests.
-		/// </summary>
-		public void MarkPaid(string receipt)
-		{
-			lock (Lock)
-				m_Paid.Add(receipt);
-		}
-
-		public bool IsPaid(string receipt)
-		{
-			lock (Lock)
-				return receipt != null && m_Paid.Contains(receipt);
 		}
 
 		public void Start()

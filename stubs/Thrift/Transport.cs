@@ -41,9 +41,6 @@ namespace Thrift.Transport
 			this.outputStream = outputStream;
 		}
 
-		public Stream InputStream { get { return inputStream; } }
-		public Stream OutputStream { get { return outputStream; } }
-
 		public override int Read(byte[] buf, int off, int len)
 		{
 			return inputStream.Read(buf, off, len);
