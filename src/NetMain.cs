@@ -257,6 +257,7 @@ public class NetMain : MonoBehaviour
 		On<LadderQueryMyRank_SC>(MSG_LADDER_QUERY_MY_RANK_SC, conVersion.LadderQueryMyRankSC);
 		On<PetInven_SC>(MSG_PET_INVEN_SC, conVersion.PetInvenSC);
 		On<GachaGear_SC>(MSG_GACHA_GEAR_SC, conVersion.GachaGearSC);
+		On<TreasureCombine_SC>(MSG_TREASURE_COMBINE_SC, conVersion.TreasureCombineSC);
 		On<GearUp_SC>(MSG_GEAR_UP_SC, conVersion.GearUpSC);
 		On<SellGear_SC>(MSG_SELL_GEAR_SC, conVersion.SellGearSC);
 		On<FriendSearch_SC>(MSG_FRIEND_SEARCH_SC, conVersion.FriendSearchSC);
@@ -592,6 +593,7 @@ public class NetMain : MonoBehaviour
 	public void sendLadderQueryMyRankCS(int mapId) { Sending(MSG_LADDER_QUERY_MY_RANK_CS); m_NetManager.sendLadderQueryMyRankCS(m_accountSeq, mapId); }
 	public void sendPetInvenCS(int petId) { Sending(MSG_PET_INVEN_CS); m_NetManager.sendPetInvenCS(m_accountSeq, petId); }
 	public void sendGachaGearCS(bool premium) { Sending(MSG_GACHA_GEAR_CS); m_NetManager.sendGachaGearCS(m_accountSeq, premium); }
+	public void sendTreasureCombineCS(List<int> treasureIds) { Sending(MSG_TREASURE_COMBINE_CS); m_NetManager.sendTreasureCombineCS(m_accountSeq, treasureIds); }
 	public void sendGearUpCS(string targetId, string sourceId) { Sending(MSG_GEAR_UP_CS); m_NetManager.sendGearUpCS(m_accountSeq, targetId, sourceId); }
 	public void sendSellGearCS(string gearId) { Sending(MSG_SELL_GEAR_CS); m_NetManager.sendSellGearCS(m_accountSeq, gearId); }
 	public void sendFriendSearchCS(long friendUid) { Sending(MSG_FRIEND_SEARCH_CS); m_NetManager.sendFriendSearchCS(m_accountSeq, friendUid); }

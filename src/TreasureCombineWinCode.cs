@@ -136,6 +136,7 @@ public class TreasureCombineWinCode : MonoBehaviour {
 		if(UserData.mNetMain != null)
 		{
 			Util.ButtonOnOff(StaticMenuData.mCam,false);
+			UserData.mNetMain.sendTreasureCombineCS(new System.Collections.Generic.List<int> { treasureData[0].ID, treasureData[1].ID, treasureData[2].ID });
 			
 			s_BuyBtn.gameObject.SetActive(false);
 			s_BuyBtn.animation.Stop();

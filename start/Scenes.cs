@@ -83,7 +83,11 @@ public static class Scenes
 		// the treasure storage: its combine panel and its event button; a treasure's cell is its icon button
 		// (its script, as the code adds it, finds its parts by name); the map choice's six map buttons; the event pop-up
 		GameObject storage = Host.Prefab(win + "CollectionWin", typeof(CollectionWinCode));
-		storage.transform.Find("TreasureCombineWin").GetComponent<TreasureCombineWinCode>();
+		// the combine panel's combine clip ends (after a second) by showing the gear made (recvNet)
+		Animation combine = storage.transform.Find("TreasureCombineWin").GetComponent<TreasureCombineWinCode>().animation;
+		combine.playAutomatically = false;
+		combine.clip = new AnimationClip { name = "TreasureCombineWinCombine", length = 1 };
+		combine.clip.AddEvent(new AnimationEvent { functionName = "recvNet", time = 1 });
 		tk2dUIItem collectionEvent = storage.transform.Find("Btn_CollectionEvent").GetComponent<tk2dUIItem>();
 		collectionEvent.sendMessageTarget = storage;
 		collectionEvent.SendMessageOnClickMethodName = "PopUpEventBirth";

@@ -153,21 +153,34 @@ public class TreasureTests
 		Host.Frames(2);
 		Assert.Null(Find<Popup_CollectionEventCode>());
 
-		// the combine: each slot filled from the storage, then the confirmation
+		// the combine: the three treasures go on both sides, and the gear made is shown and held on both
 		Tap(storage.u_Btn_MapChange);
 		Find<CollectionMapSelCode>().u_MapSelectBtn[0].SimulateClick();
+		TreasureCombineWinCode combine = Combine(storage, 100, 101, 102);
+		Assert.True(Play.Until(() => Find<PopUp_TreasureCombineRewardCode>() != null));
+		GearInfo gear = Assert.Single(Play.Account.Gears);
+		Assert.Equal(txtDataLoad.EquipItemDataList[gear.GearType].name, Find<PopUp_TreasureCombineRewardCode>().t_Title.text);
+		Assert.Equal(gear.GearType, txtDataLoad.EquipItemList[gear.GearId].GearType);
+		Assert.Equal(new[] { 200 }, Play.Account.Treasures.Select(t => t.TreasureId));
+		Assert.Equal(new[] { -1, -1, -1 }, new[] { 100, 101, 102 }.Select(id => txtDataLoad.mCollectionDataList[1][id].rank));
+		Assert.All(combine.treasureData, Assert.Null);
+		Assert.Empty(Host.Errors);
+	}
+
+	// Fills the combine's slots from the storage and confirms.
+	static TreasureCombineWinCode Combine(CollectionWinCode storage, params int[] ids)
+	{
 		TreasureCombineWinCode combine = Find<TreasureCombineWinCode>();
-		int[] ids = { 100, 101, 102 };
 		for (int i = 0; i < 3; i++)
 		{
 			combine.u_Slot[i].SimulateClick();
 			Tap(Cell(storage, ids[i]));
 		}
 		Assert.Equal(ids, combine.treasureData.Select(d => d.ID));
-		Assert.True(combine.u_BuyBtn.gameObject.activeSelf);
 		combine.u_BuyBtn.SimulateClick();
 		Assert.Equal(txtDataLoad.TextData("TreasureCombineCheck", "보물을 소비해 조합하시겠습니까?"), PopUpText());
-		Assert.Empty(Host.Errors);
+		((PopUpWin)Object.FindObjectsOfType(typeof(PopUpWin)).Last()).u_Btn_OK.SimulateClick();
+		return combine;
 	}
 
 	[Fact]
@@ -296,6 +309,26 @@ public class TreasureTests
 		// a slot still empty
 		combine.u_BuyBtn.SimulateClick();
 		Assert.Equal(txtDataLoad.TextData("NoEquipTreasure", "조합창을 채워주세요"), PopUpText());
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void ACombineOfATreasureTheAccountNoLongerHoldsIsRefused()
+	{
+		Player((100, 3), (101, 3), (102, 2));
+		Menu();
+		// spent elsewhere since the login
+		lock (Play.Server.Lock) Play.Account.Treasures.RemoveAll(t => t.TreasureId == 102);
+		Combine(Storage(), 100, 101, 102);
+		string error = txtDataLoad.TextData("NetError") + (18200 + (int)TreasureCombineResult.ERROR_TREASURE);
+		Assert.True(Play.Until(() => PopUpText() == error));
+		Host.Frames(40);
+		Assert.Null(Find<PopUp_TreasureCombineRewardCode>());
+		Assert.True(StaticMenuData.mRightUiCode.u_Ready.GetComponent<BoxCollider>().enabled);
+		Assert.Equal(new[] { 100, 101 }, Play.Account.Treasures.Select(t => t.TreasureId));
+		Assert.Empty(Play.Account.Gears);
+		Assert.Empty(txtDataLoad.EquipItemList);
+		Assert.Equal(3, txtDataLoad.mCollectionDataList[1][100].rank);
 		Assert.Empty(Host.Errors);
 	}
 

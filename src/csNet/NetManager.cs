@@ -1733,6 +1733,24 @@ namespace csNet
         }
         
         /// <summary>
+        /// 'MSG_TREASURE_COMBINE_CS' send
+        /// </summary>
+        /// <param name="accountSeq">account ID</param>
+        /// <param name="treasureIds">the three treasures combined</param>
+        public void sendTreasureCombineCS(long accountSeq, List<int> treasureIds)
+        {
+            TreasureCombine_CS param = new TreasureCombine_CS();
+
+            param.AccountSeq = accountSeq;
+            param.TreasureIds = treasureIds;
+
+            log.write("----> sendTreasureCombineCS");
+
+            MemoryStream stream = Helper<TreasureCombine_CS>.ThriftObjToBuffer(param);
+            Send((int)EM_PACKET_TYPE.MSG_TREASURE_COMBINE_CS, accountSeq, stream, true);
+        }
+        
+        /// <summary>
         /// 'MSG_GEAR_UP_CS' 전송
         /// </summary>
         /// <param name="accountSeq">계정 ID</param>

@@ -95,7 +95,7 @@ public enum EM_PACKET_TYPE
 	MSG_BILLING_ALIPAY_REQ_CASH_CS = 125,
 	MSG_BILLING_ALIPAY_REQ_CASH_SC = 126,
 	/// <summary>
-	/// 127 and 128 are unnamed, as are 98, 166, 181 and 182; Enum.IsDefined is false for them.
+	/// 127 and 128 are unnamed, as are 98 and 166; Enum.IsDefined is false for them.
 	/// </summary>
 	MSG_BUY_COIN_CS = 129,
 	MSG_BUY_COIN_SC = 130,
@@ -148,6 +148,8 @@ public enum EM_PACKET_TYPE
 	MSG_PET_INVEN_SC = 178,
 	MSG_GACHA_GEAR_CS = 179,
 	MSG_GACHA_GEAR_SC = 180,
+	MSG_TREASURE_COMBINE_CS = 181,
+	MSG_TREASURE_COMBINE_SC = 182,
 	MSG_GEAR_UP_CS = 183,
 	MSG_GEAR_UP_SC = 184,
 	MSG_SELL_GEAR_CS = 185,

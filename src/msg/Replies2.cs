@@ -3885,6 +3885,108 @@ namespace msg
 	}
 
 	[System.Serializable]
+	public class TreasureCombine_SC : Thrift.Protocol.TBase
+	{
+		private  TreasureCombineResult _result;
+		private  GearInfo _gear;
+		[System.Serializable]
+		public struct Isset {
+			public bool result;
+			public bool gear;
+		}
+		
+		public Isset __isset;
+		
+		public TreasureCombineResult Result
+		{
+			get { return _result; }
+			set {
+				__isset.result = true;
+				this._result = value;
+			}
+		}
+		
+		public GearInfo Gear
+		{
+			get { return _gear; }
+			set {
+				__isset.gear = true;
+				this._gear = value;
+			}
+		}
+		
+		
+		public void Read (Thrift.Protocol.TProtocol iprot)
+		{
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+				if (field.Type == Thrift.Protocol.TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 1:
+						if (field.Type == Thrift.Protocol.TType.I32) {
+							Result = (TreasureCombineResult)iprot.ReadI32();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == Thrift.Protocol.TType.Struct) {
+							Gear = new GearInfo();
+							Gear.Read(iprot);
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+		
+		public void Write(Thrift.Protocol.TProtocol oprot) {
+			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("TreasureCombine_SC");
+			oprot.WriteStructBegin(struc);
+			Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+			if (__isset.result) {
+				field.Name = "result";
+				field.Type = Thrift.Protocol.TType.I32;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI32((int)Result);
+				oprot.WriteFieldEnd();
+			}
+			if (Gear != null && __isset.gear) {
+				field.Name = "gear";
+				field.Type = Thrift.Protocol.TType.Struct;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				Gear.Write(oprot);
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+		
+		public override string ToString() {
+			System.Text.StringBuilder __sb = new System.Text.StringBuilder("TreasureCombine_SC(");
+			__sb.Append("Result: ");
+			__sb.Append(Result);
+			__sb.Append(",Gear: ");
+			__sb.Append(Gear);
+			__sb.Append(")");
+			return __sb.ToString();
+		}
+	}
+
+	[System.Serializable]
 	public class GearUp_SC : Thrift.Protocol.TBase
 	{
 		private  GearUpResult _result;

@@ -6002,6 +6002,124 @@ namespace msg
 	}
 
 	[System.Serializable]
+	public class TreasureCombine_CS : Thrift.Protocol.TBase
+	{
+		private  long _accountSeq;
+		private  List<int> _treasureIds;
+		[System.Serializable]
+		public struct Isset {
+			public bool accountSeq;
+			public bool treasureIds;
+		}
+		
+		public Isset __isset;
+		
+		public long AccountSeq
+		{
+			get { return _accountSeq; }
+			set {
+				__isset.accountSeq = true;
+				this._accountSeq = value;
+			}
+		}
+		
+		public List<int> TreasureIds
+		{
+			get { return _treasureIds; }
+			set {
+				__isset.treasureIds = true;
+				this._treasureIds = value;
+			}
+		}
+		
+		
+		public void Read (Thrift.Protocol.TProtocol iprot)
+		{
+			iprot.ReadStructBegin();
+			while (true)
+			{
+				Thrift.Protocol.TField field = iprot.ReadFieldBegin();
+				if (field.Type == Thrift.Protocol.TType.Stop) { 
+					break;
+				}
+				switch (field.ID)
+				{
+					case 1:
+						if (field.Type == Thrift.Protocol.TType.I64) {
+							AccountSeq = iprot.ReadI64();
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					case 2:
+						if (field.Type == Thrift.Protocol.TType.List) {
+							{
+								TreasureIds = new List<int>();
+								Thrift.Protocol.TList _list0 = iprot.ReadListBegin();
+								for( int _i1 = 0; _i1 < _list0.Count; ++_i1)
+								{
+									int _elem2;
+									_elem2 = iprot.ReadI32();
+									TreasureIds.Add(_elem2);
+								}
+								iprot.ReadListEnd();
+							}
+						} else { 
+							Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						}
+						break;
+					default: 
+						Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+						break;
+				}
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+		
+		public void Write(Thrift.Protocol.TProtocol oprot) {
+			Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("TreasureCombine_CS");
+			oprot.WriteStructBegin(struc);
+			Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+			if (__isset.accountSeq) {
+				field.Name = "accountSeq";
+				field.Type = Thrift.Protocol.TType.I64;
+				field.ID = 1;
+				oprot.WriteFieldBegin(field);
+				oprot.WriteI64(AccountSeq);
+				oprot.WriteFieldEnd();
+			}
+			if (TreasureIds != null && __isset.treasureIds) {
+				field.Name = "treasureIds";
+				field.Type = Thrift.Protocol.TType.List;
+				field.ID = 2;
+				oprot.WriteFieldBegin(field);
+				{
+					oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.I32, TreasureIds.Count));
+					foreach (int _iter3 in TreasureIds)
+					{
+						oprot.WriteI32(_iter3);
+					}
+					oprot.WriteListEnd();
+				}
+				oprot.WriteFieldEnd();
+			}
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
+		
+		public override string ToString() {
+			System.Text.StringBuilder __sb = new System.Text.StringBuilder("TreasureCombine_CS(");
+			__sb.Append("AccountSeq: ");
+			__sb.Append(AccountSeq);
+			__sb.Append(",TreasureIds: ");
+			__sb.Append(TreasureIds);
+			__sb.Append(")");
+			return __sb.ToString();
+		}
+	}
+
+	[System.Serializable]
 	public class GearUp_CS : Thrift.Protocol.TBase
 	{
 		private  long _accountSeq;

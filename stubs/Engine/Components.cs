@@ -79,7 +79,8 @@ namespace UnityEngine
 	}
 	// Animations finish at once: only a looping clip (wrapMode Loop) plays, until stopped or another is played;
 	// the default clip starts on the first look (playAutomatically). A clip that finishes makes its events' calls
-	// as it starts, and PlayQueued plays its clip at once (CrossFadeQueued does not play).
+	// as it starts (an event with a time, once that time has passed), and PlayQueued plays its clip at once
+	// (CrossFadeQueued does not play).
 	public class Animation : Behaviour, IEnumerable
 	{
 		readonly List<AnimationState> states = new List<AnimationState>();
@@ -97,7 +98,11 @@ namespace UnityEngine
 			begun = true;
 			playing = c != null && c.wrapMode == WrapMode.Loop ? c : null;
 			if (c != null && playing == null)
-				foreach (AnimationEvent e in c.events) gameObject.SendMessage(e.functionName);
+				foreach (AnimationEvent e in c.events)
+					if (e.time > 0)
+						foreach (MonoBehaviour m in GetComponents<MonoBehaviour>()) m.Invoke(e.functionName, e.time);
+					else
+						gameObject.SendMessage(e.functionName);
 			return c;
 		}
 		public AnimationState PlayQueued(string animation) { AnimationState s = this[animation]; if (s != null) Begin(s.clip); return s; }

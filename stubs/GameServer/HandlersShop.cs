@@ -46,6 +46,7 @@ namespace GameServer
 			On<BuyRandomBox_CS>(EM_PACKET_TYPE.MSG_BUY_RANDOMBOX_CS, EM_PACKET_TYPE.MSG_BUY_RANDOMBOX_SC, BuyRandomBox);
 			On<SocialGacha_CS>(EM_PACKET_TYPE.MSG_SOCIAL_GACHA_CS, EM_PACKET_TYPE.MSG_SOCIAL_GACHA_SC, SocialGacha);
 			On<GachaGear_CS>(EM_PACKET_TYPE.MSG_GACHA_GEAR_CS, EM_PACKET_TYPE.MSG_GACHA_GEAR_SC, GachaGear);
+			On<TreasureCombine_CS>(EM_PACKET_TYPE.MSG_TREASURE_COMBINE_CS, EM_PACKET_TYPE.MSG_TREASURE_COMBINE_SC, TreasureCombine);
 			On<GearUp_CS>(EM_PACKET_TYPE.MSG_GEAR_UP_CS, EM_PACKET_TYPE.MSG_GEAR_UP_SC, GearUp);
 			On<SellGear_CS>(EM_PACKET_TYPE.MSG_SELL_GEAR_CS, EM_PACKET_TYPE.MSG_SELL_GEAR_SC, SellGear);
 			On<BillingGoogle_CS>(EM_PACKET_TYPE.MSG_BILLING_GOOGLE_CS, EM_PACKET_TYPE.MSG_BILLING_GOOGLE_SC, BillingGoogle);
@@ -567,6 +568,23 @@ namespace GameServer
 			r.Cash = a.Cash;
 			r.Coin = a.Coin;
 			return r;
+		}
+
+		/// <summary>
+		/// The three treasures sent go from the account; the gear made is of the Gear type their ids' sum
+		/// picks, level 0. A treasure not held (or sent twice) refuses the whole combine.
+		/// </summary>
+		TBase TreasureCombine(Session s, TreasureCombine_CS req)
+		{
+			Account a = s.Account;
+			List<TreasureInfo> held = a.Treasures.FindAll(t => req.TreasureIds.Contains(t.TreasureId));
+			if (req.TreasureIds.Count != 3 || held.Count != 3)
+				return new TreasureCombine_SC { Result = TreasureCombineResult.ERROR_TREASURE };
+			a.Treasures.RemoveAll(held.Contains);
+			List<XmlElement> gears = Rows("Shop", "Gear");
+			GearInfo gear = NewGear(I(gears[req.TreasureIds.Sum() % gears.Count], "type"), 0);
+			a.Gears.Add(gear);
+			return new TreasureCombine_SC { Result = TreasureCombineResult.SUCCESS, Gear = gear };
 		}
 
 		/// <summary>
