@@ -114,7 +114,7 @@ public class PopUp {
 	/// Self-closing message; popDieTime is seconds until it closes itself, and zero or less keeps
 	/// it open.
 	/// </summary>
-	public PopUp(GameObject parent, string text, float popDieTime = 0, Action okFuc=null)
+	public PopUp(GameObject parent, string text, float popDieTime = 1, Action okFuc=null)
 	{
 		g_PopUpWin = (GameObject)MonoBehaviour.Instantiate(Resources.Load("Prefab/MainMenu/Win/PopUp_ShotTimeMessage"));
 		g_PopUpWin.transform.position = baseV; // 화면 표시 좌표 설정

@@ -64,7 +64,10 @@ public static class Scenes
 		// the equipment window with its list pane, the gear shop, the enchant and the collection of gear
 		Host.Prefab(win + "ItemEquipListWin", typeof(ItemEquipListWinCode)).transform.Find("List").GetComponent<ItemEquipList_SubWinCode>();
 		Host.Prefab(win + "TreasureShopWin", typeof(TreasureShopWinCode));
-		Host.Prefab(win + "ItemEnchantPopWin", typeof(ItemEnchantPopWinCode));
+		// the enchant's clip (not played on its own) ends by showing its result
+		Animation enchant = Host.Prefab(win + "ItemEnchantPopWin", typeof(ItemEnchantPopWinCode)).GetComponent<Animation>();
+		enchant.playAutomatically = false;
+		enchant.clip = new AnimationClip { name = "ItemEnchant", events = new[] { new AnimationEvent { functionName = "Enchant" } } };
 		Host.Prefab(win + "ItemEquipThiefItemListWin", typeof(ItemEquipThiefItemListWinCode));
 		// the friends window's tabs: friend list, search, recommendations, requests
 		InviteFriendWinCode friends = Host.Prefab(win + "InviteFriend/InviteFriendWin", typeof(InviteFriendWinCode)).GetComponent<InviteFriendWinCode>();
@@ -179,6 +182,12 @@ public static class Scenes
 		GameObject startGroup = new GameObject("StartGroup");
 		startGroup.transform.parent = right.transform;
 		right.u_Start.transform.parent = startGroup.transform;
+		// the next-map button, its flag sprite first under it (the map window's close finds it by name)
+		right.u_NextMapbtn.name = "Btn_MapSelect";
+		right.s_NextMapFlag.transform.parent = right.u_NextMapbtn.transform;
+		// the back key's window (hidden) and the community button with its badge
+		Host.Build<GameOutWinCode>("GameOutWin", anchor.transform);
+		Host.Build<KTPlayMSG>("KTPlayMSG", anchor.transform);
 		// the rank list sits in the rank window (the windows it opens hide and show that window); it slides
 		// aside for the treasure storage and back, and each slide ends by giving the menu's buttons back (outWin)
 		right.g_RankWin.name = "RankWin";
@@ -328,8 +337,11 @@ public static class Scenes
 	{
 		int length = Host.PlaceholderArrayLength;
 		Host.PlaceholderArrayLength = 6;
-		Host.Build<FirstStory>("FirstStory");
+		FirstStory story = Host.Build<FirstStory>("FirstStory");
 		Host.PlaceholderArrayLength = length;
+		// the step 6 and 7 captions, hidden until their steps
+		story.g_step6Text.SetActive(false);
+		story.g_step7Text.SetActive(false);
 	}
 
 	/// <summary>
@@ -345,6 +357,8 @@ public static class Scenes
 		for (int i = 0; i < 6; i++)
 			tuto.gameObject.AddComponent<AudioSource>();
 		tuto.g_Tuto_NickInput.SetActive(false);
+		// the curtain is a root object of the scene (it alone is kept over the load to the menu)
+		tuto.g_Cutton.transform.parent = null;
 		Host.Add<WorldRank_NickInputCode>(tuto.g_Tuto_NickInput);
 	}
 }

@@ -310,16 +310,22 @@ public class AccountTests
 
 	#region paid nickname change
 
-	// A player with a nickname in the main menu; the nickname window opened from the options (the rank
-	// window's option button, then the nickname button).
+	// A player with a nickname, from the title's touch in the main menu; the nickname window opened from
+	// the options (the rank window's option button, then the nickname button).
 	static WorldRank_NickInputCode OpenNickChange(int cash)
 	{
-		NetMain net = Play.SignUp();
-		Play.Request(() => net.SendReqNickSetupCS("n" + Guid.NewGuid().ToString("N").Substring(0, 5)));
+		Account a = NewAccount();
 		lock (Play.Server.Lock)
-			Play.Account.Cash = cash;
-		UserData.cash = cash;
-		Application.LoadLevel("Menu0403");
+		{
+			a.NextMap = 1;
+			a.Nickname = "n" + Guid.NewGuid().ToString("N").Substring(0, 5);
+			a.Cash = cash;
+		}
+		TutorialCode title = Opened<TutorialCode>();
+		Play.Connect().SendLoginCS(a.Id, "secret1");
+		Assert.True(Play.Until(() => title.g_TitleAlram.activeSelf));
+		Host.MouseDown(Vector3.zero);
+		Host.MouseUp(Vector3.zero);
 		Assert.True(Play.Until(() => StaticMenuData.mRightUiCode != null && StaticMenuData.mRightUiCode.b_popUp));
 		StaticMenuData.mRankUiCode.u_Option_Btn.SimulateClick();
 		Host.Frame();

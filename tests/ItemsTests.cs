@@ -113,6 +113,9 @@ public class ItemsTests
 		Assert.Equal(15, Play.Account.Cash);
 		Assert.Equal(15, UserData.cash);
 		Assert.NotNull(Find<MapSelectShotTimePopWinCode>());
+		maps.u_close.SimulateClick();
+		Host.Frame();
+		Assert.Null(Find<MapSelPopWinCode>());
 
 		// unlock: closing the level-up window opens the first map the new level reaches, with its notice
 		UserData.preLevel = 5;
@@ -157,8 +160,8 @@ public class ItemsTests
 		list.u_Slot[1].SimulateClick();
 		enchant.u_Btn_Enchant.SimulateClick();
 		Reply();
-		// the end of the enchant animation shows the result
-		enchant.SendMessage("Enchant");
+		// the result pop-up (its clip's end and the reply)
+		Assert.NotNull(Find<PopUp_EventReward_CharCode>());
 		Assert.Equal(3, Play.Account.Gears.Count);
 		Assert.Equal(3, txtDataLoad.EquipItemList.Count);
 		Assert.Equal(Play.Account.Gears.Find(g => g.GearId == target).GearLevel, txtDataLoad.EquipItemList[target].GearLevel);

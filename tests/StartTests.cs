@@ -75,6 +75,7 @@ public class StartTests
 		Assert.True(story.g_Scene[0] == null);	// faded and destroyed
 		Taps(4);
 		Assert.True(story.g_Scene[5].activeSelf);
+		Assert.False(story.g_step6Text.activeSelf || story.g_step7Text.activeSelf);
 		Taps(1);
 		Assert.True(story.g_step6Text.activeSelf);
 		Taps(2);
@@ -145,7 +146,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void APlayerWhoHasPlayedTouchesTheTitleToEnterTheMenu()
+	public void APlayerWhoHasPlayedTouchesTheTitleToEnterTheMenuAndTheBackKeyQuits()
 	{
 		Play.Reset();
 		Play.SignUp();
@@ -163,6 +164,10 @@ public class StartTests
 		Assert.False(UserData.b_firstPlay);
 		Tap();
 		Assert.True(Play.Until(() => Application.loadedLevelName == "Menu0403"));
+		AndroidJavaObject.Calls.Clear();
+		Host.PressKey(KeyCode.Escape);
+		Host.Frame();
+		Assert.Contains("com.unity3d.player.UnityPlayer.currentActivity.QUITGAME(quit)", AndroidJavaObject.Calls);
 		Assert.Empty(Host.Errors);
 	}
 

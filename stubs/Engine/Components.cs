@@ -190,7 +190,7 @@ namespace UnityEngine
 		public override bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
 		{
 			hitInfo = default(RaycastHit);
-			if (!enabled) return false;
+			if (!enabled || !gameObject.activeInHierarchy) return false;
 			Vector3 a, b; Box(out a, out b);
 			Vector3 d = Vector3.Normalize(ray.direction), o = ray.origin;
 			float near = float.NegativeInfinity, far = float.PositiveInfinity;
