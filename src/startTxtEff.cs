@@ -40,9 +40,8 @@ public class startTxtEff : MonoBehaviour {
 		if(UserData.EffSound){
 			typingSound.Play() ;
 		}		
-		// UserData.nowMapIndex must be 0 or 1, the only entries in place; any other value throws
-		// here.
-		placeTxt=place[UserData.nowMapIndex];
+		// The maps past the two places take them in turn.
+		placeTxt=place[UserData.nowMapIndex % place.Length];
 
 		// The reveal count leaves out 21 characters. Past 7 visible characters the cut grows by
 		// those 21 so the opening tags are taken whole, and closing tags are appended.

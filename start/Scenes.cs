@@ -25,6 +25,9 @@ public static class Scenes
 		// the scratch card's area, in screen units
 		Host.Prefab(win + "AttendanceEventPopWin", typeof(AttendanceEventPopWinCode)).GetComponent<AttendanceEventPopWinCode>()
 			.g_ScratchImg01.GetComponent<BoxCollider>().size = new Vector3(400, 300, 10);
+		// the hint over the card, which goes at the first touch on it
+		Host.Prefab(win + "AttendanceEventPopWin").transform.Find("ScratchTxt").GetComponent<ScratchTxtCode>()
+			.GetComponent<BoxCollider>().size = new Vector3(400, 300, 10);
 		Host.Prefab(win + "PopUp_Input", typeof(InputWin));
 		// its eight sounds
 		GameObject galnoZa = Host.Prefab(win + "GalnoZaWin", typeof(GalnoZaWinCode));
@@ -275,7 +278,15 @@ public static class Scenes
 		ui.g_Mission_clear.transform.parent = mission.transform;
 		// the level gauge, faded out over the bonus stage
 		Host.Build<TransEff>("LVGageFolder", ui.transform);
-		Host.Add<Animation>(new GameObject("MapInfo")).transform.parent = root.transform;
+		// the map's panel, which types the place's name as the run starts (its clip's event) and takes the
+		// clip's tint (ColorEff)
+		GameObject mapInfo = new GameObject("MapInfo");
+		mapInfo.transform.parent = root.transform;
+		Host.Add<startTxtEff>(mapInfo);
+		Host.Add<ColorEff>(mapInfo);
+		AnimationClip mapInfoAni = new AnimationClip { name = "MapInfoAni" };
+		mapInfoAni.AddEvent(new AnimationEvent { functionName = "startTxtAni", floatParameter = 1f });
+		Host.Add<Animation>(mapInfo).AddClip(mapInfoAni, mapInfoAni.name);
 		// the stage's background prefab holds its scroller (the bonus stage takes it away) and the balloon
 		// ("BalloonC/Balloon", beside its flash "bEff"), swaying in its looping animation; the bonus stage starts from it
 		if (txtDataLoad.mMapXmlData != null && txtDataLoad.mMapXmlData.ContainsKey(UserData.nowMapIndex))
@@ -285,6 +296,9 @@ public static class Scenes
 		}
 		Host.Build<CamLine>("CamLine", root.transform);
 		StartAni2 intro = Host.Build<StartAni2>("StartAni2", root.transform);
+		// the loading bar's shine
+		Host.Add<MeshRenderer>(intro.tc_Loading_Bar01.gameObject);
+		Host.Add<LoadingAni>(intro.tc_Loading_Bar01.gameObject);
 		GameObject rewardBase = new GameObject("Mission_RewardBase");
 		rewardBase.AddComponent<Animation>();
 		rewardBase.transform.parent = intro.transform;
@@ -346,5 +360,15 @@ public static class Scenes
 			tuto.gameObject.AddComponent<AudioSource>();
 		tuto.g_Tuto_NickInput.SetActive(false);
 		Host.Add<WorldRank_NickInputCode>(tuto.g_Tuto_NickInput);
+		// a cloud drifting over the title's background
+		GameObject cloud = new GameObject("Cloud");
+		cloud.transform.parent = tuto.g_back.transform;
+		Host.Add<tk2dSprite>(cloud);
+		Host.Add<CloudAni>(cloud).speed = 30;
+		// the agreement's terms: a row a line of the text table's file, under the scroll area's content
+		textMeshWrap terms = tuto.g_AgreementWin.transform.Find("Content/Text").GetComponent<textMeshWrap>();
+		terms.fileName = "Agreement";
+		terms.content = terms.transform.parent;
+		terms.g_base.SetActive(false);
 	}
 }

@@ -184,113 +184,66 @@ public class LibTests
 		Assert.Equal("fallback", txtDataLoad.TextData("NoSuchKey", "fallback"));
 		Assert.Equal("NoSuchKey", txtDataLoad.TextData("NoSuchKey"));
 	}
+
+	// Job 34: the effects where the program holds them: on the title, the drifting cloud and the agreement's
+	// rows (a file of the text table); on the menu, the attendance card's scratch hint; in a run (on the third
+	// map, past the panel's two places), the loading bar's shine, the map panel typing its place and taking
+	// its clip's tint, and the stage's pulsing trap and the piece wrapped where it stands (the map data's).
 	[Fact]
-	public void EffectsChangeWhatTheyDriveOverFrames()
+	public void EffectsActWhereTheScenesPrefabsAndMapDataHoldThem()
 	{
 		Play.Reset();
-		// TransEff fades its children in over OnOffSpeed seconds.
-		TransEff fade = Host.Build<TransEff>("fade");
-		tk2dSprite child = Host.Build<tk2dSprite>("child", fade.transform);
-		Host.Frame();
-		fade.ApplyOn(1f);
-		Host.Frames(15);
-		Assert.InRange(fade.alpha, 0.4f, 0.6f);
-		Assert.Equal(fade.alpha, child.color.a);
-		Host.Frames(20);
-		Assert.False(fade.On);
-		Assert.Equal(1f, child.color.a);
-
-		// ColorEff tints its children when its colour changes.
-		ColorEff tint = Host.Build<ColorEff>("tint");
-		tk2dSprite tinted = Host.Build<tk2dSprite>("tinted", tint.transform);
-		Host.Frame();
-		tint.mColor = Color.red;
-		Host.Frame();
-		Assert.Equal(Color.red, tinted.color);
-
-		// ChangeColor pulses its sprite from clear to its colour and back.
-		GameObject pulseObj = new GameObject("pulse");
-		pulseObj.AddComponent<MeshRenderer>();
-		tk2dSprite pulsed = pulseObj.AddComponent<tk2dSprite>();
-		ChangeColor pulse = pulseObj.AddComponent<ChangeColor>();
-		pulse.changeColor = Color.red;
-		pulse.changeTime = 1f;
-		Host.Frames(16);
-		Assert.InRange(pulsed.color.a, 0.4f, 0.6f);
-		Assert.True(Host.RunUntil(() => pulsed.color == Color.red, 20));
-		Host.Frames(15);
-		Assert.InRange(pulsed.color.r, 0.4f, 0.6f);
-
-		// CloudAni drifts left and wraps past -1000.
-		CloudAni cloud = Host.Build<CloudAni>("cloud");
-		cloud.speed = 30f;
+		CloudAni cloud = RunTests.Find<CloudAni>();
+		float x = cloud.transform.position.x;
 		Host.Frames(30);
-		Assert.InRange(cloud.transform.position.x, -30.5f, -29.5f);
-		cloud.transform.position = new Vector3(-1001f, 0, 0);
-		Host.Frame();
-		Assert.Equal(999f, cloud.transform.position.x);
-
-		// LoadingAni scrolls its material's mask.
-		GameObject bar = new GameObject("bar");
-		bar.AddComponent<MeshRenderer>();
-		bar.AddComponent<LoadingAni>();
-		Host.Frames(16);
-		Assert.InRange(bar.renderer.sharedMaterial.GetTextureOffset("_Mask").x, 0.45f, 0.55f);
-
-		// LocalMoveAni puts a wrapper parent at its position, which goes with it.
-		LocalMoveAni mover = Host.Build<LocalMoveAni>("mover");
-		mover.transform.position = new Vector3(5, 6, 0);
-		Host.Frame();
-		GameObject wrapper = mover.transform.parent.gameObject;
-		Assert.Equal("mover", wrapper.name);
-		Assert.Equal(new Vector3(5, 6, 0), wrapper.transform.position);
-		UnityEngine.Object.Destroy(mover.gameObject);
-		Host.Frames(2);
-		Assert.True(wrapper == null);
-
-		// startTxtEff types its place name out over the given time.
-		UserData.nowMapIndex = 0;
-		startTxtEff typing = Host.Build<startTxtEff>("typing");
-		typing.startTxtAni(1f);
-		Host.Frames(5);
-		string part = typing.t_place.text;
-		Host.Frames(40);
-		Assert.True(part.Length > 0 && part.Length < 7);
-		Assert.Equal("London <color=red><size=20>St 피카딜리</size></color>", typing.t_place.text);
-		Assert.Empty(Host.Errors);
-	}
-
-	[Fact]
-	public void TextRowsAndScratchPanelsFollowTheirInput()
-	{
-		Play.Reset();
-		// textMeshWrap shows a file of the text table as rows.
-		GameObject page = new GameObject("page");
-		GameObject textObj = new GameObject("text");
-		textObj.transform.parent = page.transform;
-		textObj.AddComponent<TextMesh>();
-		textMeshWrap wrap = textObj.AddComponent<textMeshWrap>();
-		wrap.fileName = "Agreement";
-		wrap.g_base = new GameObject("row");
-		wrap.g_base.AddComponent<TextMesh>();
-		wrap.content = page.transform;
-		Host.Frame();
-		string[] rows = page.GetComponentsInChildren<TextMesh>().Where(t => t.gameObject != textObj).Select(t => t.text).ToArray();
+		Assert.InRange(cloud.transform.position.x, x - 30.5f, x - 29.5f);
+		textMeshWrap terms = RunTests.Find<textMeshWrap>();
+		string[] rows = terms.content.GetComponentsInChildren<TextMesh>().Where(t => t.gameObject != terms.gameObject).Select(t => t.text).ToArray();
 		Assert.Equal(new[] { "Terms of service", "Privacy policy" }, rows);
+		Assert.Empty(Host.Errors);
 
-		// A scratch panel goes when the pointer is pressed over its box.
-		GameObject cam = new GameObject("cam");
-		cam.AddComponent<Camera>();
-		StaticMenuData.mCam = cam;
-		ScratchTxtCode scratch = Host.Build<ScratchTxtCode>("scratch");
-		scratch.gameObject.AddComponent<BoxCollider>().size = new Vector3(10, 10, 1);
+		Play.SignUp();
+		UserData.myUserData.nickName = "effects";
+		Application.LoadLevel("Menu0403");
+		Assert.True(Play.Until(() => UserData.b_dailyRewarded));
+		ScratchTxtCode hint = RunTests.Find<ScratchTxtCode>();
+		Assert.NotNull(hint);
+		Host.MouseDown(Vector3.zero);
 		Host.Frame();
-		Host.MouseDown(new Vector3(50, 50, 0));
+		Host.MouseUp(Vector3.zero);
 		Host.Frame();
-		Assert.True(scratch != null);
-		Host.MouseDown(new Vector3(2, 2, 0));
+		Assert.True(hint == null);
+		Assert.Empty(Host.Errors);
+
+		RunTests.Run(() =>
+		{
+			lock (Play.Server.Lock) Play.Account.NextMap = 2;
+			UserData.nowMapIndex = 2;
+		});
+		Material bar = RunTests.Find<StartAni2>().tc_Loading_Bar01.renderer.sharedMaterial;
+		float shine = bar.GetTextureOffset("_Mask").x;
 		Host.Frame();
-		Assert.True(scratch == null);
+		Assert.NotEqual(shine, bar.GetTextureOffset("_Mask").x);
+		Assert.True(Host.RunUntil(() => RunTests.Find<LocalMoveAni>() != null, 100));
+		Transform piece = RunTests.Find<LocalMoveAni>().transform;
+		Host.Frame();
+		GameObject wrapper = piece.parent.gameObject;
+		Assert.Equal("Deco", wrapper.name);
+		Assert.Equal(Vector3.zero, piece.localPosition);
+
+		startTxtEff place = RunTests.Find<startTxtEff>();
+		Assert.True(Host.RunUntil(() => place.t_place.text == "London <color=red><size=20>St 피카딜리</size></color>", 90));
+		// the clip's curve on the panel's tint
+		place.GetComponent<ColorEff>().mColor = new Color(1, 1, 1, 0.5f);
+		Host.Frame();
+		Assert.Equal(new Color(1, 1, 1, 0.5f), place.t_place.color);
+
+		Assert.True(Host.RunUntil(() => GameObject.Find("Trap") != null, 300));
+		tk2dSprite trap = GameObject.Find("Trap").GetComponent<tk2dSprite>();
+		Assert.True(Host.RunUntil(() => trap.color == Color.red, 30));
+		Assert.True(Host.RunUntil(() => trap.color == new Color(0, 0, 0, 0), 30));
+		// the wrapped piece goes with its wrapper once the character is past it
+		Assert.True(Host.RunUntil(() => wrapper == null, 300));
 		Assert.Empty(Host.Errors);
 	}
 

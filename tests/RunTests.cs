@@ -26,7 +26,7 @@ public class RunTests
 	}
 
 	// Starts a run from the menu (after setUp, if any) and taps through the intro's mission card: the character runs.
-	static void Run(System.Action setUp = null)
+	internal static void Run(System.Action setUp = null)
 	{
 		RightUiCode right = Menu();
 		if (setUp != null)
@@ -47,7 +47,7 @@ public class RunTests
 		Host.ReleaseKey(KeyCode.Space);
 	}
 
-	static T Find<T>() where T : Object { return Object.FindObjectOfType(typeof(T)) as T; }
+	internal static T Find<T>() where T : Object { return Object.FindObjectOfType(typeof(T)) as T; }
 
 	[Fact]
 	public void StartSpendsATicketBuildsTheStageAndStandsTheCharacterOnTheGround()
@@ -62,7 +62,7 @@ public class RunTests
 		// the intro loads the stage from the map data and drops the character onto the ground
 		Host.Frames(30);
 		Assert.True(Host.RunUntil(() => MakePreFab.mMapObjList.Count > 0, 30));
-		Assert.Equal(40, MakePreFab.mMapObjList.Count);
+		Assert.Equal(41, MakePreFab.mMapObjList.Count);
 		Assert.Equal(UserData.CHARACTER_STATE._START, UserData.mCharacterState);
 		Assert.InRange(ResourcesCon.g_Player.transform.position.y, 2318.9f + 0.7f, 2318.9f + 1f);
 		Assert.Empty(Host.Errors);

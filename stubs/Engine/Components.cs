@@ -67,8 +67,9 @@ namespace UnityEngine
 		public AnimationEvent[] events { get { return added.ToArray(); } set { added.Clear(); added.AddRange(value); } }
 		public void AddEvent(AnimationEvent evt) { added.Add(evt); }
 	}
-	// A call the clip makes on its object's scripts (by name) as it plays past time.
-	public class AnimationEvent { public string functionName; public float time; }
+	// A call the clip makes on its object's scripts (by name, with floatParameter to a method that takes a
+	// float) as it plays past time.
+	public class AnimationEvent { public string functionName; public float time, floatParameter; }
 	public enum WrapMode { Default, Once, Loop, PingPong, ClampForever }
 	public class AnimationState
 	{
@@ -97,7 +98,7 @@ namespace UnityEngine
 			begun = true;
 			playing = c != null && c.wrapMode == WrapMode.Loop ? c : null;
 			if (c != null && playing == null)
-				foreach (AnimationEvent e in c.events) gameObject.SendMessage(e.functionName);
+				foreach (AnimationEvent e in c.events) gameObject.SendMessage(e.functionName, e.floatParameter);
 			return c;
 		}
 		public AnimationState PlayQueued(string animation) { AnimationState s = this[animation]; if (s != null) Begin(s.clip); return s; }
