@@ -123,7 +123,7 @@ public class RewardsTests
 		Assert.Null(Find<AttendanceEventPopWinCode>());
 		// asked again the same day: refused with the code's own message, nothing more posted
 		Play.Request(net.DailyRewardCS);
-		Assert.NotNull(Shown("ERROR_REWARDED"));
+		Assert.NotNull(Shown(txtDataLoad.TextData("ERROR_REWARDED")));
 		Assert.Equal(2, Posts(PostType.DAILY_REWARD));
 		Assert.Empty(Host.Errors);
 	}
@@ -194,7 +194,7 @@ public class RewardsTests
 		Assert.True(Play.Until(() => UserData.b_Review));
 		int cash = Play.Account.Cash;
 		Play.Request(net.SendReviewRewardCS);
-		Assert.NotNull(Shown("ERROR_REWARDED"));
+		Assert.NotNull(Shown(txtDataLoad.TextData("ERROR_REWARDED")));
 		Assert.Equal(cash, Play.Account.Cash);
 		Assert.Equal(cash, UserData.cash);
 		Assert.Empty(Host.Errors);
@@ -237,7 +237,7 @@ public class RewardsTests
 		// a coin coupon: the success message
 		Play.Server.Coupons["COIN-" + Play.Account.Id] = new[] { 2, 300, 0 };
 		Coupon("COIN-" + Play.Account.Id);
-		Shown("CouponSUC").u_Btn_OK.SimulateClick();
+		Shown(txtDataLoad.TextData("CouponSUC")).u_Btn_OK.SimulateClick();
 		Assert.True(Play.Until(() => Find<InputWin>() == null));
 		lock (Play.Server.Lock)
 		{
@@ -252,16 +252,16 @@ public class RewardsTests
 	{
 		Player(Today);
 		InputWin win = Coupon("NO-SUCH-CODE");
-		Shown("CouponCODE").u_Btn_OK.SimulateClick();
+		Shown(txtDataLoad.TextData("CouponCODE")).u_Btn_OK.SimulateClick();
 		Host.Frames(40);
 		// the window stays open for another try
 		Assert.NotNull(Find<InputWin>());
 		Play.Server.Coupons["ONCE-" + Play.Account.Id] = new[] { 2, 300, 0 };
 		Coupon("ONCE-" + Play.Account.Id);
-		Shown("CouponSUC").u_Btn_OK.SimulateClick();
+		Shown(txtDataLoad.TextData("CouponSUC")).u_Btn_OK.SimulateClick();
 		Assert.True(Play.Until(() => Find<InputWin>() == null));
 		Coupon("ONCE-" + Play.Account.Id);
-		Assert.NotNull(Shown("CouponALREADY"));
+		Assert.NotNull(Shown(txtDataLoad.TextData("CouponALREADY")));
 		Assert.Equal(1, Posts(PostType.COUPON));
 		Assert.Empty(Host.Errors);
 	}
@@ -431,7 +431,7 @@ public class RewardsTests
 		Player(a => { Today(a); a.GalnoZa = 50; });
 		GalnoZaWinCode win = GalnoZa();
 		win.u_open.SimulateClick();
-		Assert.NotNull(Shown("notEnough_GiftPoint"));
+		Assert.NotNull(Shown(txtDataLoad.TextData("notEnough_GiftPoint")));
 		Assert.Equal(50, UserData.giftPoint);
 		// points the server no longer holds (spent on another device): its error
 		Relogin(UserData.mNetMain, a => a.GalnoZa = 100);
@@ -439,7 +439,7 @@ public class RewardsTests
 			Play.Account.GalnoZa = 0;
 		win = GalnoZa();
 		Play.Request(() => win.u_open.SimulateClick());
-		Assert.NotNull(Shown("ERROR_POINT"));
+		Assert.NotNull(Shown(txtDataLoad.TextData("ERROR_POINT")));
 		Assert.Empty(Host.Errors);
 	}
 

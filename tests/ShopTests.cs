@@ -199,7 +199,8 @@ public class ShopTests
 		ShopUICode shop = Shop();
 		shop.u_Btn_Barrier.SimulateClick();
 		shop.u_Btn_Buy.SimulateClick();
-		Assert.Equal(txtDataLoad.TextData("notEnough_GOCoin"), LastPopUp().t_text.text);
+		// the text table's words, not its key
+		Assert.Equal("Not enough coins. Buy some now?", LastPopUp().t_text.text);
 		LastPopUp().u_Btn_OK.SimulateClick();
 		Host.Frame();
 		Assert.Equal(1, StaticMenuData.mUpBuyPopWinCode.List.Count(l => l.activeSelf));
