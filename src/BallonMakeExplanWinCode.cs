@@ -184,6 +184,6 @@ public class BallonMakeExplanWinCode : MonoBehaviour {
 		}
 		
 		// 다 뽑힌거면 다 뽑았다는 창 띄우기
-		if( Util.BallonGachaBtnOffCheck()[gachaType] ) new PopUp(PopUp.POPUP_TYPE._Ok, BallonMakeWinCode.gameObject, txtDataLoad.TextData("ballonMax1", null) + txtDataLoad.TextData("Pet" + gachaType + 1, null) + txtDataLoad.TextData("ballonMax2", null), null, null );
+		if( Util.BallonGachaBtnOffCheck()[gachaType] ) new PopUp(PopUp.POPUP_TYPE._Ok, BallonMakeWinCode.gameObject, txtDataLoad.TextData("ballonMax1", null) + txtDataLoad.TextData("Pet" + (gachaType + 1), null) + txtDataLoad.TextData("ballonMax2", null), null, null );
 	}
 }
