@@ -288,14 +288,15 @@ public class NetMain : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The reply to a sign-up, login or social sign-in: a refusal shows its error code; a success keeps
-	/// the account (an ID/password one in the saved list), closes the login prompts and loads the data.
+	/// The reply to a sign-up, login or social sign-in: a refusal shows its error code (its OK gives the
+	/// open sign-in screen its buttons back); a success keeps the account (an ID/password one in the
+	/// saved list), closes the login prompts and loads the data.
 	/// </summary>
 	public void Logined(bool success, string nick, long accountSeq, int errorCode)
 	{
 		if (!success)
 		{
-			conVersion.SendingError(txtDataLoad.TextData("NetError") + errorCode);
+			new SystemPopUp(PopUp.POPUP_TYPE._Ok, SNSLinkMain.OpenPrompt(), txtDataLoad.TextData("NetError") + errorCode);
 			return;
 		}
 		m_accountSeq = accountSeq;
@@ -314,7 +315,7 @@ public class NetMain : MonoBehaviour
 			info.Type = 0;
 			info.save(1);
 		}
-		foreach (Type t in new[] { typeof(LoginPrompt_AccountLoginCode), typeof(LoginPrompt_LoginCode), typeof(LoginPrompt_SignUpCode), typeof(LoginPrompt_AccountSelectCode), typeof(LoginPrompt_MSDKCode) })
+		foreach (Type t in SNSLinkMain.Prompts)
 		{
 			MonoBehaviour prompt = FindObjectOfType(t) as MonoBehaviour;
 			if (prompt != null)

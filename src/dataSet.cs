@@ -643,8 +643,10 @@ public class ServerInfoData
 	{
 		// This reads the element's Value, which for an XmlElement is always null, not its text.
 		Version = mXmlNode["Version"].Value;
-		LoginServerUrl = mXmlNode["LoginServer"].Attributes["ip"].Value;
-		LoginServerPort = mXmlNode["LoginServer"].Attributes["port"].Value;
+		// the login server of the server choice (ServerSel): one LoginServer a server
+		XmlNode loginServer = mXmlNode.SelectNodes("LoginServer")[UserData.mNetServerSel];
+		LoginServerUrl = loginServer.Attributes["ip"].Value;
+		LoginServerPort = loginServer.Attributes["port"].Value;
 
 		// mqtt broker 정보 파서
 		try

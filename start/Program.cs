@@ -5,7 +5,8 @@ using UnityEngine;
 
 /// <summary>
 /// The start: does the engine's part from the first scene on, and follows the levels the code loads.
-/// Usage: ID PASSWORD [PORT] (the server info's port otherwise).
+/// Usage: ID PASSWORD [SERVER] [PORT] (with a server number, 0 or 1, the start goes through the server
+/// choice; a port other than 0 stands for the server info's).
 /// </summary>
 public static class Program
 {
@@ -13,19 +14,34 @@ public static class Program
 	{
 		if (args.Length < 2)
 		{
-			Console.WriteLine("usage: ID PASSWORD [PORT]");
+			Console.WriteLine("usage: ID PASSWORD [SERVER] [PORT]");
 			return 2;
 		}
-		return Run(args[0], args[1], args.Length > 2 ? int.Parse(args[2]) : 0) ? 0 : 1;
+		return Run(args[0], args[1], args.Length > 3 ? int.Parse(args[3]) : 0, 60, args.Length > 2 ? int.Parse(args[2]) : -1) ? 0 : 1;
+	}
+
+	static T Find<T>() where T : UnityEngine.Object
+	{
+		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+	}
+
+	// Types the text in the field's keyboard.
+	static void Type(tk2dUIItem field, string text)
+	{
+		field.SimulateClick();
+		Host.Keyboard.text = text;
+		Host.Keyboard.done = true;
+		Host.Frames(2);
 	}
 
 	/// <summary>
-	/// Loads the first scene and runs the frames, doing what the player does on each screen (skips the
-	/// story, logs in, or signs up when the login fails, taps through the tutorial, sets the nickname,
+	/// Loads the first scene (the server choice, where a server is given, which picks it) and runs the
+	/// frames, doing what the player does on each screen (skips the story, logs in on the account
+	/// screens, or signs up when the login is refused, taps through the tutorial, sets the nickname,
 	/// skips the tutorial run, touches to enter) until the menu level is loaded with the player's data.
 	/// Prints each level loaded, then the player's state. False if the menu isn't reached in time.
 	/// </summary>
-	public static bool Run(string id, string pw, int port = 0, int seconds = 60)
+	public static bool Run(string id, string pw, int port = 0, int seconds = 60, int server = -1)
 	{
 		Host.Reset(false);
 		Host.LevelLoaded += level =>
@@ -33,12 +49,18 @@ public static class Program
 			Console.WriteLine("level: " + level);
 			Scenes.Build(level);
 		};
-		Application.LoadLevel("Logo");
+		Application.LoadLevel(server < 0 ? "Logo" : "ServerSel");
 		Host.Frame();
+		if (server >= 0)
+		{
+			ServerSel sel = Find<ServerSel>();
+			(server == 0 ? sel.u_btn00 : sel.u_btn01).SimulateClick();
+			Host.Frame();
+		}
 		if (port != 0)
 			UserData.mServerInfoData.LoginServerPort = port.ToString();
-		int logins = 0;
-		bool waiting = false;
+		int refusals = 0;
+		bool sent = false, nicked = false;
 		float tapAt = 0;
 		DateTime end = DateTime.Now.AddSeconds(seconds);
 		while (!(Application.loadedLevelName.ToLower() == "menu0403" && UserData.mNetMain.netState == NET_STATE._FirstOk))
@@ -48,35 +70,48 @@ public static class Program
 			NetMain net = UserData.mNetMain;
 			string level = Application.loadedLevelName;
 			if (level == "FirstStory")
-				((FirstStory)UnityEngine.Object.FindObjectOfType(typeof(FirstStory))).skipButton.SimulateClick();
+				Find<FirstStory>().skipButton.SimulateClick();
 			else if (level == "tuto" && net.m_accountSeq == 0)
 			{
-				// The sign-in: the login the prompt sends; when it fails (no such ID), its error
-				// pop-up is closed and the sign-up is sent.
-				if (UserData.b_NetError && logins < 2)
+				// The sign-in on the account screens: the ID login; when it is refused (no such ID), its
+				// error pop-up is closed and the login screen's sign-up is used (a second refusal ends it).
+				LoginPrompt_AccountLoginCode login = Find<LoginPrompt_AccountLoginCode>();
+				LoginPrompt_SignUpCode signUp = Find<LoginPrompt_SignUpCode>();
+				if (UserData.b_NetError)
 				{
-					((PopUpWin)UnityEngine.Object.FindObjectOfType(typeof(PopUpWin))).u_Btn_OK.SimulateClick();
-					waiting = false;
+					Find<PopUpWin>().u_Btn_OK.SimulateClick();
+					refusals++;
+					sent = false;
 				}
-				else if (!waiting && logins < 2 && UnityEngine.Object.FindObjectOfType(typeof(LoginPrompt_MSDKCode)) != null)
+				else if (!sent && refusals < 2)
 				{
-					waiting = true;
-					if (logins++ == 0)
-						net.SendLoginCS(id, pw);
-					else
-						net.SendRegisterCS(id, pw);
+					if (signUp != null)
+					{
+						Type(signUp.u_Btn_InputID, id);
+						Type(signUp.u_Btn_InputPassword1, pw);
+						Type(signUp.u_Btn_InputPassword2, pw);
+						sent = signUp.u_Btn_SignUp.SimulateClick();
+					}
+					else if (login != null && refusals == 0)
+					{
+						Type(login.u_Btn_InputID, id);
+						Type(login.u_Btn_InputPassword, pw);
+						sent = login.u_Btn_Login.SimulateClick();
+					}
+					else if (login != null)
+						login.u_Btn_SignUp.SimulateClick();
+					else if (Find<LoginPrompt_AccountSelectCode>() != null)
+						Find<LoginPrompt_AccountSelectCode>().u_Btn_Other.SimulateClick();
 				}
 			}
 			else if (level == "tuto" && net.netState == NET_STATE._FirstOk)
 			{
-				WorldRank_NickInputCode nick = (WorldRank_NickInputCode)UnityEngine.Object.FindObjectOfType(typeof(WorldRank_NickInputCode));
-				if (nick != null && nick.isActiveAndEnabled && Host.Keyboard == null)
+				WorldRank_NickInputCode nick = Find<WorldRank_NickInputCode>();
+				if (nick != null && nick.isActiveAndEnabled && !nicked)
 				{
 					// The nickname step: the ID's first six characters.
-					nick.u_Btn_Input.SimulateClick();
-					Host.Keyboard.text = id.Length > 6 ? id.Substring(0, 6) : id;
-					Host.Keyboard.done = true;
-					Host.Frames(2);
+					nicked = true;
+					Type(nick.u_Btn_Input, id.Length > 6 ? id.Substring(0, 6) : id);
 					nick.u_Btn_OK.SimulateClick();
 				}
 				else if (Time.time > tapAt)

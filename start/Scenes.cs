@@ -11,8 +11,16 @@ public static class Scenes
 	{
 		const string login = "Prefab/MainMenu/Login/";
 		Host.Prefab(login + "LoginPrompt_MSDK", typeof(LoginPrompt_MSDKCode));
-		Host.Prefab(login + "LoginPrompt_AccountLogin", typeof(LoginPrompt_AccountLoginCode));
-		Host.Prefab(login + "LoginPrompt_SignUp", typeof(LoginPrompt_SignUpCode));
+		// the sign-in screens: the account choice's Fetion button (its click names f_Btn_Fetion); their
+		// buttons take touches through their colliders (Util.ButtonOnOff turns them off and on)
+		GameObject select = Host.Prefab(login + "LoginPrompt_AccountSelect", typeof(LoginPrompt_AccountSelectCode));
+		tk2dUIItem fetion = select.transform.Find("Btn_Fetion").GetComponent<tk2dUIItem>();
+		fetion.sendMessageTarget = select;
+		fetion.SendMessageOnClickMethodName = "f_Btn_Fetion";
+		foreach (GameObject prompt in new[] { select, Host.Prefab(login + "LoginPrompt_Login", typeof(LoginPrompt_LoginCode)),
+			Host.Prefab(login + "LoginPrompt_AccountLogin", typeof(LoginPrompt_AccountLoginCode)), Host.Prefab(login + "LoginPrompt_SignUp", typeof(LoginPrompt_SignUpCode)) })
+			foreach (tk2dUIItem button in prompt.GetComponentsInChildren<tk2dUIItem>())
+				button.gameObject.AddComponent<BoxCollider>();
 		const string win = "Prefab/MainMenu/Win/";
 		Host.Prefab(win + "WorldRank_NickInput", typeof(WorldRank_NickInputCode));
 		Host.Prefab(win + "Option_NickInput", typeof(WorldRank_NickInputCode));
@@ -128,6 +136,10 @@ public static class Scenes
 	{
 		switch (level)
 		{
+			case "ServerSel":
+				// the server choice, before the Logo
+				Host.Build<ServerSel>("ServerSel");
+				break;
 			case "Logo":
 				Logo();
 				break;

@@ -61,18 +61,34 @@ public class AccountTests
 
 	#region sign-up and login
 
+	// The title's ID login: with nothing saved it opens the account choice, whose "other" is the ID login.
+	static LoginPrompt_AccountLoginCode IdLogin()
+	{
+		Assert.True(Play.Until(() => Opened<LoginPrompt_AccountSelectCode>() != null));
+		Opened<LoginPrompt_AccountSelectCode>().u_Btn_Other.SimulateClick();
+		Host.Frame();
+		return Opened<LoginPrompt_AccountLoginCode>();
+	}
+
 	[Fact]
-	public void SignUpWithIdAndPasswordCreatesTheAccountAndLoadsItsData()
+	public void SignUpFromTheTitlesScreensAgainAfterATakenId()
 	{
 		Play.Reset();
+		Account taken = NewAccount();
 		NetMain net = Play.Connect();
-		var screen = Host.Build<LoginPrompt_SignUpCode>();
+		IdLogin().u_Btn_SignUp.SimulateClick();
 		Host.Frame();
-		string id = "signup_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-		Type(screen.u_Btn_InputID, id);
+		var screen = Opened<LoginPrompt_SignUpCode>();
+		Type(screen.u_Btn_InputID, taken.Id);
 		Type(screen.u_Btn_InputPassword1, "secret1");
 		Type(screen.u_Btn_InputPassword2, "secret1");
 		screen.u_Btn_SignUp.SimulateClick();
+		Assert.True(Play.Until(() => SystemPopText() != null));
+		Assert.Equal(txtDataLoad.TextData("NetError") + (4200 + (int)RegisterResult.ERROR_ALREADY), SystemPopText());
+		PressOk();
+		string id = "signup_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+		Type(screen.u_Btn_InputID, id);
+		Assert.True(screen.u_Btn_SignUp.SimulateClick());
 		Assert.True(LoggedIn(net));
 		Assert.Equal(id, Play.Account.Id);
 		Assert.Equal(Play.Account.Coin, UserData.gold);
@@ -84,15 +100,21 @@ public class AccountTests
 	}
 
 	[Fact]
-	public void LogInWithIdAndPasswordFromTheAccountScreens()
+	public void LogInFromTheTitlesScreensAgainAfterAWrongPassword()
 	{
 		Play.Reset();
 		Account a = NewAccount();
 		NetMain net = Play.Connect();
-		Host.Build<LoginPrompt_AccountSelectCode>().u_Btn_Other.SimulateClick();
-		Host.Frame();
-		var screen = Opened<LoginPrompt_AccountLoginCode>();
+		var screen = IdLogin();
 		Type(screen.u_Btn_InputID, a.Id);
+		Type(screen.u_Btn_InputPassword, "wrong!");
+		screen.u_Btn_Login.SimulateClick();
+		Assert.True(Play.Until(() => SystemPopText() != null));
+		Assert.Equal(txtDataLoad.TextData("NetError") + (4400 + (int)LoginResult.ERROR_PW), SystemPopText());
+		Assert.Equal(0, net.m_accountSeq);
+		PressOk();
+		// the screen takes touches again (its buttons' colliders, which the login turned off)
+		Assert.True(screen.u_Btn_InputPassword.GetComponent<BoxCollider>().enabled && screen.u_Btn_Login.GetComponent<BoxCollider>().enabled);
 		Type(screen.u_Btn_InputPassword, "secret1");
 		screen.u_Btn_Login.SimulateClick();
 		Assert.True(LoggedIn(net));
@@ -104,18 +126,21 @@ public class AccountTests
 	}
 
 	[Fact]
-	public void LogInWithASavedAccountPutsItFirstInTheList()
+	public void TheSavedAccountSignsInAgainAndWhenRefusedTheListLogsInTheOther()
 	{
 		Play.Reset();
 		Account a = NewAccount(), b = NewAccount("secret2");
-		new SNSLoginInfo(1) { ID = a.Id, Pass = "secret1" }.save(1);
+		new SNSLoginInfo(1) { ID = a.Id, Pass = "changed" }.save(1);
 		new SNSLoginInfo(2) { ID = b.Id, Pass = "secret2" }.save(2);
 		NetMain net = Play.Connect();
-		var list = Host.Build<LoginPrompt_LoginCode>();
-		Host.Frame();
+		// the title opens the saved list, and its first account's login is refused
+		Assert.True(Play.Until(() => SystemPopText() != null));
+		Assert.Equal(txtDataLoad.TextData("NetError") + (4400 + (int)LoginResult.ERROR_PW), SystemPopText());
+		PressOk();
+		var list = Opened<LoginPrompt_LoginCode>();
 		Assert.Equal(b.Id, list.t_Text2.text);
 		list.u_Btn_Check2.SimulateClick();
-		list.u_Btn_Login.SimulateClick();
+		Assert.True(list.u_Btn_Login.SimulateClick());
 		Assert.True(LoggedIn(net));
 		Assert.Equal(b.AccountSeq, net.m_accountSeq);
 		Assert.Equal(b.Id, new SNSLoginInfo(1).ID);
@@ -134,8 +159,9 @@ public class AccountTests
 				Play.Reset();
 				WGPlatform.LocalOpenId = Guid.NewGuid().ToString("N");
 				NetMain net = Play.Connect();
-				// the title's touch: no sign-in kept, so the sign-in prompt opens
-				Host.Build<Login_gameCode>().u_Btn.SimulateClick();
+				// the title's account choice: Fetion is the social sign-in; none kept, so its prompt opens
+				Assert.True(Play.Until(() => Opened<LoginPrompt_AccountSelectCode>() != null));
+				Opened<LoginPrompt_AccountSelectCode>().transform.Find("Btn_Fetion").GetComponent<tk2dUIItem>().SimulateClick();
 				var prompt = Opened<LoginPrompt_MSDKCode>();
 				(platform == "qq_" ? prompt.u_Btn_QQ : prompt.u_Btn_WeiXin).SimulateClick();
 				Assert.True(LoggedIn(net));
@@ -149,31 +175,6 @@ public class AccountTests
 		{
 			WGPlatform.LocalOpenId = before;
 		}
-	}
-
-	[Fact]
-	public void LoginRefusalsShowTheirErrorCode()
-	{
-		// wrong password
-		Play.Reset();
-		Account a = NewAccount();
-		NetMain net = Play.Connect();
-		net.SendLoginCS(a.Id, "wrong!");
-		Assert.True(Play.Until(() => SystemPopText() != null));
-		Assert.Equal(txtDataLoad.TextData("NetError") + (4400 + (int)LoginResult.ERROR_PW), SystemPopText());
-		Assert.Equal(0, net.m_accountSeq);
-		Assert.NotNull(Opened<LoginPrompt_MSDKCode>());
-		PressOk();
-		Assert.Null(SystemPopText());
-		// an ID already taken
-		Play.Reset();
-		net = Play.Connect();
-		net.SendRegisterCS(a.Id, "other1");
-		Assert.True(Play.Until(() => SystemPopText() != null));
-		Assert.Equal(txtDataLoad.TextData("NetError") + (4200 + (int)RegisterResult.ERROR_ALREADY), SystemPopText());
-		Assert.Equal(0, net.m_accountSeq);
-		PressOk();
-		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]

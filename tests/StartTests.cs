@@ -1,4 +1,5 @@
 using System;
+using System.Xml;
 using UnityEngine;
 using Xunit;
 
@@ -99,15 +100,31 @@ public class StartTests
 	}
 
 	[Fact]
-	public void AServerButtonKeepsTheChoiceAndLoadsTheLogo()
+	public void TheServerChoiceSignsTheSavedAccountInOnTheLoginServerItNames()
 	{
-		Play.Reset();
-		ServerSel sel = Host.Build<ServerSel>();
-		sel.u_btn01.SimulateClick();
-		Host.Frame();
-		Assert.Equal(1, UserData.mNetServerSel);
-		Assert.Equal("Logo", Application.loadedLevelName);
-		Assert.NotNull(Find<Logo>());
+		using (GameServer.Server second = new GameServer.Server(0))
+		{
+			second.Start();
+			GameServer.Account me;
+			lock (second.Lock)
+				me = second.NewAccount("second" + Guid.NewGuid().ToString("N").Substring(0, 8), "secret1");
+			// a later start: played before, the account saved
+			Play.Reset("ServerSel");
+			UserData.b_firstPlay = false;
+			UserData.save();
+			new SNSLoginInfo(1) { ID = me.Id, Pass = "secret1" }.save(1);
+			Find<ServerSel>().u_btn01.SimulateClick();
+			Host.Frame();
+			// the test's two servers stand for the two login servers the server info lists
+			XmlDocument info = new XmlDocument();
+			info.LoadXml(((TextAsset)Resources.Load("ServerInfo", typeof(TextAsset))).text);
+			string listedSecond = info.DocumentElement.SelectNodes("LoginServer")[1].Attributes["port"].Value;
+			UserData.mServerInfoData.LoginServerPort = (UserData.mServerInfoData.LoginServerPort == listedSecond ? second : Play.Server).Port.ToString();
+			Assert.True(Play.Until(() => UserData.mNetMain.netState == NET_STATE._FirstOk));
+			Assert.Equal(me.AccountSeq, UserData.mNetMain.m_accountSeq);
+			Assert.Equal(new[] { "ServerSel", "Logo", "tuto" }, Host.LevelsLoaded);
+			Assert.Empty(Host.Errors);
+		}
 	}
 
 	[Fact]
