@@ -168,7 +168,7 @@ public class LibTests
 		Assert.Equal("NoSuchKey", txtDataLoad.TextData("NoSuchKey"));
 	}
 
-	// Job 34: the effects where the program holds them: on the title, the drifting cloud and the agreement's
+	// The effects where the program holds them: on the title, the drifting cloud and the agreement's
 	// rows (a file of the text table); on the menu, the attendance card's scratch hint; in a run (on the third
 	// map, past the panel's two places), the loading bar's shine, the map panel typing its place and taking
 	// its clip's tint, and the stage's pulsing trap and the piece wrapped where it stands (the map data's).
