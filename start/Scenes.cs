@@ -31,11 +31,10 @@ public static class Scenes
 		Host.Prefab(win + "TutoInMenu", typeof(TutoInMenuCode));
 		Host.Prefab(win + "PopUp_WorldRankReward", typeof(PopUp_WorldRankRewardCode));
 		// the scratch card's area, in screen units
-		Host.Prefab(win + "AttendanceEventPopWin", typeof(AttendanceEventPopWinCode)).GetComponent<AttendanceEventPopWinCode>()
-			.g_ScratchImg01.GetComponent<BoxCollider>().size = new Vector3(400, 300, 10);
+		GameObject attendance = Host.Prefab(win + "AttendanceEventPopWin", typeof(AttendanceEventPopWinCode));
+		attendance.GetComponent<AttendanceEventPopWinCode>().g_ScratchImg01.GetComponent<BoxCollider>().size = new Vector3(400, 300, 10);
 		// the hint over the card, which goes at the first touch on it
-		Host.Prefab(win + "AttendanceEventPopWin").transform.Find("ScratchTxt").GetComponent<ScratchTxtCode>()
-			.GetComponent<BoxCollider>().size = new Vector3(400, 300, 10);
+		attendance.transform.Find("ScratchTxt").GetComponent<ScratchTxtCode>().GetComponent<BoxCollider>().size = new Vector3(400, 300, 10);
 		Host.Prefab(win + "PopUp_Input", typeof(InputWin));
 		// its eight sounds
 		GameObject galnoZa = Host.Prefab(win + "GalnoZaWin", typeof(GalnoZaWinCode));
