@@ -33,8 +33,8 @@ public class SNSLinkMain : MonoBehaviour {
 
 	/// <summary>
 	/// The sign-in of a connection without an account. Unless a sign-in screen is open, the title
-	/// opens the saved accounts where one is saved, else the account choice; a saved ID account
-	/// (the first) signs in again at once.
+	/// opens the saved accounts where one is saved (its Login signs in the checked one), else the
+	/// account choice; elsewhere (no screen opens) a saved ID account (the first) signs in again at once.
 	/// </summary>
 	public void Login()
 	{
@@ -47,7 +47,7 @@ public class SNSLinkMain : MonoBehaviour {
 			GameObject prompt = Util.MenuLoad("Prefab/MainMenu/Login/" + (any ? "LoginPrompt_Login" : "LoginPrompt_AccountSelect"));
 			prompt.transform.localPosition += new Vector3(0, 0, -20);
 		}
-		if (saved.ID != string.Empty && saved.Type == 0)
+		else if (saved.ID != string.Empty && saved.Type == 0)
 			UserData.mNetMain.SendLoginCS(saved.ID, saved.Pass);
 	}
 

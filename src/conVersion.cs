@@ -2767,26 +2767,21 @@ public class conVersion {
 	}
 	
 	/// <summary>
-	/// The buttons come back on either way. On success the treasures sent are no longer held, the gear
-	/// made joins the player's gear, and the combine window shows it.
+	/// On success the gear made joins the player's gear and the combine window shows it (the reward
+	/// pop-up's OK gives the buttons back); a refusal gives them back at once.
 	/// </summary>
 	public static void TreasureCombineSC(msg.TreasureCombine_SC data)
 	{
-		Util.ButtonOnOff(StaticMenuData.mCam, true);
-		
 		if(data.Result == TreasureCombineResult.SUCCESS)
 		{
 			TreasureCombineWinCode combineWin = Util.FindObjectOfType(typeof(TreasureCombineWinCode)) as TreasureCombineWinCode;
-			for(int i = 0; i < combineWin.treasureData.Length; i ++)
-			{
-				combineWin.treasureData[i].rank = -1;
-			}
 			txtDataLoad.EquipItemList.Add(data.Gear.GearId, data.Gear);
 			
 			combineWin.BirthGear = data.Gear;
 			combineWin.recvNet();
 		}
 		else{
+			Util.ButtonOnOff(StaticMenuData.mCam, true);
 			SendingError(txtDataLoad.TextData("NetError") + (18200 + (int)data.Result));
 		}
 	}

@@ -19,14 +19,6 @@ using static msg.EM_PACKET_TYPE;
 /// </summary>
 public class AccountTests
 {
-	static void Type(tk2dUIItem field, string text)
-	{
-		field.SimulateClick();
-		Host.Keyboard.text = text;
-		Host.Keyboard.done = true;
-		Host.Frames(2);
-	}
-
 	static T Opened<T>() where T : UnityEngine.Object
 	{
 		return (T)UnityEngine.Object.FindObjectOfType(typeof(T));
@@ -79,15 +71,15 @@ public class AccountTests
 		IdLogin().u_Btn_SignUp.SimulateClick();
 		Host.Frame();
 		var screen = Opened<LoginPrompt_SignUpCode>();
-		Type(screen.u_Btn_InputID, taken.Id);
-		Type(screen.u_Btn_InputPassword1, "secret1");
-		Type(screen.u_Btn_InputPassword2, "secret1");
+		Play.Type(screen.u_Btn_InputID, taken.Id);
+		Play.Type(screen.u_Btn_InputPassword1, "secret1");
+		Play.Type(screen.u_Btn_InputPassword2, "secret1");
 		screen.u_Btn_SignUp.SimulateClick();
 		Assert.True(Play.Until(() => SystemPopText() != null));
 		Assert.Equal(txtDataLoad.TextData("NetError") + (4200 + (int)RegisterResult.ERROR_ALREADY), SystemPopText());
 		PressOk();
 		string id = "signup_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-		Type(screen.u_Btn_InputID, id);
+		Play.Type(screen.u_Btn_InputID, id);
 		Assert.True(screen.u_Btn_SignUp.SimulateClick());
 		Assert.True(LoggedIn(net));
 		Assert.Equal(id, Play.Account.Id);
@@ -106,8 +98,8 @@ public class AccountTests
 		Account a = NewAccount();
 		NetMain net = Play.Connect();
 		var screen = IdLogin();
-		Type(screen.u_Btn_InputID, a.Id);
-		Type(screen.u_Btn_InputPassword, "wrong!");
+		Play.Type(screen.u_Btn_InputID, a.Id);
+		Play.Type(screen.u_Btn_InputPassword, "wrong!");
 		screen.u_Btn_Login.SimulateClick();
 		Assert.True(Play.Until(() => SystemPopText() != null));
 		Assert.Equal(txtDataLoad.TextData("NetError") + (4400 + (int)LoginResult.ERROR_PW), SystemPopText());
@@ -115,7 +107,7 @@ public class AccountTests
 		PressOk();
 		// the screen takes touches again (its buttons' colliders, which the login turned off)
 		Assert.True(screen.u_Btn_InputPassword.GetComponent<BoxCollider>().enabled && screen.u_Btn_Login.GetComponent<BoxCollider>().enabled);
-		Type(screen.u_Btn_InputPassword, "secret1");
+		Play.Type(screen.u_Btn_InputPassword, "secret1");
 		screen.u_Btn_Login.SimulateClick();
 		Assert.True(LoggedIn(net));
 		Assert.Equal(a.AccountSeq, net.m_accountSeq);
@@ -126,17 +118,17 @@ public class AccountTests
 	}
 
 	[Fact]
-	public void TheSavedAccountSignsInAgainAndWhenRefusedTheListLogsInTheOther()
+	public void ALaterStartSignsTheSecondSavedAccountInThroughTheList()
 	{
 		Play.Reset();
 		Account a = NewAccount(), b = NewAccount("secret2");
-		new SNSLoginInfo(1) { ID = a.Id, Pass = "changed" }.save(1);
+		new SNSLoginInfo(1) { ID = a.Id, Pass = "secret1" }.save(1);
 		new SNSLoginInfo(2) { ID = b.Id, Pass = "secret2" }.save(2);
 		NetMain net = Play.Connect();
-		// the title opens the saved list, and its first account's login is refused
-		Assert.True(Play.Until(() => SystemPopText() != null));
-		Assert.Equal(txtDataLoad.TextData("NetError") + (4400 + (int)LoginResult.ERROR_PW), SystemPopText());
-		PressOk();
+		// the title opens the saved list and signs nothing in by itself
+		Assert.True(Play.Until(() => Opened<LoginPrompt_LoginCode>() != null));
+		Host.Frames(5);
+		Assert.Equal(0, net.m_accountSeq);
 		var list = Opened<LoginPrompt_LoginCode>();
 		Assert.Equal(b.Id, list.t_Text2.text);
 		list.u_Btn_Check2.SimulateClick();
@@ -185,13 +177,13 @@ public class AccountTests
 		var screen = Host.Build<LoginPrompt_SignUpCode>();
 		Host.Frame();
 		int accounts = Play.Server.Accounts.Count;
-		Type(screen.u_Btn_InputID, "abc");
-		Type(screen.u_Btn_InputPassword1, "secret1");
-		Type(screen.u_Btn_InputPassword2, "secret1");
+		Play.Type(screen.u_Btn_InputID, "abc");
+		Play.Type(screen.u_Btn_InputPassword1, "secret1");
+		Play.Type(screen.u_Btn_InputPassword2, "secret1");
 		screen.u_Btn_SignUp.SimulateClick();
 		Assert.Equal(txtDataLoad.TextData("idTooLong", "아이디를 6 ~ 20 자를 입력하세요"), Opened<LoginPopUpWin>().t_text.text);
-		Type(screen.u_Btn_InputID, "abcdefg");
-		Type(screen.u_Btn_InputPassword2, "secret2");
+		Play.Type(screen.u_Btn_InputID, "abcdefg");
+		Play.Type(screen.u_Btn_InputPassword2, "secret2");
 		screen.u_Btn_SignUp.SimulateClick();
 		Assert.Contains(((LoginPopUpWin[])UnityEngine.Object.FindObjectsOfType(typeof(LoginPopUpWin))), w => w.t_text.text == txtDataLoad.TextData("wrongPass", "비번을 확인하세요."));
 		Host.Frames(5);
@@ -347,7 +339,7 @@ public class AccountTests
 		WorldRank_NickInputCode win = OpenNickChange(15);
 		Assert.Equal(UserData.myUserData.nickName, win.t_text.text);
 		string nick = "c" + Guid.NewGuid().ToString("N").Substring(0, 5);
-		Type(win.u_Btn_Input, nick);
+		Play.Type(win.u_Btn_Input, nick);
 		win.u_Btn_OK.SimulateClick();
 		PopUpWin ask = Shown(txtDataLoad.TextData("nickChangeCheck", "닉네임 변경 시 10다이아가 소모됩니다.&#10;정말 변경 하시겠습니까?"));
 		Play.Request(() => ask.u_Btn_OK.SimulateClick());
@@ -366,7 +358,7 @@ public class AccountTests
 		Play.Reset();
 		WorldRank_NickInputCode win = OpenNickChange(BasicData.NickChangeCash - 1);
 		string before = Play.Account.Nickname;
-		Type(win.u_Btn_Input, "poorme");
+		Play.Type(win.u_Btn_Input, "poorme");
 		win.u_Btn_OK.SimulateClick();
 		Assert.NotNull(Shown(txtDataLoad.TextData("notEnough_GOCash")));
 		Assert.True(Play.Until(() => UserData.mNetMain.netState != NET_STATE._Sending));
@@ -380,7 +372,7 @@ public class AccountTests
 			taken = Play.Server.Accounts.Values.First(a => a.Nickname.Length > 1 && a.Nickname.Length < 7 && a != Play.Account).Nickname;
 		foreach (var c in new[] { Tuple.Create(taken, "nickAlready", "이미 존재하는 닉네임입니다."), Tuple.Create("x", "nickTooLong", "텍스트는 2자에서 6자입니다.") })
 		{
-			Type(win.u_Btn_Input, c.Item1);
+			Play.Type(win.u_Btn_Input, c.Item1);
 			win.u_Btn_OK.SimulateClick();
 			Play.Request(() => Shown(txtDataLoad.TextData("nickChangeCheck", "닉네임 변경 시 10다이아가 소모됩니다.&#10;정말 변경 하시겠습니까?")).u_Btn_OK.SimulateClick());
 			Assert.NotNull(Shown(txtDataLoad.TextData(c.Item2, c.Item3)));

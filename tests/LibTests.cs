@@ -147,7 +147,7 @@ public class LibTests
 		Assert.Equal(5, BasicData.TicketingMax);
 		Assert.Equal(10, BasicData.NickChangeCash);
 		Assert.Equal("Terms of service\nPrivacy policy", txtDataLoad.fileData["Agreement"]);
-		Assert.Equal("Change to a random map for 3 cash?", txtDataLoad.TextDataC("RandomChange", 3));
+		Assert.Equal("Change to a random map for a ticket? (3 tickets needed)", txtDataLoad.TextDataC("RandomChange", 3));
 
 		// A fresh load logs no row with a missing attribute or a parse error.
 		StringWriter log = new StringWriter();

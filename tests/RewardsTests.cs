@@ -79,14 +79,6 @@ public class RewardsTests
 		Host.Frame();
 	}
 
-	static void Type(tk2dUIItem field, string text)
-	{
-		field.SimulateClick();
-		Host.Keyboard.text = text;
-		Host.Keyboard.done = true;
-		Host.Frames(2);
-	}
-
 	#region daily attendance
 
 	[Fact]
@@ -218,7 +210,7 @@ public class RewardsTests
 			Host.Frame();
 			win = Find<InputWin>();
 		}
-		Type(win.u_Btn_Input, code);
+		Play.Type(win.u_Btn_Input, code);
 		Play.Request(() => win.u_Btn_OK.SimulateClick());
 		return win;
 	}
@@ -323,7 +315,7 @@ public class RewardsTests
 		}
 		InviteFriend_SearchCode search = Host.Build<InviteFriend_SearchCode>("Search", new GameObject("InviteFriendWin").transform);
 		Host.Frame();
-		Type(search.u_inputBtn, uid.ToString());
+		Play.Type(search.u_inputBtn, uid.ToString());
 		Play.Request(() => search.u_SearchBtn.SimulateClick());
 		search.u_info.SimulateClick();
 		Host.Frame();

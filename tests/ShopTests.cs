@@ -176,6 +176,7 @@ public class ShopTests
 		Host.Frame();
 		StaticMenuData.mUpBuyPopWinCode.u_CashItem[0].SimulateClick();
 		PopUp_FirstBuyWinCode offer = Find<PopUp_FirstBuyWinCode>();
+		Assert.Equal("1000 Coins", offer.t_text.text);
 		AndroidJavaObject.Calls.Clear();
 		offer.u_Btn_Ok.SimulateClick();
 		Reply();

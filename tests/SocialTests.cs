@@ -195,14 +195,6 @@ public class SocialTests
 
 	#region friends
 
-	static void Type(tk2dUIItem field, string text)
-	{
-		field.SimulateClick();
-		Host.Keyboard.text = text;
-		Host.Keyboard.done = true;
-		Host.Frames(2);
-	}
-
 	// The row of a list window (rows appear once the list scrolls, by a unit here).
 	static MenuElement Row(Transform content, Func<MenuElement, bool> which)
 	{
@@ -228,7 +220,7 @@ public class SocialTests
 		win.u_Btn_Tab[1].SimulateClick();
 		InviteFriend_SearchCode search = Find<InviteFriend_SearchCode>();
 		Host.Frame();
-		Type(search.u_inputBtn, found.AccountSeq.ToString());
+		Play.Type(search.u_inputBtn, found.AccountSeq.ToString());
 		search.u_SearchBtn.SimulateClick();
 		Assert.True(Play.Until(() => search.g_SearchFriend.activeSelf && Idle()));
 		Assert.Equal(found.Nickname, search.t_name.text);

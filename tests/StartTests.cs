@@ -121,6 +121,9 @@ public class StartTests
 			info.LoadXml(((TextAsset)Resources.Load("ServerInfo", typeof(TextAsset))).text);
 			string listedSecond = info.DocumentElement.SelectNodes("LoginServer")[1].Attributes["port"].Value;
 			UserData.mServerInfoData.LoginServerPort = (UserData.mServerInfoData.LoginServerPort == listedSecond ? second : Play.Server).Port.ToString();
+			// the title's saved list: its login
+			Assert.True(Play.Until(() => Find<LoginPrompt_LoginCode>() != null));
+			Find<LoginPrompt_LoginCode>().u_Btn_Login.SimulateClick();
 			Assert.True(Play.Until(() => UserData.mNetMain.netState == NET_STATE._FirstOk));
 			Assert.Equal(me.AccountSeq, UserData.mNetMain.m_accountSeq);
 			Assert.Equal(new[] { "ServerSel", "Logo", "tuto" }, Host.LevelsLoaded);

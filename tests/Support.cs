@@ -143,6 +143,17 @@ public static class Play
 	}
 
 	/// <summary>
+	/// Taps the field, then types the text in its keyboard.
+	/// </summary>
+	public static void Type(tk2dUIItem field, string text)
+	{
+		field.SimulateClick();
+		Host.Keyboard.text = text;
+		Host.Keyboard.done = true;
+		Host.Frames(2);
+	}
+
+	/// <summary>
 	/// Sends what the action sends and runs frames until NetMain has its reply.
 	/// </summary>
 	public static void Request(Action action)

@@ -632,7 +632,7 @@ namespace csNet
             param.RegistrationId = RegistrationId;
             param.DeviceType = DeviceType;
 
-            log.write("----> sendRegisterCS");
+            log.write("----> sendLoginCS");
             MemoryStream stream = Helper<Login_CS>.ThriftObjToBuffer(param);
             Send((int)EM_PACKET_TYPE.MSG_LOGIN_CS,0, stream, true);
         }
