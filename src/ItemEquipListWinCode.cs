@@ -9,9 +9,24 @@ public class ItemEquipListWinCode : MonoBehaviour {
 	public tk2dUIItem u_Btn_Shop;
 	public tk2dUIItem u_Btn_Collection;
 
+	bool on;
+
 	void Start () {
 		Util.ButtonOnOff(StaticMenuData.mCam, false);
 		Util.ButtonOnOff(gameObject, true);
+	}
+
+	/// <summary>
+	/// Each time the window's buttons come back on (its Start, the shop's or the collection's close),
+	/// the list shows the gear held and its buttons follow its selection.
+	/// </summary>
+	void Update () {
+		if (!on && u_Btn_Close.collider.enabled) {
+			ItemEquipList_SubWinCode list = GetComponentInChildren<ItemEquipList_SubWinCode>();
+			list.viewItem(true);
+			list.SelItemView();
+		}
+		on = u_Btn_Close.collider.enabled;
 	}
 
 	void OnEnable() {

@@ -71,9 +71,17 @@ public static class Scenes
 		// one map button a map of the list
 		System.Array.Resize(ref Host.Prefab(win + "MapChangePopWin", typeof(MapChangePopWinCode)).GetComponent<MapChangePopWinCode>().u_Btn_Sel, staticData.MapViewIndex.Length);
 		Host.Prefab(win + "MapSelectShotTimePopWin", typeof(MapSelectShotTimePopWinCode)).AddComponent<AudioSource>();
-		// the equipment window with its list pane, the gear shop, the enchant and the collection of gear
-		Host.Prefab(win + "ItemEquipListWin", typeof(ItemEquipListWinCode)).transform.Find("List").GetComponent<ItemEquipList_SubWinCode>();
-		Host.Prefab(win + "TreasureShopWin", typeof(TreasureShopWinCode));
+		// the equipment window with its list pane, the gear shop, the enchant and the collection of gear; the
+		// window's and the shop's buttons take touches through their colliders
+		GameObject equip = Host.Prefab(win + "ItemEquipListWin", typeof(ItemEquipListWinCode));
+		equip.transform.Find("List").GetComponent<ItemEquipList_SubWinCode>();
+		GameObject gearShop = Host.Prefab(win + "TreasureShopWin", typeof(TreasureShopWinCode));
+		foreach (GameObject w in new[] { equip, gearShop })
+			foreach (tk2dUIItem button in w.GetComponentsInChildren<tk2dUIItem>())
+				button.gameObject.AddComponent<BoxCollider>();
+		// the shop's gacha clips (one gear, three) end by showing what they gave
+		foreach (string buy in new[] { "TreasureShopWinbuy01", "TreasureShopWinbuy02" })
+			gearShop.GetComponent<Animation>().AddClip(new AnimationClip { name = buy, events = new[] { new AnimationEvent { functionName = "birthPopUp" } } }, buy);
 		// the enchant's clip (not played on its own) ends by showing its result
 		Animation enchant = Host.Prefab(win + "ItemEnchantPopWin", typeof(ItemEnchantPopWinCode)).GetComponent<Animation>();
 		enchant.playAutomatically = false;

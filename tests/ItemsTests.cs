@@ -136,22 +136,35 @@ public class ItemsTests
 		Find<ItemEquipListWinCode>().u_Btn_Shop.SimulateClick();
 		Host.Frame();
 		TreasureShopWinCode shop = Find<TreasureShopWinCode>();
-		// gacha: one gear, then three
-		shop.u_Btn_Normal.SimulateClick();
-		PopUp().u_Btn_OK.SimulateClick();
-		Reply();
-		shop.u_Btn_Rare.SimulateClick();
-		PopUp().u_Btn_OK.SimulateClick();
-		Reply();
+		// gacha: one gear, then three, each shown in its reward pop-up; the last one's OK gives the shop its buttons back
+		foreach (var (button, gears) in new[] { (shop.u_Btn_Normal, 1), (shop.u_Btn_Rare, 3) })
+		{
+			button.SimulateClick();
+			PopUp().u_Btn_OK.SimulateClick();
+			Reply();
+			for (int i = 0; i < gears; i++)
+			{
+				Assert.True(Find<PopUp_EventReward_CharCode>().u_Btn_Ok.SimulateClick());
+				Host.Frame();
+			}
+			Assert.Null(Find<PopUp_EventReward_CharCode>());
+			Assert.All(new[] { shop.u_Btn_Normal, shop.u_Btn_Rare, shop.u_Btn_Close }, b => Assert.True(b.collider.enabled));
+		}
 		Assert.Equal(100 - 15 - 30, Play.Account.Cash);
 		Assert.Equal(Play.Account.Cash, UserData.cash);
 		Assert.Equal(4, Play.Account.Gears.Count);
 		Assert.All(Play.Account.Gears, g => Assert.True(txtDataLoad.EquipItemList.ContainsKey(g.GearId)));
 		Assert.Equal(3, shop.mEquipItemData.Count);
 
-		// enchant the first gear with the second
+		// the shop's close: the list shows the four gear, its Enchant, Choice and Sell off with nothing selected
+		shop.u_Btn_Close.SimulateClick();
+		Host.Frame();
 		ItemEquipList_SubWinCode list = Find<ItemEquipList_SubWinCode>();
-		list.viewItem(true);
+		Assert.Equal(4, list.u_Slot.Count(s => s.gameObject.activeSelf));
+		Assert.Null(list.selItem);
+		Assert.All(new[] { list.u_Btn_Enchant, list.u_Btn_Choice, list.u_Btn_Sell }, b => Assert.False(b.collider.enabled));
+
+		// enchant the first gear with the second
 		list.u_Slot[0].SimulateClick();
 		string target = list.selItem;
 		list.u_Btn_Enchant.SimulateClick();

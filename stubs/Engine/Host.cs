@@ -286,6 +286,8 @@ namespace UnityEngine
 					n.go = go;
 					go.comps.Add(n);
 					if (c is Behaviour) ((Behaviour)n).enabled = ((Behaviour)c).enabled;
+					// an animation keeps every clip
+					if (c is Animation) foreach (AnimationState s in (Animation)c) ((Animation)n).AddClip(s.clip, s.name);
 					map[c] = n;
 				}
 			foreach (Transform ch in src.transform.children)
