@@ -485,7 +485,7 @@ public class NetMain : MonoBehaviour
 	/// <summary>
 	/// Ends the current run (the result window's figures).
 	/// </summary>
-	public void SendGameOverCS(int missionId, bool missionDone, float playTime, int expRatio, int coin, int boxLow, int boxHigh, bool resurrection)
+	public void SendGameOverCS(int missionId, bool missionDone, float playTime, int expRatio, int coin, int boxHigh, int boxLow, bool resurrection)
 	{
 		msgGameOverCS(m_gameKey, UserData.selCharIndex, UserData.nowBallon, UserData.nowMapIndex, missionId, missionDone,
 			UserData.nowScore, UserData.nowGold + coin, (int)playTime, expRatio, UserData.getedSocialNum, boxHigh, boxLow, resurrection);

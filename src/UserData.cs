@@ -41,7 +41,10 @@ public class UserData
 
 	// Account
 	public static FriendData myUserData = new FriendData(0);
-	public static int cash, gold, ticket, specialTicket, level = 1, preLevel, exp, giftPoint, totalPlayCount;
+	public static int cash, gold, ticket, specialTicket, level = 1, preLevel, giftPoint, totalPlayCount;
+	static int expValue;
+	// Setting the experience raises the level by the LvReward table, as the server does.
+	public static int exp { get { return expValue; } set { expValue = value; while (level + 1 < txtDataLoad.mLvRewardData.Count && value >= txtDataLoad.mLvRewardData[level + 1].exp) level++; } }
 	public static int giftUsePoint = 100;
 	public static DateTime ticketSTime;
 	public static int startDashNum, lvX2Num, powBusterNum, barrierNum, revivalNum, addSlotNum;

@@ -165,7 +165,6 @@ public class conVersion {
 		Plugins.userSeq = data.AccountSeq+"";
 		// Push registration for this account (restarted only when the account changes).
 		Plugins.Instance.PushStart(data.AccountSeq);
-		UserData.exp = data.Exp;
 			
 		if(fristCon)
 		{
@@ -174,6 +173,7 @@ public class conVersion {
 			UserData.preLevel = UserData.level;
 		}
 		UserData.level = data.Level;
+		UserData.exp = data.Exp;
 		
 		UserData.b_dailyRewarded = data.DailyRewarded;
 		

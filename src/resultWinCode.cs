@@ -421,7 +421,7 @@ public class resultWinCode : MenuMonoBehaviour {
 			}
 			
 			// The value sent to the server is captured before the x2 item adds 100. The server
-			// gets only the ability bonus, while the screen shows both.
+			// adds that 100 itself (GameStart spent the item), while the screen shows both.
 			SendexpBounsPer = expBounsPer;
 			
 			if(ResourcesCon.mItemFuc.b_lv2X)

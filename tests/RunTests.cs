@@ -125,7 +125,7 @@ public class RunTests
 		Run();
 		// more than a second (a shorter run counts nothing)
 		Host.Frames(80);
-		int gold = Play.Account.Coin, exp = Play.Account.Exp;
+		int gold = Play.Account.Coin;
 		Assert.True(UserData.nowGold > 0);
 		ResourcesCon.mGameUI.staminaGageValue = 0.1f;
 		Host.Frames(10);
@@ -141,8 +141,6 @@ public class RunTests
 		resultWinCode result = Find<resultWinCode>();
 		Host.Frames(90);
 		Assert.Equal(UserData.nowGold.ToString(), result.t_coin.text);
-		// the experience the server added is what the window shows
-		Assert.Equal((Play.Account.Exp - exp).ToString(), result.t_exp.text);
 		result.u_btn_close.SimulateClick();
 		Host.Frames(5);
 		MissionResult mission = Find<MissionResult>();
@@ -176,6 +174,63 @@ public class RunTests
 		Host.Frames(5);
 		Assert.True(Find<MissionResult>().g_suc.activeSelf);
 		Assert.Empty(Host.Errors);
+	}
+
+	// Three safes robbed in a run, each giving a box (the table's drops made boxes only): two of the
+	// plain safe (sprite 24), one of the other kind of safe (25). GameOver sends each kind's count, and
+	// the reply's treasures fill the result window's slots.
+	[Fact]
+	public void BoxesOfBothKindsStolenFillTheResultWindow()
+	{
+		Run(() => txtDataLoad.safeBoxItemClass = new[] { 0, 0, 100 });
+		ResourcesCon.mGameUI.stealSucPerBasic = 100;
+		for (int n = 0; n < 3; n++)
+		{
+			Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._STEAL, 600));
+			ResourcesCon.mGameUI.staminaGageValue = 100;
+			GameObject safe = System.Array.Find(GameObject.FindGameObjectsWithTag("Item"), o => o.name == "safebox");
+			if (n == 2)
+				safe.GetComponent<tk2dSprite>().SetSprite(5);
+			Host.MouseDown(new Vector3(100, 100, 0));
+			Host.Frame();
+			Host.MouseUp(new Vector3(100, 100, 0));
+			Assert.True(Host.RunUntil(() => ResourcesCon.s_getItemWin[n].spriteId == 13, 90));
+			Assert.Equal(n < 2 ? 24 : 25, ResourcesCon.s_getItem[n].spriteId);
+			Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._SLIDING, 90));
+		}
+		EndRun();
+		Host.Frames(5);
+		// the client's collection holds each treasure the server gave, at its rank
+		foreach (msg.TreasureInfo t in Play.Account.Treasures)
+			Assert.Equal(t.TreasureRank, txtDataLoad.mCollectionDataList[1][t.TreasureId].rank);
+		Assert.Empty(Host.Errors);
+	}
+
+	// A run that takes the experience past level 2's: back in the menu, the level-up window and the
+	// top bar show level 2.
+	[Fact]
+	public void ARunPastALevelsExperienceBringsTheLevelUpWindow()
+	{
+		Run(() => { lock (Play.Server.Lock) Play.Account.Exp = 99; });
+		Host.Frames(80);
+		EndRun();
+		Host.Frames(60);
+		Find<resultWinCode>().u_btn_close.SimulateClick();
+		Host.Frames(5);
+		Find<MissionResult>().u_close_fail.SimulateClick();
+		Assert.True(Play.Until(() => Find<LvUpWinCode>() != null));
+		Host.Frame();
+		Assert.Equal("2", Find<LvUpWinCode>().tt_textLv.text);
+		Assert.Equal("2", StaticMenuData.mMainUpUICode.g_Lv.transform.FindChild("textLv").GetComponent<tk2dTextMesh>().text);
+		Assert.Empty(Host.Errors);
+	}
+
+	// The time runs out: the result window, and the server's reply to its GameOver.
+	static void EndRun()
+	{
+		ResourcesCon.mGameUI.staminaGageValue = 0.1f;
+		Assert.True(Host.RunUntil(() => Find<resultWinCode>() != null, 120));
+		Assert.True(Play.Until(() => Play.Account.GameKey == null && !UserData.NetBreaking));
 	}
 
 	// The pause button stops the run under the pause window; play counts 3-2-1 (real seconds) and

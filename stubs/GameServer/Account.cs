@@ -43,7 +43,7 @@ namespace GameServer
 		/// The key of the run in progress (GameStart to GameOver), else null.
 		/// </summary>
 		public string GameKey;
-		public bool LadderRun;
+		public bool LadderRun, LevelX2Run;
 		public List<CharInfo> Chars = new List<CharInfo>();
 		public List<PetInfo> Pets = new List<PetInfo>();
 		public List<ItemInfo> Items = new List<ItemInfo>();

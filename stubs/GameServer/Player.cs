@@ -313,6 +313,7 @@ namespace GameServer
 						item.ItemAmount--;
 						reply.Items.Add(new ItemInfo { ItemId = item.ItemId, ItemAmount = item.ItemAmount });
 					}
+				a.LevelX2Run = reply.Items.Exists(i => i.ItemId == 1);
 			}
 			if (a != null)
 			{
@@ -327,7 +328,7 @@ namespace GameServer
 
 		/// <summary>
 		/// Ends the open run (or the tutorial, map 0, which has none): adds the coins, the score (best and weekly best), experience (as the result window
-		/// computes it: the play time, raised by expRatio percent) with level-ups, galnoZa points up to GalnoZaMax, a treasure of the map per box, and a cleared mission's reward.
+		/// computes it: the play time, raised by expRatio percent, and 100 more for a Level x2 run) with level-ups, galnoZa points up to GalnoZaMax, a treasure of the map per box, and a cleared mission's reward.
 		/// </summary>
 		TBase GameOver(Session s, GameOver_CS req)
 		{
@@ -351,7 +352,7 @@ namespace GameServer
 				if (a.LadderRun)
 					LadderScore(a, req.MapId, req.Score);
 				a.Coin += req.Coin;
-				AddExp(a, req.Playtime + req.Playtime * req.ExpRatio / 100);
+				AddExp(a, req.Playtime + req.Playtime * (req.ExpRatio + (a.LevelX2Run ? 100 : 0)) / 100);
 				a.GalnoZa = Math.Min(Setting("GalnoZaMax"), a.GalnoZa + req.GalnoZa);
 				a.TotalPlayCount++;
 				if (a.NextMap == 0)
