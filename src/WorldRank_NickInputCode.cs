@@ -232,6 +232,9 @@ public class WorldRank_NickInputCode : MenuMonoBehaviour {
 		if(option != null){
 			Util.ButtonOnOff(option.gameObject, true);
 			Util.ButtonOnOff(StaticMenuData.mRightUiCode.u_Ready.gameObject, true);
+		}else if(StaticMenuData.mWorldRankWinCode == null && StaticMenuData.mRightUiCode != null){
+			// the menu's own nickname step: its pop-ups go on, and the last gives the buttons back
+			StaticMenuData.mRightUiCode.b_popUp = false;
 		}
 	}
 }

@@ -11,16 +11,14 @@ public static class Scenes
 	{
 		const string login = "Prefab/MainMenu/Login/";
 		Host.Prefab(login + "LoginPrompt_MSDK", typeof(LoginPrompt_MSDKCode));
-		// the sign-in screens: the account choice's Fetion button (its click names f_Btn_Fetion); their
-		// buttons take touches through their colliders (Util.ButtonOnOff turns them off and on)
+		// the sign-in screens: the account choice's Fetion button (its click names f_Btn_Fetion)
 		GameObject select = Host.Prefab(login + "LoginPrompt_AccountSelect", typeof(LoginPrompt_AccountSelectCode));
 		tk2dUIItem fetion = select.transform.Find("Btn_Fetion").GetComponent<tk2dUIItem>();
 		fetion.sendMessageTarget = select;
 		fetion.SendMessageOnClickMethodName = "f_Btn_Fetion";
-		foreach (GameObject prompt in new[] { select, Host.Prefab(login + "LoginPrompt_Login", typeof(LoginPrompt_LoginCode)),
-			Host.Prefab(login + "LoginPrompt_AccountLogin", typeof(LoginPrompt_AccountLoginCode)), Host.Prefab(login + "LoginPrompt_SignUp", typeof(LoginPrompt_SignUpCode)) })
-			foreach (tk2dUIItem button in prompt.GetComponentsInChildren<tk2dUIItem>())
-				button.gameObject.AddComponent<BoxCollider>();
+		Host.Prefab(login + "LoginPrompt_Login", typeof(LoginPrompt_LoginCode));
+		Host.Prefab(login + "LoginPrompt_AccountLogin", typeof(LoginPrompt_AccountLoginCode));
+		Host.Prefab(login + "LoginPrompt_SignUp", typeof(LoginPrompt_SignUpCode));
 		const string win = "Prefab/MainMenu/Win/";
 		Host.Prefab(win + "WorldRank_NickInput", typeof(WorldRank_NickInputCode));
 		Host.Prefab(win + "Option_NickInput", typeof(WorldRank_NickInputCode));
@@ -71,14 +69,10 @@ public static class Scenes
 		// one map button a map of the list
 		System.Array.Resize(ref Host.Prefab(win + "MapChangePopWin", typeof(MapChangePopWinCode)).GetComponent<MapChangePopWinCode>().u_Btn_Sel, staticData.MapViewIndex.Length);
 		Host.Prefab(win + "MapSelectShotTimePopWin", typeof(MapSelectShotTimePopWinCode)).AddComponent<AudioSource>();
-		// the equipment window with its list pane, the gear shop, the enchant and the collection of gear; the
-		// window's and the shop's buttons take touches through their colliders
+		// the equipment window with its list pane, the gear shop, the enchant and the collection of gear
 		GameObject equip = Host.Prefab(win + "ItemEquipListWin", typeof(ItemEquipListWinCode));
 		equip.transform.Find("List").GetComponent<ItemEquipList_SubWinCode>();
 		GameObject gearShop = Host.Prefab(win + "TreasureShopWin", typeof(TreasureShopWinCode));
-		foreach (GameObject w in new[] { equip, gearShop })
-			foreach (tk2dUIItem button in w.GetComponentsInChildren<tk2dUIItem>())
-				button.gameObject.AddComponent<BoxCollider>();
 		// the shop's gacha clips (one gear, three) end by showing what they gave
 		foreach (string buy in new[] { "TreasureShopWinbuy01", "TreasureShopWinbuy02" })
 			gearShop.GetComponent<Animation>().AddClip(new AnimationClip { name = buy, events = new[] { new AnimationEvent { functionName = "birthPopUp" } } }, buy);

@@ -104,11 +104,11 @@ public class AccountTests
 		Assert.True(Play.Until(() => SystemPopText() != null));
 		Assert.Equal(txtDataLoad.TextData("NetError") + (4400 + (int)LoginResult.ERROR_PW), SystemPopText());
 		Assert.Equal(0, net.m_accountSeq);
+		// the screen takes no tap until the refusal's OK gives its buttons back
+		Assert.False(screen.u_Btn_Login.SimulateClick());
 		PressOk();
-		// the screen takes touches again (its buttons' colliders, which the login turned off)
-		Assert.True(screen.u_Btn_InputPassword.GetComponent<BoxCollider>().enabled && screen.u_Btn_Login.GetComponent<BoxCollider>().enabled);
 		Play.Type(screen.u_Btn_InputPassword, "secret1");
-		screen.u_Btn_Login.SimulateClick();
+		Assert.True(screen.u_Btn_Login.SimulateClick());
 		Assert.True(LoggedIn(net));
 		Assert.Equal(a.AccountSeq, net.m_accountSeq);
 		Assert.Equal(a.Cash, UserData.cash);
@@ -182,9 +182,14 @@ public class AccountTests
 		Play.Type(screen.u_Btn_InputPassword2, "secret1");
 		screen.u_Btn_SignUp.SimulateClick();
 		Assert.Equal(txtDataLoad.TextData("idTooLong", "아이디를 6 ~ 20 자를 입력하세요"), Opened<LoginPopUpWin>().t_text.text);
+		// the message goes at a tap after half a second
+		Host.Frames(16);
+		Host.MouseDown(Vector3.zero);
+		Host.Frame();
+		Host.MouseUp(Vector3.zero);
 		Play.Type(screen.u_Btn_InputID, "abcdefg");
 		Play.Type(screen.u_Btn_InputPassword2, "secret2");
-		screen.u_Btn_SignUp.SimulateClick();
+		Assert.True(screen.u_Btn_SignUp.SimulateClick());
 		Assert.Contains(((LoginPopUpWin[])UnityEngine.Object.FindObjectsOfType(typeof(LoginPopUpWin))), w => w.t_text.text == txtDataLoad.TextData("wrongPass", "비번을 확인하세요."));
 		Host.Frames(5);
 		Assert.Equal(0, net.m_accountSeq);
@@ -319,7 +324,7 @@ public class AccountTests
 		Assert.True(Play.Until(() => title.g_TitleAlram.activeSelf));
 		Host.MouseDown(Vector3.zero);
 		Host.MouseUp(Vector3.zero);
-		Assert.True(Play.Until(() => StaticMenuData.mRightUiCode != null && StaticMenuData.mRightUiCode.b_popUp));
+		Play.MenuPopUps();
 		StaticMenuData.mRankUiCode.u_Option_Btn.SimulateClick();
 		Host.Frame();
 		Opened<OptionCode>().u_NickChangeBtn.SimulateClick();
@@ -375,8 +380,9 @@ public class AccountTests
 			Play.Type(win.u_Btn_Input, c.Item1);
 			win.u_Btn_OK.SimulateClick();
 			Play.Request(() => Shown(txtDataLoad.TextData("nickChangeCheck", "닉네임 변경 시 10다이아가 소모됩니다.&#10;정말 변경 하시겠습니까?")).u_Btn_OK.SimulateClick());
-			Assert.NotNull(Shown(txtDataLoad.TextData(c.Item2, c.Item3)));
 			Assert.NotNull(Opened<WorldRank_NickInputCode>());
+			// the message's OK gives the window its buttons back
+			Assert.True(Shown(txtDataLoad.TextData(c.Item2, c.Item3)).u_Btn_OK.SimulateClick());
 		}
 		Assert.Equal(20, Play.Account.Cash);
 		Assert.Equal(20, UserData.cash);

@@ -9,8 +9,7 @@ public class ItemsTests
 	{
 		Play.Reset();
 		Play.SignUp();
-		Application.LoadLevel("Menu0403");
-		Host.Frames(2);
+		Play.Menu();
 	}
 
 	static T Find<T>() where T : Object { return (T)Object.FindObjectOfType(typeof(T)); }
@@ -54,6 +53,7 @@ public class ItemsTests
 		Host.Frame();
 		BallonListPopWinCode list = Find<BallonListPopWinCode>();
 		Assert.Equal(txtDataLoad.mballonData.Count, list.g_BaseBallon.transform.parent.Cast<Transform>().Count(t => t.name.StartsWith("g_BaseBallon")));
+		Assert.True(list.u_Btn_Close.SimulateClick());
 
 		pop.u_Upgrade_Btn.SimulateClick();
 		Host.Frame();
@@ -63,7 +63,9 @@ public class ItemsTests
 		Assert.Equal(1000 - 600, Play.Account.Coin);
 		Assert.Equal(Play.Account.Coin, UserData.gold);
 
-		Find<BallonUpgradePopWinCode>().u_Btn_AddSlot.SimulateClick();
+		// its buttons back half a second after the upgrade
+		Host.Frames(16);
+		Assert.True(Find<BallonUpgradePopWinCode>().u_Btn_AddSlot.SimulateClick());
 		PopUp().u_Btn_OK.SimulateClick();
 		Reply();
 		Assert.Equal(1, txtDataLoad.mballonData[1000].Inven);
@@ -88,6 +90,8 @@ public class ItemsTests
 	{
 		Menu();
 		Play.Account.Ticket = UserData.ticket = 5;
+		// the client's next ticket a cycle away (it counts one in once that time has passed)
+		UserData.ticketSTime = System.DateTime.Now.AddSeconds(BasicData.TicketingCycle);
 		Play.Account.Cash = UserData.cash = 20;
 		MapSelPopWinCode maps = Maps();
 		// random: a ticket, the roulette, then the notice of the map it stops on
@@ -113,6 +117,8 @@ public class ItemsTests
 		Assert.Equal(15, Play.Account.Cash);
 		Assert.Equal(15, UserData.cash);
 		Assert.NotNull(Find<MapSelectShotTimePopWinCode>());
+		// the notice goes after three seconds
+		Host.Frames(120);
 		maps.u_close.SimulateClick();
 		Host.Frame();
 		Assert.Null(Find<MapSelPopWinCode>());
@@ -179,7 +185,8 @@ public class ItemsTests
 		Assert.Equal(3, txtDataLoad.EquipItemList.Count);
 		Assert.Equal(Play.Account.Gears.Find(g => g.GearId == target).GearLevel, txtDataLoad.EquipItemList[target].GearLevel);
 
-		// sell it
+		// sell it, once the result's OK and the enchant's close give the list its buttons back
+		Assert.True(Find<PopUp_EventReward_CharCode>().u_Btn_Ok.SimulateClick());
 		enchant.u_Btn_Close.SimulateClick();
 		list.u_Btn_Sell.SimulateClick();
 		PopUp().u_Btn_OK.SimulateClick();
@@ -223,13 +230,25 @@ public class ItemsTests
 		Host.Frames(40);
 		Find<BallonMakeWinCode>().u_GachaBtn[0].SimulateClick();
 		Assert.Equal(txtDataLoad.TextData("notEnough_GOCash"), PopUp().t_text.text);
+		// the offer declined, the machine and the balloon window closed
+		PopUp().u_Btn_Cancel.SimulateClick();
+		Find<BallonMakeWinCode>().u_Btn_Close.SimulateClick();
+		Host.Frames(40);
+		pop.u_close.SimulateClick();
+		Host.Frame();
 		// gear gacha
 		StaticMenuData.mRightUiCode.u_ItemBtn.SimulateClick();
 		Host.Frame();
-		Find<ItemEquipListWinCode>().u_Btn_Shop.SimulateClick();
+		ItemEquipListWinCode equip = Find<ItemEquipListWinCode>();
+		equip.u_Btn_Shop.SimulateClick();
 		Host.Frame();
 		Find<TreasureShopWinCode>().u_Btn_Normal.SimulateClick();
 		Assert.Equal(txtDataLoad.TextData("notEnough_Cash"), PopUp().t_text.text);
+		// the offer declined, the shop and the equipment window closed
+		PopUp().u_Btn_Cancel.SimulateClick();
+		Find<TreasureShopWinCode>().u_Btn_Close.SimulateClick();
+		equip.u_Btn_Close.SimulateClick();
+		Host.Frame();
 		// map change with cash
 		Maps().u_Btn_SelectChange.SimulateClick();
 		Assert.Equal(txtDataLoad.TextData("notEnough_Cash"), PopUp().t_text.text);
@@ -253,6 +272,7 @@ public class ItemsTests
 		pop.u_Upgrade_Btn.SimulateClick();
 		Host.Frame();
 		Assert.False(Find<BallonUpgradePopWinCode>().u_Btn_Upgrade.SimulateClick());
+		Assert.True(Find<BallonUpgradePopWinCode>().u_Btn_Close.SimulateClick());
 		// the normal machine only makes this balloon: it comes back as coin
 		pop.u_btn_make.SimulateClick();
 		Host.Frames(40);

@@ -297,8 +297,7 @@ public class LibTests
 		Assert.True(Play.Until(() => Umeng.Analytics.Calls.Count(c => c.StartsWith("SetUserLevel")) > infos));
 		Assert.Equal(1, AndroidJavaObject.Calls.Count(c => c.Contains(".PushStart(")));
 
-		Application.LoadLevel("Menu0403");
-		Host.Frames(2);
+		Play.Menu();
 		RankUICode rank = StaticMenuData.mRankUiCode;
 		// The option button's method (its rank window is not up in this scene).
 		rank.SendMessage("f_Option_Btn");

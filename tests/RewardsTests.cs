@@ -66,19 +66,6 @@ public class RewardsTests
 			return Play.Account.Posts.Count(p => p.PostType == (short)type);
 	}
 
-	// Scratches the card at 35 points 50 units apart, one a frame.
-	static void Scratch()
-	{
-		for (int x = -150; x <= 150; x += 50)
-			for (int y = -100; y <= 100; y += 50)
-			{
-				Host.MouseDown(new Vector3(x, y, 0));
-				Host.Frame();
-			}
-		Host.MouseUp(Vector3.zero);
-		Host.Frame();
-	}
-
 	#region daily attendance
 
 	[Fact]
@@ -92,7 +79,7 @@ public class RewardsTests
 		// first among no friends: the balloon and the bonus coins, both in the mailbox
 		Assert.Equal("500", card.tt_Reward01Count02.text);
 		Assert.Equal(2, Posts(PostType.DAILY_REWARD));
-		Scratch();
+		Play.Scratch();
 		PopUpWin reward = Shown("A balloon");
 		Assert.NotNull(reward);
 		reward.u_Btn_OK.SimulateClick();

@@ -12,8 +12,7 @@ public class ShopTests
 	{
 		Play.SignUp();
 		beforeLoad?.Invoke();
-		Application.LoadLevel("Menu0403");
-		Host.Frames(3);
+		Play.Menu();
 	}
 
 	static string Text(GameObject box, string child)
@@ -65,14 +64,21 @@ public class ShopTests
 		Assert.Contains(Play.Account.Chars, c => c.CharId == 1);
 		Assert.Equal(2000, Play.Account.Coin);
 		Assert.Equal(2000, UserData.gold);
+		// the bought message's OK gives the buttons back
+		Assert.True(LastPopUp().u_Btn_OK.SimulateClick());
 
 		runnerB.u_Btn_Upgrade.SimulateClick();
 		Host.Frame();
 		CharSelUpgradePopWinCode up = (CharSelUpgradePopWinCode)Object.FindObjectOfType(typeof(CharSelUpgradePopWinCode));
-		up.u_Btn_Upgrade.SimulateClick();
+		// its buttons come on after half a second
+		Host.Frames(16);
+		Assert.True(up.u_Btn_Upgrade.SimulateClick());
 		Assert.True(Play.Until(() => txtDataLoad.mCharData[1].upGrade == 1));
 		Assert.Equal(1500, UserData.gold);
 		Assert.Equal(1, Play.Account.Chars.Find(c => c.CharId == 1).CharLevel);
+		// closed once its buttons are back
+		Host.Frames(16);
+		Assert.True(up.u_Btn_Close.SimulateClick());
 
 		// chosen: the next run's character, running on the menu
 		Assert.True(runnerB.u_Btn_Select.SimulateClick());
@@ -153,6 +159,8 @@ public class ShopTests
 		Assert.Equal(6000, Play.Account.Coin);
 		Assert.Equal(6000, UserData.gold);
 		Assert.Equal("6,000", Text(bar.g_Gold, "Text"));
+		// the bought message's OK gives the window its buttons back
+		Assert.True(LastPopUp().u_Btn_OK.SimulateClick());
 
 		buy.u_cate[2].SimulateClick();
 		buy.u_TicketItem[1].SimulateClick();

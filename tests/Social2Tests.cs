@@ -224,7 +224,7 @@ public class Social2Tests
 		}
 		Befriend(me, rich);
 		Login(me);
-		Menu();
+		Play.Menu();
 		Assert.True(Play.Until(() => Idle() && StaticMenuData.mRankUiCode.assetList.Count == 2));
 		StaticMenuData.mRankUiCode.u_RankingBtn02.SimulateClick();
 		List<RankFriendCode> rows = Ranks();
@@ -263,7 +263,7 @@ public class Social2Tests
 	{
 		Play.Reset();
 		Login(NewPlayer(null));
-		Menu();
+		Play.Menu();
 		WorldRankWinCode.selMap = 0;
 		StaticMenuData.mRightUiCode.u_Ready.SimulateClick();
 		StaticMenuData.mRightUiCode.u_LadderStart.SimulateClick();

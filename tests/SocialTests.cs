@@ -14,13 +14,15 @@ public class SocialTests
 {
 	static int players;
 
-	// An account on the server stand-in, with a nickname unless null (the player's own is set up at log-in).
+	// An account on the server stand-in, with a nickname unless null (the player's own is set up at log-in);
+	// the day's attendance reward taken (it would post more).
 	static Account NewPlayer(string nick)
 	{
 		lock (Play.Server.Lock)
 		{
 			Account a = Play.Server.NewAccount("social" + (++players) + "_" + Guid.NewGuid().ToString("N").Substring(0, 6), "pw");
 			a.Nickname = nick == null ? string.Empty : nick + players;
+			a.DailyRewardDay = DateTime.Today;
 			return a;
 		}
 	}
@@ -47,8 +49,7 @@ public class SocialTests
 		net.SendLoginCS(me.Id, "pw");
 		Assert.True(Play.Until(() => net.netState == NET_STATE._FirstOk));
 		Play.Request(() => net.SendReqNickSetupCS("me" + me.AccountSeq));
-		Application.LoadLevel("Menu0403");
-		Host.Frames(3);
+		Play.Menu();
 		return net;
 	}
 
@@ -91,6 +92,8 @@ public class SocialTests
 		Assert.Equal(gold + 100, UserData.gold);
 		Assert.Equal(gold + 100, Play.Account.Coin);
 		Assert.Equal(posts - 1, Play.Account.Posts.Count);
+		// its message goes after a second, and the mailbox takes taps again
+		Host.Frames(31);
 
 		// deny the help request
 		MailContent help = UnityEngine.Object.FindObjectsOfType(typeof(MailContent)).Cast<MailContent>().First(m => m.mData.PostType == (short)PostType.ASK_HELP);
@@ -115,8 +118,6 @@ public class SocialTests
 		Post(me, PostType.SYSTEM, null, RewardType.CASH, 5);
 		Post(me, PostType.SYSTEM, null, RewardType.PET, 1);
 		Post(me, PostType.ASK_HELP, friend, RewardType.NOTHING, 0, 0);
-		// the day's attendance reward already taken (it would post one more)
-		lock (Play.Server.Lock) me.DailyRewardDay = System.DateTime.Today;
 		Menu(me);
 		StaticMenuData.mRankUiCode.u_Message_Btn.SimulateClick();
 		Assert.True(Play.Until(() => Idle() && UserData.myPost.Count == 4 && UserData.postTotal == 4 && Find<MailContent>() != null));
@@ -150,6 +151,7 @@ public class SocialTests
 		Assert.True(Play.Until(() => UserData.myPost.Any(p => p.PostType == (short)PostType.PRESENT)));
 		StaticMenuData.mRankUiCode.u_Message_Btn.SimulateClick();
 		Assert.True(Play.Until(() => Idle() && Find<MailContent>() != null));
+		Host.Frame();
 		MailContent gift = UnityEngine.Object.FindObjectsOfType(typeof(MailContent)).Cast<MailContent>().First(m => m.mData.PostType == (short)PostType.PRESENT);
 		int gold = UserData.gold;
 		gift.u_Get.SimulateClick();

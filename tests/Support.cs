@@ -154,6 +154,54 @@ public static class Play
 	}
 
 	/// <summary>
+	/// Loads the main menu and goes through its first pop-ups as a player does (a new player's nickname step
+	/// ended by its window's close, as a name there is the paid change; the day's attendance card scratched and
+	/// its reward taken), until it gives its buttons back.
+	/// </summary>
+	public static void Menu()
+	{
+		Application.LoadLevel("Menu0403");
+		MenuPopUps();
+	}
+
+	/// <summary>
+	/// Goes through the first pop-ups of the menu just loaded, until it gives its buttons back.
+	/// </summary>
+	public static void MenuPopUps()
+	{
+		Assert.True(Until(() => StaticMenuData.mRightUiCode != null && StaticMenuData.mRightUiCode.b_popUp));
+		WorldRank_NickInputCode nick = (WorldRank_NickInputCode)UnityEngine.Object.FindObjectOfType(typeof(WorldRank_NickInputCode));
+		if (nick != null)
+		{
+			Assert.True(nick.u_Btn_Close2.SimulateClick());
+			Assert.True(Until(() => StaticMenuData.mRightUiCode.b_popUp && nick == null));
+		}
+		if (UnityEngine.Object.FindObjectOfType(typeof(AttendanceEventPopWinCode)) != null)
+		{
+			Assert.True(Until(() => UserData.b_dailyRewarded && UserData.mNetMain.netState == NET_STATE._FirstOk));
+			Scratch();
+			PopUpWin[] reward = (PopUpWin[])UnityEngine.Object.FindObjectsOfType(typeof(PopUpWin));
+			Assert.True(reward[reward.Length - 1].u_Btn_OK.SimulateClick());
+		}
+		Assert.True(Until(() => StaticMenuData.mRightUiCode.b_popUp && StaticMenuData.mRightUiCode.u_Ready.collider.enabled));
+	}
+
+	/// <summary>
+	/// Scratches the attendance card at 35 points 50 units apart, one a frame.
+	/// </summary>
+	public static void Scratch()
+	{
+		for (int x = -150; x <= 150; x += 50)
+			for (int y = -100; y <= 100; y += 50)
+			{
+				Host.MouseDown(new Vector3(x, y, 0));
+				Host.Frame();
+			}
+		Host.MouseUp(Vector3.zero);
+		Host.Frame();
+	}
+
+	/// <summary>
 	/// Sends what the action sends and runs frames until NetMain has its reply.
 	/// </summary>
 	public static void Request(Action action)

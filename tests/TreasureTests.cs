@@ -13,7 +13,7 @@ using Object = UnityEngine.Object;
 /// </summary>
 public class TreasureTests
 {
-	// A player owning the treasures given (id, rank), logged in with them (the daily reward already taken).
+	// A player owning the treasures given (id, rank), logged in with them (a nickname set, the daily reward already taken).
 	static void Player(params (int id, int rank)[] owned) { Player(null, owned); }
 
 	static void Player(Action<Account> change, (int id, int rank)[] owned)
@@ -30,6 +30,7 @@ public class TreasureTests
 		lock (Play.Server.Lock)
 		{
 			Play.Account.DailyRewardDay = DateTime.Today;
+			Play.Account.Nickname = "treasures";
 			foreach ((int id, int rank) t in owned)
 				Play.Account.Treasures.Add(new TreasureInfo { TreasureId = t.id, TreasureRank = t.rank, PinCode = string.Empty });
 			if (change != null)
@@ -38,14 +39,6 @@ public class TreasureTests
 		net.SendLoginCS(Play.Account.Id, "pw");
 		Assert.True(Play.Until(() => net.netState == NET_STATE._Sending));
 		Assert.True(Play.Until(() => net.netState == NET_STATE._FirstOk));
-	}
-
-	// The main menu, as the program reaches it.
-	static void Menu()
-	{
-		UserData.myUserData.nickName = "treasures";
-		Application.LoadLevel("Menu0403");
-		Host.Frames(3);
 	}
 
 	static T Find<T>() where T : Object { return (T)Object.FindObjectOfType(typeof(T)); }
@@ -67,6 +60,27 @@ public class TreasureTests
 		StaticMenuData.mRankUiCode.u_TreasureStorage_Btn.SimulateClick();
 		Host.Frames(2);
 		return Find<CollectionWinCode>();
+	}
+
+	// A touch on the screen.
+	static void Touch()
+	{
+		Vector3 touch = new Vector3(100, 100, 0);
+		Host.MouseDown(touch);
+		Host.Frame();
+		Host.MouseUp(touch);
+		Host.Frame();
+	}
+
+	// The storage at a new player's first opening: its guide closed at a tap after a second, once the rank
+	// window has slid aside.
+	static CollectionWinCode GuidedStorage()
+	{
+		CollectionWinCode storage = Storage();
+		Assert.True(Host.RunUntil(() => Find<TutoInMenuCode>() != null, 30));
+		Host.Frames(31);
+		Touch();
+		return storage;
 	}
 
 	static tk2dUIItem Cell(CollectionWinCode storage, int id)
@@ -101,7 +115,7 @@ public class TreasureTests
 	public void RandomBoxStorageMapsDetailsEventAndCombine()
 	{
 		Player((100, 3), (101, 3), (102, 2), (200, 1));
-		Menu();
+		Play.Menu();
 		// the random box: no box held, so the full price, and its content shown once the reply comes
 		Coins(1000, 1000);
 		ShopUICode shop = RandomBox();
@@ -116,9 +130,11 @@ public class TreasureTests
 		Assert.Equal(500, Play.Account.Coin);
 		Assert.Equal(500, UserData.gold);
 		Assert.Equal(txtDataLoad.TextData("sucBuy_ShopItem"), PopUpText());
+		// its message goes after two seconds
+		Host.Frames(60);
 
 		// the storage: map 1's ten treasures, three owned; four of sixteen owned in all
-		CollectionWinCode storage = Storage();
+		CollectionWinCode storage = GuidedStorage();
 		Assert.Equal(10, storage.nowList.Count);
 		Assert.Equal("4/16", storage.t_cNum.text);
 		Assert.Equal("$ 7,300", storage.t_TotalMoney.text);
@@ -190,8 +206,8 @@ public class TreasureTests
 		// treasure 109 as an event (giveaway) treasure of map 1 (the reset puts the table back)
 		CollectionData giveaway = txtDataLoad.mCollectionDataList[1][109];
 		giveaway.kind = CollectionData.CollectionKind.GIVEAWAY;
-		Menu();
-		CollectionWinCode storage = Storage();
+		Play.Menu();
+		CollectionWinCode storage = GuidedStorage();
 		Tap(Cell(storage, 109));
 		Event01_PopupSubWinCode details = Find<Event01_PopupSubWinCode>();
 		Assert.Null(Find<CollectionExplanPopWinCode>());
@@ -209,7 +225,7 @@ public class TreasureTests
 	public void TheStoragesFirstOpeningShowsItsGuideUntilATap()
 	{
 		Player();
-		Menu();
+		Play.Menu();
 		BoxCollider button = StaticMenuData.mRightUiCode.u_Ready.GetComponent<BoxCollider>();
 		Storage();
 		// once the rank window has slid aside
@@ -217,17 +233,10 @@ public class TreasureTests
 		TutoInMenuCode guide = Find<TutoInMenuCode>();
 		Host.Frame();
 		Assert.False(button.enabled);
-		Vector3 touch = new Vector3(100, 100, 0);
-		Host.MouseDown(touch);
-		Host.Frame();
-		Host.MouseUp(touch);
-		Host.Frame();
+		Touch();
 		Assert.NotNull(guide);
 		Host.Frames(60);
-		Host.MouseDown(touch);
-		Host.Frame();
-		Host.MouseUp(touch);
-		Host.Frame();
+		Touch();
 		Assert.True(guide == null);
 		Assert.True(button.enabled);
 		Assert.False(UserData.b_tutoinMenu);
@@ -246,7 +255,7 @@ public class TreasureTests
 	public void AHeldBoxIsBoughtAgainAtTheSalePriceAfterItsPopUp()
 	{
 		Player(a => a.RandomBox = new RandomBoxInfo { Content = RandomBoxContentType.RARE_MISSION, Id = 0 }, new (int, int)[0]);
-		Menu();
+		Play.Menu();
 		Coins(1000, 1000);
 		ShopUICode shop = RandomBox();
 		Assert.Equal("250", shop.tt_buyItemPrice.text);
@@ -264,13 +273,15 @@ public class TreasureTests
 	public void ShortCoinOpensTheBuyPopUpAndARefusedBuyShowsTheError()
 	{
 		Player();
-		Menu();
+		Play.Menu();
 		// short on the client: the coin offer, nothing sent
 		Coins(100, 100);
 		ShopUICode shop = RandomBox();
 		Assert.True(Play.Until(() => UserData.mNetMain.netState == NET_STATE._FirstOk));
 		shop.u_Btn_Buy.SimulateClick();
 		Assert.Equal(txtDataLoad.TextData("notEnough_GOCoin"), PopUpText());
+		// the offer declined
+		((PopUpWin)Object.FindObjectsOfType(typeof(PopUpWin)).Last()).u_Btn_Cancel.SimulateClick();
 		Host.Frames(5);
 		Assert.Equal(NET_STATE._FirstOk, UserData.mNetMain.netState);
 		// short on the server only: its error, the box and coin unchanged
@@ -290,14 +301,16 @@ public class TreasureTests
 	public void CombineTakesTreasuresOfTheSlotsRankOnceEachAndNeedsAllThree()
 	{
 		Player((100, 3), (101, 2), (102, 2));
-		Menu();
-		CollectionWinCode storage = Storage();
+		Play.Menu();
+		CollectionWinCode storage = GuidedStorage();
 		TreasureCombineWinCode combine = Find<TreasureCombineWinCode>();
 		// the first two slots take only the top rank
 		combine.u_Slot[0].SimulateClick();
 		Tap(Cell(storage, 101));
 		Assert.Equal(txtDataLoad.TextData("TreasureCombineRankCheck", "보물을 등급을 확인하세요."), PopUpText());
 		Assert.Null(combine.treasureData[0]);
+		// its message goes after a second
+		Host.Frames(30);
 		Tap(Cell(storage, 100));
 		Assert.Equal(100, combine.treasureData[0].ID);
 		// the third takes the next rank too, but not a treasure already in a slot
@@ -316,10 +329,10 @@ public class TreasureTests
 	public void ACombineOfATreasureTheAccountNoLongerHoldsIsRefused()
 	{
 		Player((100, 3), (101, 3), (102, 2));
-		Menu();
+		Play.Menu();
 		// spent elsewhere since the login
 		lock (Play.Server.Lock) Play.Account.Treasures.RemoveAll(t => t.TreasureId == 102);
-		Combine(Storage(), 100, 101, 102);
+		Combine(GuidedStorage(), 100, 101, 102);
 		string error = txtDataLoad.TextData("NetError") + (18200 + (int)TreasureCombineResult.ERROR_TREASURE);
 		Assert.True(Play.Until(() => PopUpText() == error));
 		Host.Frames(40);
@@ -342,7 +355,7 @@ public class TreasureTests
 		txtDataLoad.mCollectionDataList[2][200].rank = 0;
 		txtDataLoad.mCollectionDataList[2][200].b_new = true;
 		UserData.getCollect = new List<int[]> { new[] { 2, 200 } };
-		Menu();
+		Application.LoadLevel("Menu0403");
 		Assert.True(Play.Until(() => Find<PopUp_RewardCode>() != null));
 		PopUp_RewardCode reward = Find<PopUp_RewardCode>();
 		// shown a while, then its prize

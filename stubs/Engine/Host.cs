@@ -170,10 +170,9 @@ namespace UnityEngine
 		{
 			GameObject p = new GameObject(name);
 			p.transform.SetParent(parent.transform, false);
-			Object r = t == typeof(GameObject) ? p : t == typeof(Transform) ? p.transform : (Object)p.AddComponent(t);
 			// a blank prefab: it holds the components and children its code asks for
 			p.prefab = true;
-			return r;
+			return t == typeof(GameObject) ? p : t == typeof(Transform) ? p.transform : (Object)p.AddComponent(t);
 		}
 
 		// ---- internals ----

@@ -108,6 +108,8 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.go = this;
 			comps.Add(c);
+			// a blank prefab's UI item holds the collider that a prefab's item has
+			if (prefab && (c is tk2dUIItem || c is tk2dButton) && GetComponents<Collider>().Length == 0) AddComponent<BoxCollider>();
 			if (activeInHierarchy) Host.Awaken(c);
 			return c;
 		}

@@ -172,10 +172,10 @@ public class tk2dButton : MonoBehaviour
 	public GameObject targetObject;
 	public string messageName = "";
 
-	// A press by the user: sends messageName to targetObject. False if the button is not live.
+	// A press by the user: sends messageName to targetObject. False if the button is not live or its collider is off.
 	public bool SimulateClick()
 	{
-		if (!isActiveAndEnabled) return false;
+		if (!tk2dUIItem.Touchable(this)) return false;
 		if (targetObject != null && messageName.Length > 0) targetObject.SendMessage(messageName);
 		return true;
 	}
@@ -194,10 +194,16 @@ public class tk2dUIItem : MonoBehaviour
 		if (sendMessageTarget != null && methodName.Length > 0) sendMessageTarget.SendMessage(methodName, this);
 	}
 
-	// A tap by the user, in tk2d's order: down, click, release. False if the item is not live.
+	// A touch reaches a live item through an enabled collider of its object (Util.ButtonOnOff turns them off).
+	internal static bool Touchable(MonoBehaviour item)
+	{
+		return item.isActiveAndEnabled && Array.Exists(item.GetComponents<Collider>(), c => c.enabled);
+	}
+
+	// A tap by the user, in tk2d's order: down, click, release. False if the item is not live or its collider is off.
 	public bool SimulateClick()
 	{
-		if (!isActiveAndEnabled) return false;
+		if (!Touchable(this)) return false;
 		Send(SendMessageOnDownMethodName);
 		if (OnClick != null) OnClick();
 		Send(SendMessageOnClickMethodName);
