@@ -59,7 +59,7 @@ public static class Program
 		}
 		if (port != 0)
 			UserData.mServerInfoData.LoginServerPort = port.ToString();
-		int refusals = 0;
+		int refusals = 0, names = 0;
 		bool sent = false, nicked = false;
 		float tapAt = 0;
 		DateTime end = DateTime.Now.AddSeconds(seconds);
@@ -77,10 +77,17 @@ public static class Program
 				// error pop-up is closed and the login screen's sign-up is used (a second refusal ends it).
 				LoginPrompt_AccountLoginCode login = Find<LoginPrompt_AccountLoginCode>();
 				LoginPrompt_SignUpCode signUp = Find<LoginPrompt_SignUpCode>();
-				if (UserData.b_NetError)
+				LoginPopUpWin shown = Find<LoginPopUpWin>();
+				if (UserData.b_NetError || shown != null)
 				{
-					Find<PopUpWin>().u_Btn_OK.SimulateClick();
-					refusals++;
+					// A second refusal (the sign-up's own check shows its message without the server) ends it.
+					PopUpWin error = Find<PopUpWin>();
+					if (++refusals == 2)
+					{
+						Console.WriteLine("refused: " + (shown != null ? shown.t_text.text : error.t_text.text));
+						return false;
+					}
+					error.u_Btn_OK.SimulateClick();
 					sent = false;
 				}
 				else if (!sent && refusals < 2)
@@ -107,11 +114,19 @@ public static class Program
 			else if (level == "tuto" && net.netState == NET_STATE._FirstOk)
 			{
 				WorldRank_NickInputCode nick = Find<WorldRank_NickInputCode>();
-				if (nick != null && nick.isActiveAndEnabled && !nicked)
+				PopUpWin taken = nick != null && nick.isActiveAndEnabled && nicked ? Find<PopUpWin>() : null;
+				if (taken != null && taken.u_Btn_OK.SimulateClick())
 				{
-					// The nickname step: the ID's first six characters.
+					// The name is refused (taken): its message is OK'd, and the next name tried.
+					names++;
+					nicked = false;
+				}
+				else if (nick != null && nick.isActiveAndEnabled && !nicked)
+				{
+					// The nickname step: the ID's first six characters, then the first five and a digit.
 					nicked = true;
-					Type(nick.u_Btn_Input, id.Length > 6 ? id.Substring(0, 6) : id);
+					string name = id.Length > 6 ? id.Substring(0, 6) : id;
+					Type(nick.u_Btn_Input, names == 0 ? name : name.Substring(0, Math.Min(5, name.Length)) + names);
 					nick.u_Btn_OK.SimulateClick();
 				}
 				else if (Time.time > tapAt)

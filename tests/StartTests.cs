@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Xml;
 using UnityEngine;
 using Xunit;
@@ -260,6 +261,10 @@ public class StartTests
 		Assert.Equal(id.Substring(0, 6), UserData.myUserData.nickName);
 		Assert.Equal(Play.Account.Coin, UserData.gold);
 		Assert.Empty(Host.Errors);
+		// A second ID of the same first six characters: that name is taken, the next one is set.
+		Play.Reset();
+		Assert.True(Program.Run(id + "b", "secret1", Play.Server.Port));
+		Assert.Equal(id.Substring(0, 5) + "1", UserData.myUserData.nickName);
 	}
 
 	[Fact]
@@ -269,7 +274,20 @@ public class StartTests
 		Play.SignUp();
 		string id = Play.Account.Id;
 		Play.Reset();
-		Assert.False(Program.Run(id, "wrong", Play.Server.Port, 5));
+		StringWriter output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		DateTime start = DateTime.Now;
+		try
+		{
+			Assert.False(Program.Run(id, "wrongpw", Play.Server.Port));
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		Assert.True(DateTime.Now - start < TimeSpan.FromSeconds(30));
+		Assert.Contains("refused: " + txtDataLoad.TextData("NetError"), output.ToString());
 		Assert.Equal(0, UserData.mNetMain.m_accountSeq);
 		Assert.Equal("tuto", Application.loadedLevelName);
 	}
