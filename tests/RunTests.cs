@@ -62,7 +62,7 @@ public class RunTests
 		// the intro loads the stage from the map data and drops the character onto the ground
 		Host.Frames(30);
 		Assert.True(Host.RunUntil(() => MakePreFab.mMapObjList.Count > 0, 30));
-		Assert.Equal(41, MakePreFab.mMapObjList.Count);
+		Assert.Equal(42, MakePreFab.mMapObjList.Count);
 		Assert.Equal(UserData.CHARACTER_STATE._START, UserData.mCharacterState);
 		Assert.InRange(ResourcesCon.g_Player.transform.position.y, 2318.9f + 0.7f, 2318.9f + 1f);
 		Assert.Empty(Host.Errors);
@@ -176,33 +176,63 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
-	// Three safes robbed in a run, each giving a box (the table's drops made boxes only): two of the
-	// plain safe (sprite 24), one of the other kind of safe (25). GameOver sends each kind's count, and
-	// the reply's treasures fill the result window's slots.
+	// The stage's two safes robbed in a run, each giving a box (the table's drops made boxes only): the plain
+	// safe (sprite 0) a box of its kind (24), the other safe (sprite 5) one of the other kind (25). GameOver
+	// sends each kind's count, and the reply's treasures fill the result window's slots.
 	[Fact]
 	public void BoxesOfBothKindsStolenFillTheResultWindow()
 	{
 		Run(() => txtDataLoad.safeBoxItemClass = new[] { 0, 0, 100 });
-		ResourcesCon.mGameUI.stealSucPerBasic = 100;
-		for (int n = 0; n < 3; n++)
+		for (int n = 0; n < 2; n++)
 		{
-			Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._STEAL, 600));
-			ResourcesCon.mGameUI.staminaGageValue = 100;
-			GameObject safe = System.Array.Find(GameObject.FindGameObjectsWithTag("Item"), o => o.name == "safebox");
-			if (n == 2)
-				safe.GetComponent<tk2dSprite>().SetSprite(5);
-			Host.MouseDown(new Vector3(100, 100, 0));
-			Host.Frame();
-			Host.MouseUp(new Vector3(100, 100, 0));
-			Assert.True(Host.RunUntil(() => ResourcesCon.s_getItemWin[n].spriteId == 13, 90));
-			Assert.Equal(n < 2 ? 24 : 25, ResourcesCon.s_getItem[n].spriteId);
-			Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._SLIDING, 90));
+			Steal(n);
+			Assert.Equal(24 + n, ResourcesCon.s_getItem[n].spriteId);
 		}
 		EndRun();
 		Host.Frames(5);
 		// the client's collection holds each treasure the server gave, at its rank
 		foreach (msg.TreasureInfo t in Play.Account.Treasures)
 			Assert.Equal(t.TreasureRank, txtDataLoad.mCollectionDataList[1][t.TreasureId].rank);
+		Assert.Empty(Host.Errors);
+	}
+
+	// A sure grab on the stage's building, by a touch: its box shows in the run's n-th item slot.
+	static void Steal(int n)
+	{
+		ResourcesCon.mGameUI.stealSucPerBasic = 100;
+		Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._STEAL, 600));
+		Host.MouseDown(new Vector3(100, 100, 0));
+		Host.Frame();
+		Host.MouseUp(new Vector3(100, 100, 0));
+		Assert.True(Host.RunUntil(() => ResourcesCon.s_getItemWin[n].spriteId == 13, 90));
+	}
+
+	// A run whose stolen box gives a treasure not held before: back in the menu its prize pop-up shows, and
+	// its OK gives the menu its buttons back (Ready takes a tap); the prize's cash is the server's.
+	[Fact]
+	public void AFirstTreasureOfARunShowsItsPrizeAndItsOKGivesTheMenuBack()
+	{
+		int cash = 0;
+		Run(() =>
+		{
+			Play.MenuPopUps();
+			cash = Play.Account.Cash;
+			txtDataLoad.safeBoxItemClass = new[] { 0, 0, 100 };
+		});
+		Steal(0);
+		EndRun();
+		Host.Frames(60);
+		Find<resultWinCode>().u_btn_close.SimulateClick();
+		Host.Frames(5);
+		Find<MissionResult>().u_close_fail.SimulateClick();
+		Assert.True(Play.Until(() => Find<PopUp_RewardCode>() != null));
+		Host.Frames(40);
+		Assert.True(Find<PopUp_RewardCode>().u_Btn_Ok.SimulateClick());
+		Assert.True(Play.Until(() => StaticMenuData.mRightUiCode.u_Ready.collider.enabled));
+		Assert.True(StaticMenuData.mRightUiCode.u_Ready.SimulateClick());
+		CollectionData found = txtDataLoad.mCollectionDataList[1][Assert.Single(Play.Account.Treasures).TreasureId];
+		Assert.Equal(cash + found.prizeNum, Play.Account.Cash);
+		Assert.Equal(Play.Account.Cash, UserData.cash);
 		Assert.Empty(Host.Errors);
 	}
 
