@@ -89,15 +89,23 @@ public class ItemEquipList_SubWinCode : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Turns on the buttons that apply to the selection: equipped gear can only be taken off.
+	/// Shows and turns on only the buttons that apply to the selection: equipped gear can only be taken off.
 	/// </summary>
 	public void setCur() {
 		bool sel = selItem != null;
 		bool equipped = sel && UserData.sel_EquipItem.Contains(selItem);
-		Util.ButtonOnOff(u_Btn_Enchant.gameObject, sel);
-		Util.ButtonOnOff(u_Btn_Choice.gameObject, sel && !equipped);
-		Util.ButtonOnOff(u_Btn_Sell.gameObject, sel && !equipped);
-		Util.ButtonOnOff(u_Btn_DisChoice.gameObject, equipped);
+		Cur(u_Btn_Enchant, sel);
+		Cur(u_Btn_Choice, sel && !equipped);
+		Cur(u_Btn_Sell, sel && !equipped);
+		Cur(u_Btn_DisChoice, equipped);
+	}
+
+	// A button that doesn't apply is hidden as well as off, so that a later ButtonOnOff of the whole
+	// list (the enchant's close) passes over it.
+	void Cur(tk2dUIItem btn, bool on) {
+		btn.gameObject.SetActive(true);
+		Util.ButtonOnOff(btn.gameObject, on);
+		btn.gameObject.SetActive(on);
 	}
 
 	void f_Slot(tk2dUIItem item) {

@@ -9,6 +9,8 @@ public static class Scenes
 	// The scripts the prefabs hold that their openers never ask for (the prefabs are not here).
 	static Scenes()
 	{
+		// the levels' scenes (the code loads the menu in either case)
+		Host.SceneNames.AddRange(new[] { "ServerSel", "Logo", "FirstStory", "tuto", "Game", "tutoMap", "Menu0403" });
 		const string login = "Prefab/MainMenu/Login/";
 		Host.Prefab(login + "LoginPrompt_MSDK", typeof(LoginPrompt_MSDKCode));
 		// the sign-in screens: the account choice's Fetion button (its click names f_Btn_Fetion)
@@ -95,6 +97,9 @@ public static class Scenes
 		Host.PlaceholderArrayLength = 3;
 		Host.Prefab(win + "WorldRank_RewardInfo", typeof(WorldRank_RewardInfoCode));
 		Host.PlaceholderArrayLength = length;
+		// a row of the rank list: its send sprite is on its send button's own object (whose collider the row turns off)
+		RankFriendCode friendRow = Host.Prefab("Prefab/MainMenu/RankFriend", typeof(RankFriendCode)).GetComponent<RankFriendCode>();
+		friendRow.s_Send = friendRow.u_Btn_Send.GetComponent<tk2dSprite>();
 		// the treasure storage: its combine panel and its event button; a treasure's cell is its icon button
 		// (its script, as the code adds it, finds its parts by name); the map choice's six map buttons; the event pop-up
 		GameObject storage = Host.Prefab(win + "CollectionWin", typeof(CollectionWinCode));
@@ -165,7 +170,6 @@ public static class Scenes
 				Game(level == "tutoMap");
 				break;
 			case "Menu0403":
-			case "menu0403":
 				Menu();
 				break;
 		}

@@ -185,9 +185,14 @@ public class ItemsTests
 		Assert.Equal(3, txtDataLoad.EquipItemList.Count);
 		Assert.Equal(Play.Account.Gears.Find(g => g.GearId == target).GearLevel, txtDataLoad.EquipItemList[target].GearLevel);
 
-		// sell it, once the result's OK and the enchant's close give the list its buttons back
+		// once the result's OK and the enchant's close give the list its buttons back: the gear, not worn, is not
+		// taken off but put on; taken off again, it is sold
 		Assert.True(Find<PopUp_EventReward_CharCode>().u_Btn_Ok.SimulateClick());
 		enchant.u_Btn_Close.SimulateClick();
+		Assert.False(list.u_Btn_DisChoice.SimulateClick());
+		Assert.True(list.u_Btn_Choice.SimulateClick());
+		Assert.Contains(target, UserData.sel_EquipItem);
+		Assert.True(list.u_Btn_DisChoice.SimulateClick());
 		list.u_Btn_Sell.SimulateClick();
 		PopUp().u_Btn_OK.SimulateClick();
 		Reply();

@@ -545,6 +545,37 @@ public class RunTests
 		UserData.b_tutoPlay = true;
 		Application.LoadLevel("tutoMap");
 		UserData.nowMapIndex = 0;
+		Tutorial();
+		Assert.True(UserData.b_firstPlay);
+		Assert.False(UserData.b_tutoPlay);
+		Assert.Equal(1, UserData.nowMapIndex);
+		Assert.Equal(1, Play.Account.NextMap);
+		Assert.Empty(Host.Errors);
+	}
+
+	// The tutorial replay from the options' tutorial button, played to its end: back in the menu, time runs
+	// and the menu's buttons take a tap.
+	[Fact]
+	public void TheOptionsTutorialReplayPlayedToItsEndGivesTheMenuBack()
+	{
+		Play.Reset();
+		Play.SignUp();
+		Play.Menu();
+		StaticMenuData.mRankUiCode.u_Option_Btn.SimulateClick();
+		Host.Frame();
+		Find<OptionCode>().u_TutoBtn.SimulateClick();
+		((PopUpWin)Object.FindObjectsOfType(typeof(PopUpWin)).Last()).u_Btn_OK.SimulateClick();
+		Assert.True(Play.Until(() => Application.loadedLevelName == "tutoMap"));
+		Tutorial();
+		Play.MenuPopUps();
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(StaticMenuData.mRightUiCode.u_Ready.SimulateClick());
+		Assert.Empty(Host.Errors);
+	}
+
+	// Plays the tutorial stage just loaded to its end, which loads the menu.
+	static void Tutorial()
+	{
 		Host.Frames(110);
 		Assert.Equal(UserData.CHARACTER_STATE._START, UserData.mCharacterState);
 		bool jumped = false;
@@ -586,12 +617,7 @@ public class RunTests
 		Assert.True(Host.RunUntil(() => UserData.mCharacterState == UserData.CHARACTER_STATE._TUTO, 200));
 		Host.Frames(20);
 		Tap();
-		Assert.True(Play.Until(() => Application.loadedLevelName == "menu0403"));
-		Assert.True(UserData.b_firstPlay);
-		Assert.False(UserData.b_tutoPlay);
-		Assert.Equal(1, UserData.nowMapIndex);
-		Assert.Equal(1, Play.Account.NextMap);
-		Assert.Empty(Host.Errors);
+		Assert.True(Play.Until(() => Application.loadedLevelName == "Menu0403"));
 	}
 
 	// The fourth balloon item picked up starts the bonus stage: the balloon carries the character to

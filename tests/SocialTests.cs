@@ -269,7 +269,7 @@ public class SocialTests
 	}
 
 	[Fact]
-	public void SendingATicketFromTheRankingPostsItToTheFriend()
+	public void SendingATicketFromTheRankingPostsItToTheFriendOnce()
 	{
 		Play.Reset();
 		Account me = NewPlayer(null), friend = NewPlayer("friend");
@@ -286,8 +286,11 @@ public class SocialTests
 		Assert.True(Play.Until(Idle));
 		Assert.Equal(1, UserData.TodayTicketSendCount);
 		Assert.True(UserData.mFriendDataList.Single(f => f.user_id == friend.AccountSeq).sendTicketRemainSec > DateTime.Now);
+		// once the sent notice's time is up, the row's send button refuses a second tap
+		Assert.True(Play.Until(() => StaticMenuData.mRightUiCode.u_Ready.collider.enabled));
+		Assert.False(row.u_Btn_Send.SimulateClick());
 		lock (Play.Server.Lock)
-			Assert.Contains(friend.Posts, p => p.PostType == (short)PostType.SEND_TICKET && p.SenderSeq == me.AccountSeq);
+			Assert.Single(friend.Posts, p => p.PostType == (short)PostType.SEND_TICKET && p.SenderSeq == me.AccountSeq);
 		Assert.Empty(Host.Errors);
 	}
 

@@ -24,6 +24,8 @@ namespace UnityEngine
 		public static readonly List<Exception> Errors = new List<Exception>();
 		public static readonly List<string> LevelsLoaded = new List<string>();
 		public static event Action<string> LevelLoaded;
+		// The build's scene names: a level loaded in another case is that scene, under its own name.
+		public static readonly List<string> SceneNames = new List<string>();
 		public static bool QuitCalled;
 		public static string OpenedURL;
 		// The last keyboard TouchScreenKeyboard.Open gave.
@@ -380,7 +382,7 @@ namespace UnityEngine
 
 		static void LoadLevel()
 		{
-			string name = Application.pendingLevel;
+			string name = SceneNames.Find(n => string.Equals(n, Application.pendingLevel, StringComparison.OrdinalIgnoreCase)) ?? Application.pendingLevel;
 			Application.pendingLevel = null;
 			foreach (GameObject go in objects.ToArray())
 				if (go.transform.parent == null && !go.keep) DestroyNow(go);
