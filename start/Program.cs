@@ -80,7 +80,7 @@ public static class Program
 				LoginPopUpWin shown = Find<LoginPopUpWin>();
 				if (UserData.b_NetError || shown != null)
 				{
-					// A second refusal (the sign-up's own check shows its message without the server) ends it.
+					// (the sign-up's own check shows its message without the server)
 					PopUpWin error = Find<PopUpWin>();
 					if (++refusals == 2)
 					{
@@ -90,7 +90,7 @@ public static class Program
 					error.u_Btn_OK.SimulateClick();
 					sent = false;
 				}
-				else if (!sent && refusals < 2)
+				else if (!sent)
 				{
 					if (signUp != null)
 					{
