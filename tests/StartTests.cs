@@ -254,7 +254,7 @@ public class StartTests
 	public void TheStartSignsUpANewPlayerThroughTheTutorialToTheMenu()
 	{
 		Play.Reset();
-		string id = "n" + Guid.NewGuid().ToString("N").Substring(0, 9);
+		string id = "n" + Guid.NewGuid().ToString("N").Substring(0, 4) + "x" + Guid.NewGuid().ToString("N").Substring(0, 4);
 		Assert.True(Program.Run(id, "secret1", Play.Server.Port));
 		Assert.Equal(new[] { "Logo", "FirstStory", "tuto", "tutoMap", "Menu0403" }, Host.LevelsLoaded);
 		Assert.Equal(id, Play.Account.Id);
