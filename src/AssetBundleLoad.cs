@@ -128,10 +128,10 @@ public class AssetBundleLoad : MonoBehaviour {
 
 				WWW www = WWW.LoadFromCacheOrDownload (bundleName, UserData.mServerInfoData.ResouceData [bundleId].version);
 				yield return www;
-				if (www.isDone) {
+				if (www.isDone && www.error==null) {
 					AssetBundleDic.Add (bundleName, www.assetBundle);
-					AssetBundleLoadIng.Remove (bundleName);
 				}
+				AssetBundleLoadIng.Remove (bundleName);
 
 			}
 
@@ -243,10 +243,10 @@ public class AssetBundleLoad : MonoBehaviour {
 				
 				WWW www = WWW.LoadFromCacheOrDownload (bundleName, UserData.mServerInfoData.ResouceData [bundleId].version);
 				yield return www;
-				if (www.isDone) {
+				if (www.isDone && www.error==null) {
 					AssetBundleDic.Add (bundleName, www.assetBundle);
-					AssetBundleLoadIng.Remove (bundleName);
 				}
+				AssetBundleLoadIng.Remove (bundleName);
 			}
 			
 			float waitingTime = 0f;
@@ -346,9 +346,8 @@ public class AssetBundleLoad : MonoBehaviour {
 				// unless another loader adds the bundle.
 				if (www.isDone &&www.error==null) {
 					AssetBundleDic.Add (bundleName, www.assetBundle);
-
-					AssetBundleLoadIng.Remove (bundleName);
 				}
+				AssetBundleLoadIng.Remove (bundleName);
 			}
 
 			float waitingTime = 0f;
@@ -427,11 +426,10 @@ public class AssetBundleLoad : MonoBehaviour {
 					
 					WWW www = WWW.LoadFromCacheOrDownload (bundleName, 0);
 					yield return www;
-					if (www.isDone) {
+					if (www.isDone && www.error==null) {
 						AssetBundleDic.Add (bundleName, www.assetBundle);
-						
-						AssetBundleLoadIng.Remove (bundleName);
 					}
+					AssetBundleLoadIng.Remove (bundleName);
 				}
 				
 				float waitingTime = 0f;
