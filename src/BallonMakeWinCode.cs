@@ -476,6 +476,7 @@ public class BallonMakeWinCode : MonoBehaviour
                     if (i == makeBallon)
                     {
                         makeBallon = item.Value.ID;
+                        break;
                     }
                     i++;
                 }
