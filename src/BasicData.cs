@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 
 //최초 다운로드 시 자동으로 받습니다
 public static class BasicData
@@ -124,9 +125,9 @@ public static class BasicData
 	            // Version is a ushort, so a value above 65535 throws and aborts the load.
 	            Version = ushort.Parse(GameSetting["Version"].InnerText);
 				Debug.Log(Version);
-				TicketingCycle = float.Parse(GameSetting["TicketingCycle"].InnerText);	
-				TicketingParam1= float.Parse(GameSetting["TicketingParam1"].InnerText);
-				TicketingParam2= float.Parse(GameSetting["TicketingParam2"].InnerText);	
+				TicketingCycle = float.Parse(GameSetting["TicketingCycle"].InnerText, CultureInfo.InvariantCulture);	
+				TicketingParam1= float.Parse(GameSetting["TicketingParam1"].InnerText, CultureInfo.InvariantCulture);
+				TicketingParam2= float.Parse(GameSetting["TicketingParam2"].InnerText, CultureInfo.InvariantCulture);	
 				TicketingMax = int.Parse(GameSetting["TicketingMax"].InnerText);	
 				TicketingWeeklyBestScore = int.Parse(GameSetting["TicketingWeeklyBestScore"].InnerText);
 				TicketDefault = int.Parse(GameSetting["TicketDefault"].InnerText);	
