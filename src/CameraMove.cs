@@ -97,10 +97,10 @@ public class CameraMove : MonoBehaviour {
 		{
 			if(tripCamEffX>0)
 			{
-				tripCamEffX -= tripCamEffXSpeed*Time.deltaTime*30.0f;
+				tripCamEffX -= Mathf.Min(tripCamEffXSpeed*Time.deltaTime*30.0f, tripCamEffX);
 			}else if(tripCamEffX < 0)
 			{
-				tripCamEffX += tripCamEffXSpeed*Time.deltaTime*30.0f;
+				tripCamEffX += Mathf.Min(tripCamEffXSpeed*Time.deltaTime*30.0f, -tripCamEffX);
 			}
 		}else{
 			tripCamEffX = 0.0f;
@@ -369,7 +369,7 @@ public class CameraMove : MonoBehaviour {
 				{
 					if(nextCam.y2 - nowCam.y1 == 0)
 					{
-						py[1] = nextCam.y1;
+						py[1] = nextCam.y2;
 					}
 					else
 					{
