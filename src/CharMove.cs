@@ -1135,13 +1135,6 @@ public class CharMove : MonoBehaviour
 		}
 
 
-		// 브로뉴 어빌리티
-		if (ResourcesCon.mItemFuc.abilityCheck(ABILLTY._RopeSpeedUp))
-		{
-			slidingSpeed += ResourcesCon.mItemFuc.abilityValue(ABILLTY._RopeSpeedUp);
-		}
-
-
 
 		// 매달리기 해제 조건 체크
 		if (!touch() && UserData.mCharacterState == UserData.CHARACTER_STATE._ROPE && !UserData.b_tutoPlay)
@@ -2515,11 +2508,13 @@ public class CharMove : MonoBehaviour
 						if (sp.spriteId == 36 || sp.spriteId == 37)
 						{
 							item.safebox = true;
-							float boundSafeBoxIndex = Random.Range(0, 100);
+							float boundSafeBoxIndex;
 							int boundSafeBoxIR = 0;
-							float boundSafeBoxPreIR = 0;
+							float boundSafeBoxPreIR;
 							do
 							{
+								boundSafeBoxIndex = Random.Range(0, 100);
+								boundSafeBoxPreIR = 0;
 								for (int bootest = 0; bootest < txtDataLoad.mbonusCaseItemData.Count; bootest++)
 								{
 									boundSafeBoxPreIR += txtDataLoad.mbonusCaseItemData[bootest].chance;
@@ -2774,11 +2769,13 @@ public class CharMove : MonoBehaviour
 					if (sp.spriteId == 36 || sp.spriteId == 37)
 					{
 						item.safebox = true;
-						float boundSafeBoxIndex = Random.Range(0, 100);
+						float boundSafeBoxIndex;
 						int boundSafeBoxIR = 0;
-						float boundSafeBoxPreIR = 0;
+						float boundSafeBoxPreIR;
 						do
 						{
+							boundSafeBoxIndex = Random.Range(0, 100);
+							boundSafeBoxPreIR = 0;
 							for (int bootest = 0; bootest < txtDataLoad.mbonusCaseItemData.Count; bootest++)
 							{
 								boundSafeBoxPreIR += txtDataLoad.mbonusCaseItemData[bootest].chance;
