@@ -149,6 +149,7 @@ public class CharSelSubPopWinCode : MonoBehaviour {
 			g_Complate_Upgrade.SetActive(false);
 			u_Btn_Upgrade.gameObject.SetActive(true);
 			u_Btn_Upgrade2.gameObject.SetActive(false);
+			u_Btn_Buy.gameObject.SetActive(false);
 		}
 		s_Flag.SetSprite(data.country);
 		// rank is 1-based; rank 1 uses RankSpirteId[0].
