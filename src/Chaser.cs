@@ -133,12 +133,12 @@ public class Chaser : MonoBehaviour {
 			}
 
 			// A rise in player height between recorded entries 0 and 2 starts a jump pose.
-			if( playerMove[0].y < playerMove[2].y && !b_Jump ){
+			if( playerMove.Count > 2 && playerMove[0].y < playerMove[2].y && !b_Jump ){
 				JumpStartY = transform.position.y;
 				b_Jump = true;
 				tk2dani.Stop();
 			}
-			else if( b_Jump ){
+			else if( b_Jump && playerMove.Count > 2 ){
 				if( playerMove[0].y < playerMove[2].y )
 				{
 					// The jump sprite depends on whether the chaser is less or more than 1 unit
@@ -186,7 +186,7 @@ public class Chaser : MonoBehaviour {
 			// After jumpTime seconds, on level ground and not mid-jump, the chaser starts its
 			// warning.
 			if( startTime > jumpTime ){
-				if( playerMove[0].y == playerMove[1].y )
+				if( playerMove.Count > 1 && playerMove[0].y == playerMove[1].y )
 				{
 					if( !b_Jump )
 						mSTATE = STATE._JREADY;
