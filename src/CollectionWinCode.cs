@@ -79,7 +79,7 @@ public class CollectionWinCode : MenuMonoBehaviour {
             }
         }
 
-        // The mapIndex is turned into a slot: 1 to 4 give slots 0 to 3, 100 gives slot 4, and
+        // The mapIndex is turned into a slot: 1 to 4 give slots 0 to 3, 100 gives slot 5, and
         // anything else gives slot 0.
         if (selMappingIndex == 1) {
             Collect_MapChange(0);
@@ -94,7 +94,7 @@ public class CollectionWinCode : MenuMonoBehaviour {
             Collect_MapChange(3);
         }
         else if (selMappingIndex == 100) {
-            Collect_MapChange(4);
+            Collect_MapChange(5);
         }
         else {
             Collect_MapChange(0);
