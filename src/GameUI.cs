@@ -199,6 +199,12 @@ public class GameUI : MonoBehaviour
 
         mInGameUi.initStamina(staminaGageMax);
 
+        if (ResourcesCon.mItemFuc.abilityCheck(ABILLTY._TimeMaxAdd))
+        {
+            staminaGageMax += ResourcesCon.mItemFuc.abilityValue(ABILLTY._TimeMaxAdd);
+            staminaGageValue = staminaGageMax;
+        }
+
         UserData.nowMissionNum = 0;
         mInGameUi.t_MissionNum.text = UserData.nowMissionNum + " / " + mMissionData.getItemNum;
 
