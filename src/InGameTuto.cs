@@ -422,6 +422,11 @@ public class InGameTuto : MonoBehaviour {
 		{
 			g_Touch.SetActive(false);
 		}
+		else if(tutoStep==18)
+		{
+			g_dialog.SetActive(false);
+			g_black.SetActive(false);
+		}
 	}
 
 	// Update is called once per frame
