@@ -193,10 +193,15 @@ public class InGameUi : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Rebuilds the slot arrays from the current getedItemMaxNum. Earlier clones are not destroyed
-	/// here, and new clones get no z offset, unlike Start.
+	/// Rebuilds the slot arrays from the current getedItemMaxNum. Earlier clones are destroyed
+	/// first, and new clones get no z offset, unlike Start.
 	/// </summary>
 	public void getedItemMaxNumApply() {
+		if (s_getItemBack != null) {
+			for (int i = 1; i < s_getItemBack.Length; i++) {
+				Destroy(s_getItemBack[i].gameObject);
+			}
+		}
 		s_getItemBack = new tk2dSprite[UserData.getedItemMaxNum];
 		s_getItem = new tk2dSprite[UserData.getedItemMaxNum];
 		
@@ -211,6 +216,8 @@ public class InGameUi : MonoBehaviour {
 			s_getItem[i].transform.parent = s_getItemBack[i].transform;
 			s_getItem[i].transform.localPosition = g_OrgGetItem.transform.localPosition;
 		}
+		ResourcesCon.s_getItemWin = s_getItemBack;
+		ResourcesCon.s_getItem = s_getItem;
 	}
 
 	// Update is called once per frame
