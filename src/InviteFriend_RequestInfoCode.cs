@@ -264,13 +264,17 @@ public class InviteFriend_RequestInfoCode : MenuMonoBehaviour
 	}
 	
 	/// <summary>
-	/// Deny success. During deny-all the stored index is not set per reply, so removal may throw;
+	/// Deny success. During deny-all each reply removes the first entry, matching send order;
 	/// the catch keeps the countdown running.
 	/// </summary>
 	public void recvRequestDeny()
 	{
 		try 
 		{
+			if (b_allDel)
+			{
+				i_RequestIndex = 0;
+			}
 			UserData.FriendReqList.RemoveAt(i_RequestIndex);
 			resetElement();
 			
@@ -287,6 +291,7 @@ public class InviteFriend_RequestInfoCode : MenuMonoBehaviour
 			allDelNum --;
 			if (UserData.FriendReqList.Count == 0 || allDelNum <= 0 )
 			{
+				b_allDel = false;
 				Util.ButtonOnOff(transform.parent.gameObject, true);
 			}
 		}
