@@ -67,9 +67,8 @@ public class ItemEquipThiefItemListWinCode : MenuMonoBehaviour
 		
 			tk2dSprite tss = u_Item[cnt].transform.parent.GetChild(1).GetComponent<tk2dSprite>();
 			
-			// The slot counter is compared against the gathered types, so this only matches when
-			// item types equal their position in EquipItemDataList.
-			if(EquipItemIndex.Contains(cnt))
+			// The item's type is compared against the gathered types.
+			if(EquipItemIndex.Contains(item.Value.type))
 			{
 				ts.color = new Color(ts.color.r, ts.color.g, ts.color.b, 1);	
 				tss.color = new Color(1,1,1,1);
