@@ -807,10 +807,10 @@ public class ItemFuc : MonoBehaviour {
 				{
 					if(s_obj != null && s_obj.name == "Cloud")
 					{
-						s_obj.SetActive(true);
+						s_obj.SetActive(false);
 						if(s_obj.animation != null)
 						{
-							s_obj.animation.Play("safe_cloud");
+							s_obj.animation.Stop();
 						}
 					}
 				}
