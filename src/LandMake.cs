@@ -1053,7 +1053,10 @@ public class LandMake : MonoBehaviour
 					if(bc != null)
 						Destroy(bc);
 						
-					tk.Build();
+					if(tk != null)
+						tk.Build();
+					else
+						(go.GetComponent("tk2dTiledSprite") as tk2dTiledSprite).Build();
 				}
 				else
 				{
@@ -2082,6 +2085,7 @@ public class LandMake : MonoBehaviour
 								_HeartAbilityTime = ResourcesCon.mItemFuc.abilityValue(ABILLTY._HeartMake) - 0.5f;
 								
 							mBirthObj[i].name = "Change";
+							if(!b_AcMiho) break;
 						}
 					}
 				}
