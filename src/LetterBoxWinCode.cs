@@ -514,7 +514,7 @@ public class LetterBoxWinCode : MonoBehaviour {
 					yield return !UserData.NetBreaking;
 				}
 				Util.ButtonOnOff(gameObject,true);
-				Util.ButtonOnOff(StaticMenuData.mRightUiCode.u_Ready.gameObject,false);
+				Util.ButtonOnOff(StaticMenuData.mRightUiCode.u_Ready.gameObject,true);
 				
 				if(mPopUp != null) mPopUp.Destroy();
 			}
