@@ -18,6 +18,7 @@ public class LocalMoveAni : MonoBehaviour {
 		g_parent.name = name;
 		g_parent.transform.position = pos;
 		transform.parent = g_parent.transform;
+		transform.position = pos;
 	}
 	
 	public void reset(){
@@ -28,6 +29,7 @@ public class LocalMoveAni : MonoBehaviour {
 	public void LocalPosSet(){
 		pos = transform.position;
 		g_parent.transform.position = pos;
+		transform.position = pos;
 	}
 
 	/// <summary>
