@@ -7,6 +7,8 @@ using Msdk;
 public class MSDKPlugins : MonoBehaviour {
 
 	void Start () {
+		btnWidth = Screen.width/3;
+		btnHeight = Screen.height/12;
 	
 	}
 	string loginState;
@@ -15,8 +17,8 @@ public class MSDKPlugins : MonoBehaviour {
 	/// <summary>
 	/// For example, a 1080-wide screen gives 360-wide buttons.
 	/// </summary>
-	int btnWidth = Screen.width/3;
-	int btnHeight = Screen.height/12;
+	int btnWidth;
+	int btnHeight;
 
 
 	/// <summary>
