@@ -665,7 +665,7 @@ using System;
 			// same bundle while this one was waiting.
 			if (www.isDone)
 			{
-				if(!AssetBundleLoad.AssetBundleDic.ContainsKey(bundleName))
+				if(!AssetBundleLoad.AssetBundleDic.ContainsKey(bundleName) && string.IsNullOrEmpty(www.error) && www.assetBundle != null)
 				{
 					AssetBundleLoad.AssetBundleDic.Add(bundleName,www.assetBundle);
 				}
@@ -675,6 +675,11 @@ using System;
 			
 		}
 		
+		if(!AssetBundleLoad.AssetBundleDic.ContainsKey(bundleName))
+		{
+			MapLoading=false;
+			yield break;
+		}
 		TextAsset objAssets = AssetBundleLoad.AssetBundleDic[bundleName].Load(path) as TextAsset;
 		yield return 0;
 		if(objAssets!=null){
@@ -775,9 +780,14 @@ using System;
 				source.format, 
 				true);
 
-		Color[] sourcePixels= result.GetPixels(0);
 		float widthRatio = 1.0f/targetWidth;
 		float heightRatio = 1.0f/targetHeight;
+		Color[] sourcePixels= new Color[targetWidth*targetHeight];
+		for(int y=0;y<targetHeight;y++){
+			for(int x=0;x<targetWidth;x++){
+				sourcePixels[y*targetWidth+x] = source.GetPixelBilinear((x+0.5f)*widthRatio,(y+0.5f)*heightRatio);
+			}
+		}
 		Debug.Log(sourcePixels.Length);
 		result.SetPixels(sourcePixels,0);
 		result.Apply();
@@ -820,8 +830,9 @@ using System;
 						tk2dSpriteCollectionData CD = Util.CollectionDataLoad(gmObj.mtk2dSpriteCollectionName);
 						if(CD == null){
 							Debug.Log(gmObj.mtk2dSpriteCollectionName+" is null");
+						}else{
+							CollectionDataList.Add(CD);
 						}
-						CollectionDataList.Add(CD);
 						gmObj.mtk2dSpriteCollection = CD;
 				}
 		}

@@ -35,7 +35,13 @@ namespace UnityEngine
 		public TextureFormat format = TextureFormat.RGBA32;
 		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { this.width = width; this.height = height; this.format = format; pixels = new Color[width * height]; }
-		public Color[] GetPixels(int miplevel) { return (Color[])pixels.Clone(); }
+		public Color GetPixelBilinear(float u, float v)
+		{
+			float x = Math.Clamp(u * width - 0.5f, 0, width - 1), y = Math.Clamp(v * height - 0.5f, 0, height - 1);
+			int x0 = (int)x, y0 = (int)y, x1 = Math.Min(x0 + 1, width - 1), y1 = Math.Min(y0 + 1, height - 1);
+			return Color.Lerp(Color.Lerp(pixels[y0 * width + x0], pixels[y0 * width + x1], x - x0),
+				Color.Lerp(pixels[y1 * width + x0], pixels[y1 * width + x1], x - x0), y - y0);
+		}
 		public void SetPixels(Color[] colors, int miplevel) { pixels = (Color[])colors.Clone(); }
 		public void Apply() { }
 	}
