@@ -462,7 +462,7 @@ public class MapSelPopWinCode : MonoBehaviour
 
     /// <summary>
     /// Called by SendMessage from the map points that OnEnable wires up. It acts only in _SELECT,
-    /// and it takes the slot index as the map index.
+    /// and it stores the map-data index of the tapped slot.
     /// </summary>
     private void f_Btn_Select(tk2dUIItem item)
     {
@@ -472,14 +472,14 @@ public class MapSelPopWinCode : MonoBehaviour
             {
                 if (item == u_MapPoint[i])
                 {
-                    UserData.nowMapIndex = i;
+                    UserData.nowMapIndex = staticData.MapViewIndex[i];
                     // Turns off the first 8 map points so no second choice can be made.
                     for (var m = 0; m < 8; m++)
                     {
                         Util.ButtonOnOff(g_MapPoint[m], false);
                     }
 
-                    selMapView(UserData.nowMapIndex);
+                    selMapView(i);
 
                     var popup = new PopUp(PopUp.POPUP_TYPE._Ok, gameObject, txtDataLoad.TextData("changeMapCash1"));
                     mMapSel_STATE = MapSel_STATE._NORMAL;
