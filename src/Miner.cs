@@ -55,7 +55,7 @@ public class Miner : MonoBehaviour {
 				b_mine = false;
 			}
 			// A mine drops on frame 2 of the clip; b_mine keeps it to one mine per stop.
-			if( tk2dani.CurrentFrame == 2 && !b_mine ){
+			if( tk2dani.IsPlaying("Miner") && tk2dani.CurrentFrame == 2 && !b_mine ){
 				// After mineNum mines, the next stop ends the run, and the miner is removed 5
 				// seconds later.
 				if( mineIndex < mineNum ){
