@@ -128,8 +128,10 @@ public class MoveObj : MonoBehaviour {
 				}
 			}
 			else if( mSTATE == STATE._END ){
-				// This runs every frame once ended, so an animator is required in that state.
-				tk2dani.Stop();
+				// This runs every frame once ended, and stops the animator only when there is one.
+				if( tk2dani != null ){
+					tk2dani.Stop();
+				}
 			}
 		}
 	}
