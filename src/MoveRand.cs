@@ -17,7 +17,7 @@ public class MoveRand : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		player = GameObject.Find("char");
+		player = GameObject.Find("Char");
 		
 		// The travel limit is measured from the starting height.
 		startY = gameObject.transform.position.y;
