@@ -38,10 +38,8 @@ public class PopUpWin : MenuMonoBehaviour
 
 		animation.Play("GalnoZa_PopupBirth");
 
-		// Disables the whole tk2dCamera tree rather than the given parent, which is still the one
-		// re-enabled on close.
-		GameObject g = GameObject.Find("tk2dCamera");
-		Util.ButtonOnOff(g, false);
+		// Disables the given parent, which is the same one re-enabled on close.
+		Util.ButtonOnOff(parent, false);
 		Util.ButtonOnOff(gameObject, true);
 
 		okFuc = mOkFuc;
