@@ -177,7 +177,9 @@ public class RankUICode : MonoBehaviour {
 				assetList[i].AssetRank = i + 1;
 			}
 
-			txtDataLoad.mrivalData.makeAssetRival(ref assetList);
+			if(UserData.b_RivalView){
+				txtDataLoad.mrivalData.makeAssetRival(ref assetList);
+			}
 			
 			f_RankingBtn01();
 		}
