@@ -677,7 +677,7 @@ public class StartAni2 : MonoBehaviour
 			{
 				textMesh.text = string.Empty + c;
 
-				charW = renderer.bounds.size.x;
+				charW = textMesh.renderer.bounds.size.x;
 				dict.Add(c, charW);
 			}
 			
