@@ -71,8 +71,11 @@ public class SystemPopUp {
 		MonoBehaviour.DontDestroyOnLoad(gmain);
 
 		Camera cam = gmain.GetComponentInChildren<Camera>();
-		// Routes tk2d input to the dialog's own camera; this throws if no tk2dUIManager was found.
-		mtk2dUIManager.UICamera = cam;
+		// Routes tk2d input to the dialog's own camera when a tk2dUIManager was found.
+		if(mtk2dUIManager != null)
+		{
+			mtk2dUIManager.UICamera = cam;
+		}
 	}
 
 
