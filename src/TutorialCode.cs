@@ -797,8 +797,13 @@ public class TutorialCode : MonoBehaviour {
 		g_Npc01.SetActive(false);
 
 		b_loading = true;
-		// Needs UserData.mNetMain to be non-null here.
-		UserData.mNetMain.netInit();
+		// Without a network object, the touch-to-enter prompt appears after 3 seconds.
+		if(UserData.mNetMain == null){
+			Invoke("menuLoad", 3);
+		}
+		else{
+			UserData.mNetMain.netInit();
+		}
 	}
 	
 	void mapTile0()
