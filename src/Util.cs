@@ -650,7 +650,8 @@ public static class Util {
 			ginfo.GearId = "temp";
 			ginfo.GearLevel = Param2;
 			ginfo.GearType = Param1;
-			txtDataLoad.EquipItemList.Add(ginfo.GearId, ginfo);
+			// One placeholder at a time: the post's reply (conVersion.msgRecvPostSC) swaps "temp" for the gear.
+			txtDataLoad.EquipItemList[ginfo.GearId] = ginfo;
 		}
 	}
 	
