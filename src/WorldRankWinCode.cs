@@ -620,10 +620,10 @@ public class WorldRankWinCode : MonoBehaviour
             MinuteLeft = 0;
         }
 
-        // Joining is blocked during the last hour before reset: the reset hour is the current
-        // hour, so DayLeft and HourLeft are 0, and MinuteLeft is below 60 at any minute past the
-        // hour.
-        if (DayLeft == 0 && HourLeft == 0 && MinuteLeft < 60)
+        // Joining is blocked during the last hour before reset: the hour before the reset hour
+        // (HourLeft 1), on the reset day or, for a reset at midnight, the day before; MinuteLeft is
+        // below 60 at any minute past the hour.
+        if (HourLeft == 1 && DayLeft == (BasicData.ScoreResetTime == 0 ? 1 : 0) && MinuteLeft < 60)
         {
             isStop = true;
         }
