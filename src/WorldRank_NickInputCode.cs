@@ -193,8 +193,8 @@ public class WorldRank_NickInputCode : MenuMonoBehaviour {
 			int len = keyboard.text.Length;
 
 			if(len > 7){
-				keyboard.text = keyboard.text.Substring(0, keyboard.text.Length - 1);
-				t_text.text = t_text.text.Substring(0, t_text.text.Length - 1);
+				keyboard.text = keyboard.text.Substring(0, 7);
+				t_text.text = keyboard.text;
 				keyboard.active = false;
 				new PopUp(gameObject,txtDataLoad.TextData("LadderWordLen"), 1);
 				break;
