@@ -171,8 +171,12 @@ namespace csNet
         /// </summary>
         public void Reset()
         {
-            heartbeatChecker.Stop();
-            heartbeatChecker.Close();
+            if (heartbeatChecker != null)
+            {
+                heartbeatChecker.Stop();
+                heartbeatChecker.Close();
+                heartbeatChecker = null;
+            }
         }
 
         /// <summary>
