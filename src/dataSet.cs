@@ -641,8 +641,8 @@ public class ServerInfoData
 
 	public ServerInfoData(XmlNode mXmlNode)
 	{
-		// This reads the element's Value, which for an XmlElement is always null, not its text.
-		Version = mXmlNode["Version"].Value;
+		// This reads the element's text.
+		Version = mXmlNode["Version"].InnerText;
 		// the login server of the server choice (ServerSel): one LoginServer a server
 		XmlNode loginServer = mXmlNode.SelectNodes("LoginServer")[UserData.mNetServerSel];
 		LoginServerUrl = loginServer.Attributes["ip"].Value;
