@@ -523,6 +523,8 @@ public class RunTests
 		Assert.True(player.position.x > x - 6 - 0.5f);
 		float stamina = ResourcesCon.mGameUI.staminaGageValue;
 		Assert.True(Host.RunUntil(() => GameObject.Find("mine") != null, 60));
+		// it drops the mine at its stop, mineDis (0.4) past where it set off
+		Assert.True(GameObject.Find("mine").transform.position.x > x + 0.4f);
 		Assert.True(Host.RunUntil(() => miner == null, 60));
 		Assert.InRange(stamina - ResourcesCon.mGameUI.staminaGageValue, 10, 11);
 		Assert.Empty(Host.Errors);
