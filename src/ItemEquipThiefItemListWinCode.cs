@@ -120,15 +120,14 @@ public class ItemEquipThiefItemListWinCode : MenuMonoBehaviour
 	
 	void f_Slot(tk2dUIItem item)
 	{
-		// The clicked item is found by reference, so its index is also the key used to look up
-		// EquipItemDataList.
+		// The clicked item is found by reference; its index is its place in EquipItemDataList.
 		for(int i = 0; i <u_Item.Length; i++)
 		{
 			if(item == u_Item[i])
 			{
 				GameObject go1 = Util.MenuLoad("Prefab/MainMenu/Win/ItemEquipThiefItemListDetailWin");
 				ItemEquipThiefItemListDetailWinCode script = go1.GetComponent<ItemEquipThiefItemListDetailWinCode>();
-				script.Init(txtDataLoad.EquipItemDataList[i]);
+				script.Init(new List<EquipItemData>(txtDataLoad.EquipItemDataList.Values)[i]);
 				break;
 			}
 		}
