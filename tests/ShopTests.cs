@@ -88,6 +88,27 @@ public class ShopTests
 		Assert.Empty(Host.Errors);
 	}
 
+	// Bought from its detail window: the window's buy button goes, so a second tap charges nothing.
+	[Fact]
+	public void ACharacterBoughtFromItsDetailWindowIsNotOfferedThereAgain()
+	{
+		Play.Reset();
+		Menu();
+		Coins(5000);
+		StaticMenuData.mRightUiCode.u_CharBtn.SimulateClick();
+		Host.Frame();
+		Assert.True(Find<CharSel>().mCharContent[1].u_Btn_Info.SimulateClick());
+		CharSelSubPopWinCode details = Find<CharSelSubPopWinCode>();
+		Assert.True(details.u_Btn_Buy.SimulateClick());
+		LastPopUp().u_Btn_OK.SimulateClick();
+		Assert.True(Play.Until(() => UserData.mNetMain.netState != NET_STATE._Sending));
+		Assert.True(LastPopUp().u_Btn_OK.SimulateClick());
+		Assert.False(details.u_Btn_Buy.SimulateClick());
+		Assert.Equal(2000, UserData.gold);
+		Assert.Equal(2000, Play.Account.Coin);
+		Assert.Empty(Host.Errors);
+	}
+
 	static T Find<T>() where T : Object
 	{
 		return (T)Object.FindObjectOfType(typeof(T));
