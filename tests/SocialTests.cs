@@ -124,6 +124,8 @@ public class SocialTests
 		int gold = UserData.gold, cash = UserData.cash;
 		Assert.True(Find<LetterBoxWinCode>().transform.Find("Btn_GetAll").GetComponent<tk2dUIItem>().SimulateClick());
 		Assert.True(Play.Until(() => Idle() && UserData.myPost.Count == 2));
+		// the claim over, the Ready button takes taps again
+		Assert.True(Play.Until(() => StaticMenuData.mRightUiCode.u_Ready.collider.enabled));
 		Assert.Equal(gold + 100, UserData.gold);
 		Assert.Equal(cash + 5, UserData.cash);
 		lock (Play.Server.Lock)
