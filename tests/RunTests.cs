@@ -420,6 +420,21 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
+	// The chili's safety clouds (the stage's last deco placed as one) show while it lasts and go when it wears off.
+	[Fact]
+	public void TheChilisSafetyCloudsGoWhenItWearsOff()
+	{
+		Run();
+		MakePreFab.mMapObjList.Last(o => o.name == "Deco").name = "Cloud";
+		foreach (GameObject coin in GameObject.FindGameObjectsWithTag("Coin"))
+			if (coin.transform.position.x < 10)
+				coin.name = "chili";
+		Assert.True(Host.RunUntil(() => GameObject.Find("Cloud") != null, 300));
+		Assert.True(Host.RunUntil(() => !ResourcesCon.mItemFuc.b_Notfall, 240));
+		Assert.Null(GameObject.Find("Cloud"));
+		Assert.Empty(Host.Errors);
+	}
+
 	// Runs the character through the stage's trap (by its name); the stamina it cost.
 	static float ThroughTheTrap(string name)
 	{
