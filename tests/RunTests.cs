@@ -470,6 +470,30 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
+	// A gear that raises the time gauge's maximum raises it again in the run that the result's retry starts.
+	[Fact]
+	public void ARetryKeepsTheGearsRaisedTimeMaximum()
+	{
+		int type = txtDataLoad.EquipItemDataList.Keys.First();
+		Run(() =>
+		{
+			txtDataLoad.EquipItemDataList[type].abilityId = (int)ABILLTY._TimeMaxAdd;
+			txtDataLoad.EquipItemList["gear1"] = new msg.GearInfo { GearId = "gear1", GearType = type, GearLevel = 0 };
+			UserData.sel_EquipItem[0] = "gear1";
+			lock (Play.Server.Lock) Play.Account.Cash = BasicData.RestartCash;
+			UserData.cash = BasicData.RestartCash;
+		});
+		float max = ResourcesCon.mGameUI.staminaGageMax;
+		EndRun();
+		Host.Frames(60);
+		Find<resultWinCode>().u_btn_close.SimulateClick();
+		Host.Frames(5);
+		Assert.True(Find<MissionResult>().u_retry.SimulateClick());
+		Host.Frame();
+		Assert.Equal(max, ResourcesCon.mGameUI.staminaGageMax);
+		Assert.Empty(Host.Errors);
+	}
+
 	// A touch held under the stage's rope hangs the character on it; it moves along the rope and
 	// drops back to the ground past its end.
 	[Fact]
@@ -577,6 +601,21 @@ public class RunTests
 		Assert.InRange(stamina - ResourcesCon.mGameUI.staminaGageValue, 10, 11);
 		Assert.Equal(UserData.CHARACTER_STATE._SLIDING, UserData.mCharacterState);
 		Assert.True(Host.RunUntil(() => chaser == null, 400));
+		Assert.Empty(Host.Errors);
+	}
+
+	// A chaser set to follow ahead of the character (a map offset above -0.86) keeps running there.
+	[Fact]
+	public void AChaserAheadOfTheCharacterKeepsRunningThere()
+	{
+		Run();
+		Transform player = ResourcesCon.g_Player.transform;
+		Assert.True(Host.RunUntil(() => Find<Chaser>() != null, 300));
+		Chaser chaser = Find<Chaser>();
+		chaser.moveStartDis = 0;
+		Assert.True(Host.RunUntil(() => chaser.CompareTag("Trap"), 600));
+		Host.Frames(30);
+		Assert.True(chaser.transform.position.x > player.position.x);
 		Assert.Empty(Host.Errors);
 	}
 
