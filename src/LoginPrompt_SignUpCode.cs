@@ -98,22 +98,22 @@ public class LoginPrompt_SignUpCode : MonoBehaviour {
 		while (keyboard != null && !keyboard.done && keyboard.active)
 		{
 			int len = keyboard.text.Length;
-			// On reaching 21 characters, trim the last one, close the keyboard, show a 1 s popup
+			// Past 20 characters, cut the text to the first 20, close the keyboard, show a 1 s popup
 			// and break. The final sync below still runs.
 			if(len > 20)
 			{
-				keyboard.text = keyboard.text.Substring(0, keyboard.text.Length-1);
+				keyboard.text = keyboard.text.Substring(0, 20);
 				if( keyboard == keyboardID )
 				{
-					t_ID.text = t_ID.text.Substring(0, t_ID.text.Length-1);
+					t_ID.text = keyboard.text;
 				}
 				else if( keyboard == keyboardPassword1 )
 				{
-					s_Password1 = s_Password1.Substring(0, s_Password1.Length-1);
+					s_Password1 = keyboard.text;
 				}
 				else if( keyboard == keyboardPassword2 )
 				{
-					s_Password2 = s_Password2.Substring(0, s_Password2.Length-1);
+					s_Password2 = keyboard.text;
 				}
 				keyboard.active = false; 
 				new LoginPopUp(gameObject,txtDataLoad.TextData("LadderWordLen2"),1f);
