@@ -77,19 +77,19 @@ public class LoginPrompt_AccountLoginCode : MonoBehaviour {
 		while (keyboard != null && !keyboard.done && keyboard.active)
 		{
 			int len = keyboard.text.Length;
-			// On reaching 21 characters, drop the last one from both the keyboard and the field,
+			// Past 20 characters, cut the keyboard's text and the field to the first 20,
 			// close the keyboard, show a 1 s popup and leave the loop. The sync below still runs
 			// on the trimmed text.
 			if(len > 20)
 			{
-				keyboard.text = keyboard.text.Substring(0, keyboard.text.Length-1);
+				keyboard.text = keyboard.text.Substring(0, 20);
 				if( keyboard == keyboardID )
 				{
-					t_ID.text = t_ID.text.Substring(0, t_ID.text.Length-1);
+					t_ID.text = keyboard.text;
 				}
 				else 
 				{
-					s_Password = s_Password.Substring(0, s_Password.Length-1);
+					s_Password = keyboard.text;
 				}
 				keyboard.active = false; 
 				new LoginPopUp(gameObject,txtDataLoad.TextData("LadderWordLen2"),1f);
