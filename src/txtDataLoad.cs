@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -134,7 +135,7 @@ public static class txtDataLoad
 
 	static int[] ints(string s) { return Array.ConvertAll(s.Split('/'), int.Parse); }
 
-	static float[] floats(string s) { return Array.ConvertAll(s.Split('/'), float.Parse); }
+	static float[] floats(string s) { return Array.ConvertAll(s.Split('/'), v => float.Parse(v, CultureInfo.InvariantCulture)); }
 
 	/// <summary>The root element of Resources/baseXML/fileName, or null when there is no such file. The flag is not used.</summary>
 	public static XmlElement xmlLoad(string fileName, bool b)
