@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using System;
 
 [Serializable]
@@ -125,7 +126,7 @@ public class CharData{
 
 					for(int j=0;j<temp2.Length;j++)
 					{
-						Ability[i,j]  = float.Parse(temp2[j]);
+						Ability[i,j]  = float.Parse(temp2[j], CultureInfo.InvariantCulture);
 					}
 				}		
 			// This is set after the level table is built. If construction fails earlier, the field
