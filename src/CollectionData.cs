@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using System;
 
 [Serializable]
@@ -84,10 +85,10 @@ public class CollectionData{
 			
 			b_new = false;
 
-			x = float.Parse(mXmlNode.NodeAttribute("x"));
-			y = float.Parse(mXmlNode.NodeAttribute("y"));
-			w = float.Parse(mXmlNode.NodeAttribute("w"));
-			h = float.Parse(mXmlNode.NodeAttribute("h"));
+			x = float.Parse(mXmlNode.NodeAttribute("x"), CultureInfo.InvariantCulture);
+			y = float.Parse(mXmlNode.NodeAttribute("y"), CultureInfo.InvariantCulture);
+			w = float.Parse(mXmlNode.NodeAttribute("w"), CultureInfo.InvariantCulture);
+			h = float.Parse(mXmlNode.NodeAttribute("h"), CultureInfo.InvariantCulture);
 		}
 		catch(Exception er)
 		{
