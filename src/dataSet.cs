@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 using System.Xml;
 using UnityEngine;
@@ -196,11 +197,11 @@ public class ballonData
 		for (int j = 0; j < petLevelChild.Count; j++)
 			{
 				load[j] = int.Parse(Util.NodeAttribute(petLevelChild[j], "load"));
-				time[j] = float.Parse(Util.NodeAttribute(petLevelChild[j], "time"));
+				time[j] = float.Parse(Util.NodeAttribute(petLevelChild[j], "time"), CultureInfo.InvariantCulture);
 				upGradePrice[j] = int.Parse(Util.NodeAttribute(petLevelChild[j], "cost"));
 				upGradeDesc[j] = Util.NodeAttribute(petLevelChild[j], "desc");
 				string[] mC = Util.NodeAttribute(petLevelChild[j], "ability").Split('/');
-				for (int i = 0;i < mC.Length; i++)Ability[j, i] = float.Parse(mC[i]);
+				for (int i = 0;i < mC.Length; i++)Ability[j, i] = float.Parse(mC[i], CultureInfo.InvariantCulture);
 			}
 
 		desc = Util.NodeAttribute(mXmlNode, "desc");
@@ -249,7 +250,7 @@ public class InGameItemData
 		spriteID = int.Parse(Util.NodeAttribute(mXmlNode, "ImageId"));
 		score = int.Parse(Util.NodeAttribute(mXmlNode, "score"));
 		gold = int.Parse(Util.NodeAttribute(mXmlNode, "gold"));
-		extraVaue = float.Parse(Util.NodeAttribute(mXmlNode, "extraVaue"));
+		extraVaue = float.Parse(Util.NodeAttribute(mXmlNode, "extraVaue"), CultureInfo.InvariantCulture);
 	}
 }
 
@@ -266,7 +267,7 @@ public class bonusCaseItem
 	{
 		classIndex = int.Parse(Util.NodeAttribute(mXmlNode, "class"));
 		num = int.Parse(Util.NodeAttribute(mXmlNode, "num"));/// 갯수 
-		chance = float.Parse(Util.NodeAttribute(mXmlNode, "chance"));
+		chance = float.Parse(Util.NodeAttribute(mXmlNode, "chance"), CultureInfo.InvariantCulture);
 	}
 }
 
@@ -435,7 +436,7 @@ public class ItemData
 			if (Util.NodeAttribute(mXmlNode, "cash") != null)
 				cash = int.Parse(Util.NodeAttribute(mXmlNode, "cash"));
 			passive = int.Parse(Util.NodeAttribute(mXmlNode, "passive"));
-			abilityVaule = float.Parse(Util.NodeAttribute(mXmlNode, "abilityVaule"));
+			abilityVaule = float.Parse(Util.NodeAttribute(mXmlNode, "abilityVaule"), CultureInfo.InvariantCulture);
 		}
 		catch (Exception ex)
 		{
@@ -462,7 +463,7 @@ public class RandomBoxData
 	public RandomBoxData(XmlNode mXmlNode)
 	{
 		coin = int.Parse(Util.NodeAttribute(mXmlNode, "coin"));
-		sale = float.Parse(Util.NodeAttribute(mXmlNode, "sale"));
+		sale = float.Parse(Util.NodeAttribute(mXmlNode, "sale"), CultureInfo.InvariantCulture);
 		name = Util.NodeAttribute(mXmlNode, "name");
 		desc = Util.NodeAttribute(mXmlNode, "desc");
 
@@ -523,7 +524,7 @@ public class Buff
 		diceMin = int.Parse(Util.NodeAttribute(mXmlNode, "diceMin"));
 		diceMax = int.Parse(Util.NodeAttribute(mXmlNode, "diceMax"));
 		buffType = int.Parse(Util.NodeAttribute(mXmlNode, "buffType"));
-		buffValue = float.Parse(Util.NodeAttribute(mXmlNode, "buffValue"));
+		buffValue = float.Parse(Util.NodeAttribute(mXmlNode, "buffValue"), CultureInfo.InvariantCulture);
 		desc = Util.NodeAttribute(mXmlNode, "desc");
 	}
 }
@@ -592,7 +593,7 @@ public class SkillData
 		for (int i = 0; i < levelInfo.Count; i++)
 		{
 			cost[i] = int.Parse(levelInfo[i].Attributes["cost"].Value);
-			value[i] = float.Parse(levelInfo[i].Attributes["value"].Value);
+			value[i] = float.Parse(levelInfo[i].Attributes["value"].Value, CultureInfo.InvariantCulture);
 			// A missing desc attribute leaves that entry null instead of failing the skill.
 			try
 			{
@@ -1045,7 +1046,7 @@ public class MoneyExchangeData
 	public MoneyExchangeData(XmlNode mXmlNode)
 	{
 		ID = int.Parse(Util.NodeAttribute(mXmlNode, "ID"));
-		source = float.Parse(Util.NodeAttribute(mXmlNode, "source"));
+		source = float.Parse(Util.NodeAttribute(mXmlNode, "source"), CultureInfo.InvariantCulture);
 		target = int.Parse(Util.NodeAttribute(mXmlNode, "target"));
 
 		// The bonus and store fields are read only when a pid attribute is present. Without it
