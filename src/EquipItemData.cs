@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 
@@ -41,7 +42,7 @@ public class EquipItemData{
 			XmlNodeList level = eMXmlNode.GetElementsByTagName("GLevel");
 			for(int i=0;i<level.Count;i++)
 			{
-				abilityValue.Add(float.Parse(level[i].NodeAttribute("ability")));
+				abilityValue.Add(float.Parse(level[i].NodeAttribute("ability"), CultureInfo.InvariantCulture));
 				abilityDesc.Add(level[i].NodeAttribute("desc"));
 			}
 
