@@ -212,9 +212,10 @@ public class SocialTests
 	{
 		Play.Reset();
 		Account me = NewPlayer(null), found = NewPlayer("found"), asker = NewPlayer("asker"), pest = NewPlayer("pest"), old = NewPlayer("old");
+		Account other = NewPlayer("other"), last = NewPlayer("last");
 		Befriend(me, old);
 		lock (Play.Server.Lock)
-			me.FriendReqs.AddRange(new[] { asker.AccountSeq, pest.AccountSeq });
+			me.FriendReqs.AddRange(new[] { asker.AccountSeq, other.AccountSeq, pest.AccountSeq, last.AccountSeq });
 		Menu(me);
 		StaticMenuData.mRankUiCode.u_Invite_Btn.SimulateClick();
 		InviteFriendWinCode win = Find<InviteFriendWinCode>();
@@ -233,13 +234,16 @@ public class SocialTests
 		lock (Play.Server.Lock)
 			Assert.Contains(me.AccountSeq, found.FriendReqs);
 
-		// accept one request, deny the other
+		// accept one request, deny another (not the first row), then deny the rest at once
 		win.u_Btn_Tab[3].SimulateClick();
 		InviteFriend_RequestInfoCode requests = Find<InviteFriend_RequestInfoCode>();
 		Row(requests.t_scrollContent, e => e.text[0].text == asker.Nickname).uiItem[0].SimulateClick();
 		Assert.True(Play.Until(Idle));
 		Assert.Contains(UserData.mFriendDataList, f => f.user_id == asker.AccountSeq);
 		Row(requests.t_scrollContent, e => e.text[0].text == pest.Nickname).uiItem[1].SimulateClick();
+		Assert.True(Play.Until(Idle));
+		Assert.Equal(new[] { other.AccountSeq, last.AccountSeq }, UserData.FriendReqList.Select(r => r.Uid));
+		Assert.True(requests.u_AllDelBtn.SimulateClick());
 		Assert.True(Play.Until(Idle));
 		Assert.Empty(UserData.FriendReqList);
 		lock (Play.Server.Lock)
