@@ -384,6 +384,13 @@ public class AccountTests
 			// the message's OK gives the window its buttons back
 			Assert.True(Shown(txtDataLoad.TextData(c.Item2, c.Item3)).u_Btn_OK.SimulateClick());
 		}
+		// a name pasted in one go past seven characters: cut to its first seven, with the code's message
+		Assert.True(win.u_Btn_Input.SimulateClick());
+		Host.Frame();
+		Host.Keyboard.text = "abcdefghij";
+		Host.Frames(2);
+		Assert.Equal("abcdefg", win.t_text.text);
+		Assert.NotNull(Shown(txtDataLoad.TextData("LadderWordLen")));
 		Assert.Equal(20, Play.Account.Cash);
 		Assert.Equal(20, UserData.cash);
 		Assert.Empty(Host.Errors);
