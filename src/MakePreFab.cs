@@ -739,7 +739,8 @@ using System;
 				if(Same == false && gmObj.mtk2dSpriteCollectionName!=null){
 							
 							tk2dSpriteCollectionData CD = Util.CollectionDataLoad(gmObj.mtk2dSpriteCollectionName);
-							CollectionDataList.Add(CD);
+							if(CD != null)
+								CollectionDataList.Add(CD);
 							gmObj.mtk2dSpriteCollection = CD;
 					// The coroutine yields once per newly loaded collection, which spreads the
 					// loading cost over several frames.
