@@ -60,18 +60,18 @@ public class AssetBundleLoad : MonoBehaviour {
 		}
 		WWW www=WWW.LoadFromCacheOrDownload(bundleName,UserData.mServerInfoData.ResouceData[bundleId].version);
 		yield return www;
-		if(www.isDone)
+		if(www.isDone && www.error==null)
 		{
 			if(!AssetBundleDic.ContainsKey(bundleName))
 			{
 				AssetBundleDic.Add(bundleName,www.assetBundle);
 			}
-			AssetBundleLoadIng.Remove(bundleName);
 		}
 		else
 		{
 			Debug.Log(bundleName+" Loading fail");
 		}
+		AssetBundleLoadIng.Remove(bundleName);
 		// Waits for the bundle to appear in the dictionary and gives up after 20 seconds of
 		// Time.deltaTime. That is scaled time, so it does not advance while Time.timeScale is 0.
 		float waitingTime=0f;
