@@ -121,6 +121,22 @@ public class LibTests
 		Assert.Empty(Host.Errors);
 	}
 
+	[Fact]
+	public void ABundleThatFailsToDownloadHoldsUpNoLaterLoad()
+	{
+		Play.Reset();
+		Host.Build<NetMain>("NetMain");
+		// bundle 16's download fails (nothing at its URL)
+		UserData.mServerInfoData.ResouceData[16].Url = "Resources/Missing";
+		tk2dSprite a = Host.Build<tk2dSprite>("a"), b = Host.Build<tk2dSprite>("b");
+		AssetBundleLoad.Instance.spriteLoad(a, 16, "ItemSC", 3);
+		AssetBundleLoad.Instance.spriteLoad(b, 17, "ItemSC", 4);
+		// the first gives up after its 20 s wait, then the second loads
+		Assert.True(Host.RunUntil(() => b.spriteId == 4, 700));
+		Assert.NotEqual(3, a.spriteId);
+		Assert.Empty(Host.Errors);
+	}
+
 	static int Rows(string file, string tag)
 	{
 		XmlDocument doc = new XmlDocument();
