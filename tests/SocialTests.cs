@@ -195,6 +195,35 @@ public class SocialTests
 		Assert.Empty(Host.Errors);
 	}
 
+	// A gear present leaves the placeholder of its gear in the list; a gear post claimed after it gives
+	// its gear, and the reply takes the placeholder away.
+	[Fact]
+	public void AGearPostClaimedAfterAGearPresentGivesItsGear()
+	{
+		Play.Reset();
+		Account me = NewPlayer(null), friend = NewPlayer("friend");
+		PostInfo post = Post(me, PostType.SYSTEM, null, RewardType.GEAR, 2);
+		Menu(me);
+		PostInfo present = Post(me, PostType.PRESENT, friend, RewardType.GEAR, 1);
+		Assert.True(Play.Until(() => UserData.myPost.Any(p => p.PostId == present.PostId)));
+		StaticMenuData.mRankUiCode.u_Message_Btn.SimulateClick();
+		Assert.True(Play.Until(() => Idle() && Find<MailContent>() != null));
+		Host.Frame();
+		Row(present.PostId).u_Get.SimulateClick();
+		Assert.True(Play.Until(Idle));
+		Find<PopUp_EventReward_CharCode>().u_Btn_Ok.SimulateClick();
+		Host.Frame();
+		Assert.True(Row(post.PostId).u_Get.SimulateClick());
+		Assert.True(Play.Until(() => Idle() && Play.Account.Gears.Count == 2));
+		Assert.Equal(Play.Account.Gears.Select(g => g.GearId), txtDataLoad.EquipItemList.Keys);
+		Assert.Empty(Host.Errors);
+	}
+
+	static MailContent Row(string postId)
+	{
+		return UnityEngine.Object.FindObjectsOfType(typeof(MailContent)).Cast<MailContent>().First(m => m.mData.PostId == postId);
+	}
+
 	#endregion
 
 	#region friends
