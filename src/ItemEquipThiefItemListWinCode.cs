@@ -67,9 +67,8 @@ public class ItemEquipThiefItemListWinCode : MenuMonoBehaviour
 		
 			tk2dSprite tss = u_Item[cnt].transform.parent.GetChild(1).GetComponent<tk2dSprite>();
 			
-			// The slot counter is compared against the gathered types, so this only matches when
-			// item types equal their position in EquipItemDataList.
-			if(EquipItemIndex.Contains(cnt))
+			// The item's type is compared against the gathered types.
+			if(EquipItemIndex.Contains(item.Value.type))
 			{
 				ts.color = new Color(ts.color.r, ts.color.g, ts.color.b, 1);	
 				tss.color = new Color(1,1,1,1);
@@ -121,15 +120,14 @@ public class ItemEquipThiefItemListWinCode : MenuMonoBehaviour
 	
 	void f_Slot(tk2dUIItem item)
 	{
-		// The clicked item is found by reference, so its index is also the key used to look up
-		// EquipItemDataList.
+		// The clicked item is found by reference; its index is its place in EquipItemDataList.
 		for(int i = 0; i <u_Item.Length; i++)
 		{
 			if(item == u_Item[i])
 			{
 				GameObject go1 = Util.MenuLoad("Prefab/MainMenu/Win/ItemEquipThiefItemListDetailWin");
 				ItemEquipThiefItemListDetailWinCode script = go1.GetComponent<ItemEquipThiefItemListDetailWinCode>();
-				script.Init(txtDataLoad.EquipItemDataList[i]);
+				script.Init(new List<EquipItemData>(txtDataLoad.EquipItemDataList.Values)[i]);
 				break;
 			}
 		}

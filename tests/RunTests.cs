@@ -420,6 +420,21 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
+	// The chili's safety clouds (the stage's last deco placed as one) show while it lasts and go when it wears off.
+	[Fact]
+	public void TheChilisSafetyCloudsGoWhenItWearsOff()
+	{
+		Run();
+		MakePreFab.mMapObjList.Last(o => o.name == "Deco").name = "Cloud";
+		foreach (GameObject coin in GameObject.FindGameObjectsWithTag("Coin"))
+			if (coin.transform.position.x < 10)
+				coin.name = "chili";
+		Assert.True(Host.RunUntil(() => GameObject.Find("Cloud") != null, 300));
+		Assert.True(Host.RunUntil(() => !ResourcesCon.mItemFuc.b_Notfall, 240));
+		Assert.Null(GameObject.Find("Cloud"));
+		Assert.Empty(Host.Errors);
+	}
+
 	// Runs the character through the stage's trap (by its name); the stamina it cost.
 	static float ThroughTheTrap(string name)
 	{
@@ -452,6 +467,30 @@ public class RunTests
 		Assert.Equal(1, ResourcesCon.mItemFuc.b_barrier);
 		Assert.InRange(ThroughTheTrap("DashTrap"), 0, 0.5f);
 		Assert.Equal(0, ResourcesCon.mItemFuc.b_barrier);
+		Assert.Empty(Host.Errors);
+	}
+
+	// A gear that raises the time gauge's maximum raises it again in the run that the result's retry starts.
+	[Fact]
+	public void ARetryKeepsTheGearsRaisedTimeMaximum()
+	{
+		int type = txtDataLoad.EquipItemDataList.Keys.First();
+		Run(() =>
+		{
+			txtDataLoad.EquipItemDataList[type].abilityId = (int)ABILLTY._TimeMaxAdd;
+			txtDataLoad.EquipItemList["gear1"] = new msg.GearInfo { GearId = "gear1", GearType = type, GearLevel = 0 };
+			UserData.sel_EquipItem[0] = "gear1";
+			lock (Play.Server.Lock) Play.Account.Cash = BasicData.RestartCash;
+			UserData.cash = BasicData.RestartCash;
+		});
+		float max = ResourcesCon.mGameUI.staminaGageMax;
+		EndRun();
+		Host.Frames(60);
+		Find<resultWinCode>().u_btn_close.SimulateClick();
+		Host.Frames(5);
+		Assert.True(Find<MissionResult>().u_retry.SimulateClick());
+		Host.Frame();
+		Assert.Equal(max, ResourcesCon.mGameUI.staminaGageMax);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -523,6 +562,8 @@ public class RunTests
 		Assert.True(player.position.x > x - 6 - 0.5f);
 		float stamina = ResourcesCon.mGameUI.staminaGageValue;
 		Assert.True(Host.RunUntil(() => GameObject.Find("mine") != null, 60));
+		// it drops the mine at its stop, mineDis (0.4) past where it set off
+		Assert.True(GameObject.Find("mine").transform.position.x > x + 0.4f);
 		Assert.True(Host.RunUntil(() => miner == null, 60));
 		Assert.InRange(stamina - ResourcesCon.mGameUI.staminaGageValue, 10, 11);
 		Assert.Empty(Host.Errors);
@@ -560,6 +601,21 @@ public class RunTests
 		Assert.InRange(stamina - ResourcesCon.mGameUI.staminaGageValue, 10, 11);
 		Assert.Equal(UserData.CHARACTER_STATE._SLIDING, UserData.mCharacterState);
 		Assert.True(Host.RunUntil(() => chaser == null, 400));
+		Assert.Empty(Host.Errors);
+	}
+
+	// A chaser set to follow ahead of the character (a map offset above -0.86) keeps running there.
+	[Fact]
+	public void AChaserAheadOfTheCharacterKeepsRunningThere()
+	{
+		Run();
+		Transform player = ResourcesCon.g_Player.transform;
+		Assert.True(Host.RunUntil(() => Find<Chaser>() != null, 300));
+		Chaser chaser = Find<Chaser>();
+		chaser.moveStartDis = 0;
+		Assert.True(Host.RunUntil(() => chaser.CompareTag("Trap"), 600));
+		Host.Frames(30);
+		Assert.True(chaser.transform.position.x > player.position.x);
 		Assert.Empty(Host.Errors);
 	}
 

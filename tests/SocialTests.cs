@@ -124,6 +124,8 @@ public class SocialTests
 		int gold = UserData.gold, cash = UserData.cash;
 		Assert.True(Find<LetterBoxWinCode>().transform.Find("Btn_GetAll").GetComponent<tk2dUIItem>().SimulateClick());
 		Assert.True(Play.Until(() => Idle() && UserData.myPost.Count == 2));
+		// the claim over, the Ready button takes taps again
+		Assert.True(Play.Until(() => StaticMenuData.mRightUiCode.u_Ready.collider.enabled));
 		Assert.Equal(gold + 100, UserData.gold);
 		Assert.Equal(cash + 5, UserData.cash);
 		lock (Play.Server.Lock)
@@ -193,6 +195,35 @@ public class SocialTests
 		Assert.Empty(Host.Errors);
 	}
 
+	// A gear present leaves the placeholder of its gear in the list; a gear post claimed after it gives
+	// its gear, and the reply takes the placeholder away.
+	[Fact]
+	public void AGearPostClaimedAfterAGearPresentGivesItsGear()
+	{
+		Play.Reset();
+		Account me = NewPlayer(null), friend = NewPlayer("friend");
+		PostInfo post = Post(me, PostType.SYSTEM, null, RewardType.GEAR, 2);
+		Menu(me);
+		PostInfo present = Post(me, PostType.PRESENT, friend, RewardType.GEAR, 1);
+		Assert.True(Play.Until(() => UserData.myPost.Any(p => p.PostId == present.PostId)));
+		StaticMenuData.mRankUiCode.u_Message_Btn.SimulateClick();
+		Assert.True(Play.Until(() => Idle() && Find<MailContent>() != null));
+		Host.Frame();
+		Row(present.PostId).u_Get.SimulateClick();
+		Assert.True(Play.Until(Idle));
+		Find<PopUp_EventReward_CharCode>().u_Btn_Ok.SimulateClick();
+		Host.Frame();
+		Assert.True(Row(post.PostId).u_Get.SimulateClick());
+		Assert.True(Play.Until(() => Idle() && Play.Account.Gears.Count == 2));
+		Assert.Equal(Play.Account.Gears.Select(g => g.GearId), txtDataLoad.EquipItemList.Keys);
+		Assert.Empty(Host.Errors);
+	}
+
+	static MailContent Row(string postId)
+	{
+		return UnityEngine.Object.FindObjectsOfType(typeof(MailContent)).Cast<MailContent>().First(m => m.mData.PostId == postId);
+	}
+
 	#endregion
 
 	#region friends
@@ -210,9 +241,10 @@ public class SocialTests
 	{
 		Play.Reset();
 		Account me = NewPlayer(null), found = NewPlayer("found"), asker = NewPlayer("asker"), pest = NewPlayer("pest"), old = NewPlayer("old");
+		Account other = NewPlayer("other"), last = NewPlayer("last");
 		Befriend(me, old);
 		lock (Play.Server.Lock)
-			me.FriendReqs.AddRange(new[] { asker.AccountSeq, pest.AccountSeq });
+			me.FriendReqs.AddRange(new[] { asker.AccountSeq, other.AccountSeq, pest.AccountSeq, last.AccountSeq });
 		Menu(me);
 		StaticMenuData.mRankUiCode.u_Invite_Btn.SimulateClick();
 		InviteFriendWinCode win = Find<InviteFriendWinCode>();
@@ -231,13 +263,16 @@ public class SocialTests
 		lock (Play.Server.Lock)
 			Assert.Contains(me.AccountSeq, found.FriendReqs);
 
-		// accept one request, deny the other
+		// accept one request, deny another (not the first row), then deny the rest at once
 		win.u_Btn_Tab[3].SimulateClick();
 		InviteFriend_RequestInfoCode requests = Find<InviteFriend_RequestInfoCode>();
 		Row(requests.t_scrollContent, e => e.text[0].text == asker.Nickname).uiItem[0].SimulateClick();
 		Assert.True(Play.Until(Idle));
 		Assert.Contains(UserData.mFriendDataList, f => f.user_id == asker.AccountSeq);
 		Row(requests.t_scrollContent, e => e.text[0].text == pest.Nickname).uiItem[1].SimulateClick();
+		Assert.True(Play.Until(Idle));
+		Assert.Equal(new[] { other.AccountSeq, last.AccountSeq }, UserData.FriendReqList.Select(r => r.Uid));
+		Assert.True(requests.u_AllDelBtn.SimulateClick());
 		Assert.True(Play.Until(Idle));
 		Assert.Empty(UserData.FriendReqList);
 		lock (Play.Server.Lock)
