@@ -8,11 +8,11 @@ using Xunit;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// Friends (invite, boast, ask help) and rankings (friends and asset ranking, weekly pop-up, rank up,
+/// Friends (boast, ask help) and rankings (friends and asset ranking, weekly pop-up, rank up,
 /// rival rewards), from the main menu, as the first player; the others are accounts of the server
 /// stand-in.
 /// </summary>
-public class Social2Tests
+public class BoastHelpAndRankingTests
 {
 	static int players;
 
@@ -21,7 +21,7 @@ public class Social2Tests
 	{
 		lock (Play.Server.Lock)
 		{
-			Account a = Play.Server.NewAccount("social2_" + (++players) + "_" + Guid.NewGuid().ToString("N").Substring(0, 6), "pw");
+			Account a = Play.Server.NewAccount("ranking_" + (++players) + "_" + Guid.NewGuid().ToString("N").Substring(0, 6), "pw");
 			a.Nickname = nick == null ? string.Empty : nick + players;
 			a.WeeklyBestScore = weekly;
 			a.LastWeekScore = lastWeek;
@@ -43,7 +43,7 @@ public class Social2Tests
 			}
 	}
 
-	// Logs in as the account (its data loaded) with a nickname; before, if given, runs on the loaded data.
+	// Logs in as the account (its data loaded) with a nickname.
 	static NetMain Login(Account me)
 	{
 		NetMain net = Play.Connect();
