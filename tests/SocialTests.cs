@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Mailbox, friends and rankings (jobs 20 to 22), from the main menu, as the first player; the
+/// Mailbox, friends and rankings, from the main menu, as the first player; the
 /// others are accounts of the server stand-in.
 /// </summary>
 public class SocialTests
