@@ -374,7 +374,7 @@ public class MailContent : UnityEngine.MonoBehaviour
             }
             else
             {
-                this.t_nameSub.text = Util.rewardName((rewardType)this.mData.AttachType, (int)((ushort)this.mData.AttachParam1), 0) + this.mData.AttachParam2 + txtDataLoad.TextData("MailRewardUnit1", null) + this.sDate + txtDataLoad.TextData("MailDay", null);
+                this.t_nameSub.text = Util.rewardName((rewardType)this.mData.AttachType, (ushort)this.mData.AttachParam1, 0) + this.mData.AttachParam2 + txtDataLoad.TextData("MailRewardUnit1", null) + this.sDate + txtDataLoad.TextData("MailDay", null);
             }
         }
     }
@@ -431,7 +431,7 @@ public class MailContent : UnityEngine.MonoBehaviour
         else
         {
             this.mLetterBoxWinCode.keyLock();
-            Util.rewardSprite(ref this.s_REWARD_ITEM, (rewardType)this.mData.AttachType, (int)((ushort)this.mData.AttachParam1), false);
+            Util.rewardSprite(ref this.s_REWARD_ITEM, (rewardType)this.mData.AttachType, (ushort)this.mData.AttachParam1, false);
             string sText = Util.rewardName2((rewardType)this.mData.AttachType, (ushort)this.mData.AttachParam1, this.mData.AttachParam2);
             // The reward is applied locally before the server request, whether or not a session
             // exists. The mail is then removed from the list.
