@@ -578,7 +578,7 @@ public class WorldRankWinCode : MonoBehaviour
             {
                 // PctRank is truncated to two decimals: 0.123456 * 10000 = 1234, / 100 = 12.34%.
                 t_RankCount.text = conVersion.LadderMyRankList[mapIndex[selMap]].Rank + "位 ("
-                    + (float)((int)(conVersion.LadderMyRankList[mapIndex[selMap]].PctRank * 10000) / 100f) + "%)";
+                    + (int)(conVersion.LadderMyRankList[mapIndex[selMap]].PctRank * 10000) / 100f + "%)";
 
                 t_RankScore.text = Util.NumComPrint(conVersion.LadderMyRankList[mapIndex[selMap]].Score,"$ ");
             }
