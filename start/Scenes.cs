@@ -114,7 +114,7 @@ public static class Scenes
 		GameObject cell = Host.Prefab("Prefab/MainMenu/Collection/Collect00");
 		cell.transform.Find("Icon").GetComponent<tk2dUIItem>();
 		cell.AddComponent<CollectionItemMake>();
-		System.Array.Resize(ref Host.Prefab(win + "CollectionMapSelPopWin", typeof(CollectionMapSelCode)).GetComponent<CollectionMapSelCode>().u_MapSelectBtn, 6);
+		System.Array.Resize(ref Host.Prefab(win + "CollectionMapSelPopWin", typeof(CollectionMapSelCode)).GetComponent<CollectionMapSelCode>().u_MapSelectBtn, staticData.MapViewIndex.Length);
 		foreach (GameObject done in Host.Prefab(win + "Popup_CollectionEvent", typeof(Popup_CollectionEventCode)).GetComponent<Popup_CollectionEventCode>().g_complete)
 			done.SetActive(false);
 		// the mailbox's list: its scroll area at the top of the view (y 250, the offset checkPos takes off),
