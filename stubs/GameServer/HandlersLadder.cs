@@ -119,12 +119,12 @@ namespace GameServer
 				return new LadderReward_SC { Result = LadderRewardResult.ERROR_NOT_EXIST };
 			if (r.Rewarded)
 				return new LadderReward_SC { Result = LadderRewardResult.ERROR_REWARDED };
-			XmlElement row = Rows("Reward", "TopRank").Find(e => I(e, "rankMin") <= r.Rank && r.Rank <= I(e, "rankMax"))
-				?? Rows("Reward", "PctRank").Find(e => I(e, "rankMin") <= r.PctRank * 100 && r.PctRank * 100 <= I(e, "rankMax"));
+			XmlElement row = Rows("Reward", "TopRank").Find(e => IntAttr(e, "rankMin") <= r.Rank && r.Rank <= IntAttr(e, "rankMax"))
+				?? Rows("Reward", "PctRank").Find(e => IntAttr(e, "rankMin") <= r.PctRank * 100 && r.PctRank * 100 <= IntAttr(e, "rankMax"));
 			if (row == null)
 				return new LadderReward_SC { Result = LadderRewardResult.ERROR_NO_REWARD };
 			a.LadderRewarded.Add(req.MapId);
-			SendPost(a, PostType.LADDER_REWARD, null, I(row, "rewardType"), I(row, "rewardParam1"), I(row, "rewardParam2"));
+			SendPost(a, PostType.LADDER_REWARD, null, IntAttr(row, "rewardType"), IntAttr(row, "rewardParam1"), IntAttr(row, "rewardParam2"));
 			return new LadderReward_SC { Result = LadderRewardResult.SUCCESS };
 		}
 
@@ -140,7 +140,7 @@ namespace GameServer
 				XmlElement row = Row("Treasure", "Treasure", "ID", t.TreasureId);
 				List<XmlElement> ranks = row == null ? null : Rows(row, "TreasureRank");
 				if (ranks != null && t.TreasureRank >= 0 && t.TreasureRank < ranks.Count)
-					sum += I(ranks[t.TreasureRank], "value");
+					sum += IntAttr(ranks[t.TreasureRank], "value");
 			}
 			return sum;
 		}

@@ -91,17 +91,17 @@ namespace GameServer
 
 		static XmlElement Row(string table, string tag, string key, int id)
 		{
-			return Rows(table, tag).Find(e => I(e, key) == id);
+			return Rows(table, tag).Find(e => IntAttr(e, key) == id);
 		}
 
-		static int I(XmlElement e, string attr)
+		static int IntAttr(XmlElement e, string attr)
 		{
 			return (int)float.Parse(e.GetAttribute(attr), CultureInfo.InvariantCulture);
 		}
 
 		static int Basic(string tag, string attr)
 		{
-			return I(Table("BasicData")[tag], attr);
+			return IntAttr(Table("BasicData")[tag], attr);
 		}
 
 		/// <summary>
@@ -143,14 +143,14 @@ namespace GameServer
 						c.CharLevel++;
 					else
 					{
-						a.Coin += I(Row("Character", "Character", "ID", p1), "coin");
+						a.Coin += IntAttr(Row("Character", "Character", "ID", p1), "coin");
 						return true;
 					}
 					break;
 				case RewardType.PET:
 				case RewardType.PET_SPECIFIC:
 				case RewardType.PET_S:
-					return GivePet(a, type == (int)RewardType.PET ? I(Pick(Rows("Pet", "Pet")), "ID") : p1) == GachaPetResult.SUCCESS_PAYBACK;
+					return GivePet(a, type == (int)RewardType.PET ? IntAttr(Pick(Rows("Pet", "Pet")), "ID") : p1) == GachaPetResult.SUCCESS_PAYBACK;
 				case RewardType.TREASURE:
 					TreasureInfo t = a.Treasures.Find(x => x.TreasureId == p1);
 					if (t == null)
@@ -202,8 +202,8 @@ namespace GameServer
 			Account a = s.Account;
 			BuyChar_SC r = new BuyChar_SC { Result = BuyCharResult.ERROR_CHARID };
 			XmlElement c = Row("Character", "Character", "ID", req.CharId);
-			bool cash = c != null && a.Level < I(c, "openLevel");
-			int price = c == null ? 0 : I(c, cash ? "cash" : "coin");
+			bool cash = c != null && a.Level < IntAttr(c, "openLevel");
+			int price = c == null ? 0 : IntAttr(c, cash ? "cash" : "coin");
 			if (c == null)
 				r.Result = BuyCharResult.ERROR_CHARID;
 			else if (a.Chars.Exists(x => x.CharId == req.CharId))
@@ -241,7 +241,7 @@ namespace GameServer
 				r.Result = CharUpResult.ERROR_MAX;
 			else
 			{
-				int price = I(Rows(c, "CharacterLevel")[ci.CharLevel + 1], "cost");
+				int price = IntAttr(Rows(c, "CharacterLevel")[ci.CharLevel + 1], "cost");
 				if (a.Coin < price)
 					r.Result = CharUpResult.ERROR_COIN;
 				else
@@ -271,7 +271,7 @@ namespace GameServer
 				r.Result = SkillUpResult.ERROR_MAX;
 			else
 			{
-				int price = I(Rows(Rows("Shop", "Skill")[index], "SkillLevel")[level + 1], "cost");
+				int price = IntAttr(Rows(Rows("Shop", "Skill")[index], "SkillLevel")[level + 1], "cost");
 				if (a.Coin < price)
 					r.Result = SkillUpResult.ERROR_COIN;
 				else
@@ -305,17 +305,17 @@ namespace GameServer
 				r.Result = BuyItemResult.ERROR_ID;
 			else if (item.ItemAmount >= 99)
 				r.Result = BuyItemResult.ERROR_MAX;
-			else if (I(row, "cash") > 0)
+			else if (IntAttr(row, "cash") > 0)
 			{
-				r.Result = a.Cash < I(row, "cash") ? BuyItemResult.ERROR_CASH : BuyItemResult.SUCCESS;
+				r.Result = a.Cash < IntAttr(row, "cash") ? BuyItemResult.ERROR_CASH : BuyItemResult.SUCCESS;
 				if (r.Result == BuyItemResult.SUCCESS)
-					a.Cash -= I(row, "cash");
+					a.Cash -= IntAttr(row, "cash");
 			}
 			else
 			{
-				r.Result = a.Coin < I(row, "coin") ? BuyItemResult.ERROR_COIN : BuyItemResult.SUCCESS;
+				r.Result = a.Coin < IntAttr(row, "coin") ? BuyItemResult.ERROR_COIN : BuyItemResult.SUCCESS;
 				if (r.Result == BuyItemResult.SUCCESS)
-					a.Coin -= I(row, "coin");
+					a.Coin -= IntAttr(row, "coin");
 			}
 			if (r.Result == BuyItemResult.SUCCESS)
 				item.ItemAmount++;
@@ -329,11 +329,11 @@ namespace GameServer
 		{
 			Account a = s.Account;
 			XmlElement row = Row("Shop", "CashToCoin", "ID", req.Id);
-			BuyCoinResult result = row == null ? BuyCoinResult.ERROR_ID : a.Cash < I(row, "source") ? BuyCoinResult.ERROR_CASH : BuyCoinResult.SUCCESS;
+			BuyCoinResult result = row == null ? BuyCoinResult.ERROR_ID : a.Cash < IntAttr(row, "source") ? BuyCoinResult.ERROR_CASH : BuyCoinResult.SUCCESS;
 			if (result == BuyCoinResult.SUCCESS)
 			{
-				a.Cash -= I(row, "source");
-				a.Coin += I(row, "target");
+				a.Cash -= IntAttr(row, "source");
+				a.Coin += IntAttr(row, "target");
 			}
 			return new BuyCoin_SC { Result = result, Cash = a.Cash, Coin = a.Coin };
 		}
@@ -342,11 +342,11 @@ namespace GameServer
 		{
 			Account a = s.Account;
 			XmlElement row = Row("Shop", "CashToTicket", "ID", req.Id);
-			BuyTicketResult result = row == null ? BuyTicketResult.ERROR_ID : a.Cash < I(row, "source") ? BuyTicketResult.ERROR_CASH : BuyTicketResult.SUCCESS;
+			BuyTicketResult result = row == null ? BuyTicketResult.ERROR_ID : a.Cash < IntAttr(row, "source") ? BuyTicketResult.ERROR_CASH : BuyTicketResult.SUCCESS;
 			if (result == BuyTicketResult.SUCCESS)
 			{
-				a.Cash -= I(row, "source");
-				a.Ticket += I(row, "target");
+				a.Cash -= IntAttr(row, "source");
+				a.Ticket += IntAttr(row, "target");
 			}
 			return new BuyTicket_SC { Result = result, Cash = a.Cash, Ticket = a.Ticket };
 		}
@@ -371,7 +371,7 @@ namespace GameServer
 			else
 			{
 				a.Cash -= Basic("PetGacha", price);
-				r.PetId = I(Pick(pets), "ID");
+				r.PetId = IntAttr(Pick(pets), "ID");
 				r.Result = GivePet(a, r.PetId);
 				r.PetLevel = a.Pets.Find(p => p.PetId == r.PetId).PetLevel;
 			}
@@ -392,11 +392,11 @@ namespace GameServer
 				r.Result = PetUpResult.ERROR_HAVE;
 			else if (p.PetLevel >= Setting("MaxPetLevel"))
 				r.Result = PetUpResult.ERROR_MAX;
-			else if (a.Coin < I(Rows(row, "PetLevel")[p.PetLevel + 1], "cost"))
+			else if (a.Coin < IntAttr(Rows(row, "PetLevel")[p.PetLevel + 1], "cost"))
 				r.Result = PetUpResult.ERROR_COIN;
 			else
 			{
-				a.Coin -= I(Rows(row, "PetLevel")[p.PetLevel + 1], "cost");
+				a.Coin -= IntAttr(Rows(row, "PetLevel")[p.PetLevel + 1], "cost");
 				p.PetLevel++;
 				r.Result = PetUpResult.SUCCESS;
 			}
@@ -420,11 +420,11 @@ namespace GameServer
 				r.Result = PetInvenResult.ERROR_HAVE;
 			else if (p.PetInven >= slots.Count)
 				r.Result = PetInvenResult.ERROR_MAX;
-			else if (a.Cash < I(slots[p.PetInven], "price"))
+			else if (a.Cash < IntAttr(slots[p.PetInven], "price"))
 				r.Result = PetInvenResult.ERROR_CASH;
 			else
 			{
-				a.Cash -= I(slots[p.PetInven], "price");
+				a.Cash -= IntAttr(slots[p.PetInven], "price");
 				p.PetInven++;
 				r.Result = PetInvenResult.SUCCESS;
 			}
@@ -444,7 +444,7 @@ namespace GameServer
 			if (a.Ticket >= Basic("MapChange", "random"))
 			{
 				a.Ticket--;
-				a.NextMap = r.MapId = I(Pick(Rows("Map", "Map").FindAll(m => I(m, "ID") != 0)), "ID");
+				a.NextMap = r.MapId = IntAttr(Pick(Rows("Map", "Map").FindAll(m => IntAttr(m, "ID") != 0)), "ID");
 				r.Result = GachaMapResult.SUCCESS;
 			}
 			r.Coin = a.Coin;
@@ -482,18 +482,18 @@ namespace GameServer
 			Account a = s.Account;
 			XmlElement box = Table("Item")["RandomBox"];
 			bool sale = a.RandomBox.Content != RandomBoxContentType.EMPTY;
-			int price = sale ? (int)(I(box, "coin") * float.Parse(box.GetAttribute("sale"), CultureInfo.InvariantCulture) / 100.0f) : I(box, "coin");
+			int price = sale ? (int)(IntAttr(box, "coin") * float.Parse(box.GetAttribute("sale"), CultureInfo.InvariantCulture) / 100.0f) : IntAttr(box, "coin");
 			if (a.Coin < price)
 				return new BuyRandomBox_SC { Result = BuyRandomBoxResult.ERROR_COIN, Info = a.RandomBox, Coin = a.Coin };
 			a.Coin -= price;
 			int dice = Rand.Next(100);
-			XmlElement content = Rows(box, "BoxContent").Find(c => I(c, "diceMin") <= dice && dice < I(c, "diceMax"));
-			RandomBoxInfo info = new RandomBoxInfo { Content = content == null ? RandomBoxContentType.EMPTY : (RandomBoxContentType)I(content, "type"), Id = 0 };
+			XmlElement content = Rows(box, "BoxContent").Find(c => IntAttr(c, "diceMin") <= dice && dice < IntAttr(c, "diceMax"));
+			RandomBoxInfo info = new RandomBoxInfo { Content = content == null ? RandomBoxContentType.EMPTY : (RandomBoxContentType)IntAttr(content, "type"), Id = 0 };
 			if (info.Content == RandomBoxContentType.BONUS_BUFF)
 			{
 				dice = Rand.Next(100);
-				XmlElement buff = Rows(content, "Buff").Find(b => I(b, "diceMin") <= dice && dice < I(b, "diceMax"));
-				info.Id = buff == null ? 0 : I(buff, "buffType");
+				XmlElement buff = Rows(content, "Buff").Find(b => IntAttr(b, "diceMin") <= dice && dice < IntAttr(b, "diceMax"));
+				info.Id = buff == null ? 0 : IntAttr(buff, "buffType");
 			}
 			a.RandomBox = info;
 			return new BuyRandomBox_SC { Result = sale ? BuyRandomBoxResult.SUCCESS_SALE : BuyRandomBoxResult.SUCCESS, Info = info, Coin = a.Coin };
@@ -541,12 +541,12 @@ namespace GameServer
 			if (!given)
 				return 0;
 			XmlElement row = Pick(Rows("Reward", table));
-			int type = I(row, "rewardType");
+			int type = IntAttr(row, "rewardType");
 			if (type == 2 || type == 3 || type == 6 || type == 7 || type == 9)
-				Give(a, type, I(row, "rewardParam1"), I(row, "rewardParam2"));
+				Give(a, type, IntAttr(row, "rewardParam1"), IntAttr(row, "rewardParam2"));
 			else if (type != 0)
-				SendPost(a, PostType.SOCIAL_GACHA, null, type, I(row, "rewardParam1"), I(row, "rewardParam2"));
-			return I(row, "ID");
+				SendPost(a, PostType.SOCIAL_GACHA, null, type, IntAttr(row, "rewardParam1"), IntAttr(row, "rewardParam2"));
+			return IntAttr(row, "ID");
 		}
 
 		/// <summary>
@@ -561,7 +561,7 @@ namespace GameServer
 			{
 				a.Cash -= price;
 				for (int i = 0; i < (req.Premium ? 3 : 1); i++)
-					r.Gears.Add(NewGear(I(Pick(Rows("Shop", "Gear")), "type"), 0));
+					r.Gears.Add(NewGear(IntAttr(Pick(Rows("Shop", "Gear")), "type"), 0));
 				a.Gears.AddRange(r.Gears);
 				r.Result = GachaGearResult.SUCCESS;
 			}
@@ -582,7 +582,7 @@ namespace GameServer
 				return new TreasureCombine_SC { Result = TreasureCombineResult.ERROR_TREASURE };
 			a.Treasures.RemoveAll(held.Contains);
 			List<XmlElement> gears = Rows("Shop", "Gear");
-			GearInfo gear = NewGear(I(gears[req.TreasureIds.Sum() % gears.Count], "type"), 0);
+			GearInfo gear = NewGear(IntAttr(gears[req.TreasureIds.Sum() % gears.Count], "type"), 0);
 			a.Gears.Add(gear);
 			return new TreasureCombine_SC { Result = TreasureCombineResult.SUCCESS, Gear = gear };
 		}

@@ -261,8 +261,8 @@ namespace GameServer
 			{
 				a.Invited[req.FriendUid] = DateTime.Now;
 				foreach (XmlElement e in Rows(Table("BasicData")["InviteReward"], "Reward"))
-					if (I(e, "invite") == a.Invited.Count)
-						SendPost(a, PostType.INVITE_REWARD, null, I(e, "rewardType"), I(e, "rewardParam1"), I(e, "rewardParam2"));
+					if (IntAttr(e, "invite") == a.Invited.Count)
+						SendPost(a, PostType.INVITE_REWARD, null, IntAttr(e, "rewardType"), IntAttr(e, "rewardParam1"), IntAttr(e, "rewardParam2"));
 			}
 			return new Invite_SC { Result = result, InviteTodayCount = Today(a.Invited), InviteTotalCount = a.Invited.Count };
 		}
@@ -328,11 +328,11 @@ namespace GameServer
 			XmlElement table = Table("Reward")["DailyReward"];
 			int rank = 1 + a.Friends.Count(seq => ByUid(seq) != null && ByUid(seq).WeeklyBestScore > a.WeeklyBestScore);
 			List<XmlElement> rows = Rows(table, "Reward");
-			XmlElement row = rows.Find(e => I(e, "rank") == rank) ?? rows[rows.Count - 1];
-			SendPost(a, PostType.DAILY_REWARD, null, I(row, "rewardType"), I(row, "rewardParam"), 0);
+			XmlElement row = rows.Find(e => IntAttr(e, "rank") == rank) ?? rows[rows.Count - 1];
+			SendPost(a, PostType.DAILY_REWARD, null, IntAttr(row, "rewardType"), IntAttr(row, "rewardParam"), 0);
 			if (rank == 1)
-				SendPost(a, PostType.DAILY_REWARD, null, I(table, "bonusRewardType"), I(table, "bonusRewardParam"), 0);
-			return new DailyReward_SC { Result = DailyRewardResult.SUCCESS, Rank = rank, Amount = I(row, "rewardParam") };
+				SendPost(a, PostType.DAILY_REWARD, null, IntAttr(table, "bonusRewardType"), IntAttr(table, "bonusRewardParam"), 0);
+			return new DailyReward_SC { Result = DailyRewardResult.SUCCESS, Rank = rank, Amount = IntAttr(row, "rewardParam") };
 		}
 
 		/// <summary>

@@ -392,10 +392,10 @@ namespace GameServer
 		void MissionReward(Account a, int mapId, int missionId, GameOver_SC reply)
 		{
 			XmlElement map = Row("Map", "Map", "ID", mapId);
-			XmlElement mission = map == null ? null : Rows(map, "Mission").Find(m => I(m, "index") == missionId);
+			XmlElement mission = map == null ? null : Rows(map, "Mission").Find(m => IntAttr(m, "index") == missionId);
 			if (mission == null)
 				return;
-			int type = I(mission, "rewardType"), value = I(mission, "rewardValue");
+			int type = IntAttr(mission, "rewardType"), value = IntAttr(mission, "rewardValue");
 			Give(a, type, value, 0);
 			reply.RewardType = (short)type;
 			if (type == (int)RewardType.TREASURE)
@@ -412,12 +412,12 @@ namespace GameServer
 		{
 			XmlElement table = Table("Reward")["Rival"]["ScoreTable"];
 			List<XmlElement> rivals = Rows(table, "Rival");
-			long basis = Math.Max(I(table, "baseScore"), a.LastWeekScore);
-			for (; a.NextRivalId < rivals.Count && a.WeeklyBestScore >= I(rivals[a.NextRivalId], "ratio") * basis / 100; a.NextRivalId++)
+			long basis = Math.Max(IntAttr(table, "baseScore"), a.LastWeekScore);
+			for (; a.NextRivalId < rivals.Count && a.WeeklyBestScore >= IntAttr(rivals[a.NextRivalId], "ratio") * basis / 100; a.NextRivalId++)
 			{
 				XmlElement r = rivals[a.NextRivalId];
-				int amount = Math.Min((1 + a.LastWeekScore / I(r, "rewardParam1")) * I(r, "rewardParam2"), I(r, "rewardMax"));
-				SendPost(a, PostType.RIVAL_SCORE, null, I(r, "rewardType"), amount, 0);
+				int amount = Math.Min((1 + a.LastWeekScore / IntAttr(r, "rewardParam1")) * IntAttr(r, "rewardParam2"), IntAttr(r, "rewardMax"));
+				SendPost(a, PostType.RIVAL_SCORE, null, IntAttr(r, "rewardType"), amount, 0);
 			}
 		}
 
