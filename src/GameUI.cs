@@ -825,8 +825,8 @@ public class GameUI : MonoBehaviour
 
     private void CalStealHealty()
     {
-        // Automatic gain stops once stealPowerAutoMax is reached. AddstealHealty instead clamps to
-        // stealMax.
+        // Automatic gain stops once stealPowerAutoMax is reached. AddstealHealty instead fills only
+        // up to stealMax, and never below the power it found.
         if (stealPower < stealPowerAutoMax)
         {
             stealPower += Time.deltaTime * stealPowerAutoAdd;
@@ -841,6 +841,7 @@ public class GameUI : MonoBehaviour
 
     public void AddstealHealty(float value)
     {
+        float before = stealPower;
         if (ResourcesCon.mItemFuc.abilityCheck(ABILLTY._PowAdd))
         {
             stealPower += ResourcesCon.mItemFuc.abilityValue(ABILLTY._PowAdd);
@@ -851,7 +852,7 @@ public class GameUI : MonoBehaviour
 
         if (stealPower > stealMax)
         {
-            stealPower = stealMax;
+            stealPower = Mathf.Max(stealMax, before);
         }
     }
 

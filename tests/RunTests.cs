@@ -548,6 +548,19 @@ public class RunTests
 		Assert.Empty(Host.Errors);
 	}
 
+	// Steal power that the run's own gain took past the pickups' maximum: a steal-power pickup takes none away.
+	[Fact]
+	public void AStealPowerPickupAboveItsMaximumLowersNoPower()
+	{
+		Run();
+		GameUI ui = ResourcesCon.mGameUI;
+		Assert.True(Host.RunUntil(() => ui.stealPower > ui.stealMax, 600));
+		float power = ui.stealPower;
+		ui.AddstealHealty(50);
+		Assert.True(ui.stealPower >= power);
+		Assert.Empty(Host.Errors);
+	}
+
 	// The stage's miner sets off as the character comes near and drops its mine; running into it
 	// blows it up and costs the trap's stamina.
 	[Fact]
